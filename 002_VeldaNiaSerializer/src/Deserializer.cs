@@ -1124,6 +1124,31 @@ namespace VeldaNia.Serializer
 			}
 		}
 		/// <summary>
+		/// Points are stored as "X;Y" pairs joined by '~'; an empty text is an empty array. Any
+		/// failure gives null.
+		/// </summary>
+		protected Point[] toPointArray(XmlNode Parent, String NodeName, String Name)
+		{
+			try
+			{
+				String sVal = toString(Parent, NodeName, Name);
+				if (sVal.Length == 0)
+					return new Point[0];
+				String[] ssPoints = sVal.Split('~');
+				Point[] pReturn = new Point[ssPoints.Length];
+				for (int i = 0; i < ssPoints.Length; i++)
+				{
+					String[] str = ssPoints[i].Split(';');
+					pReturn[i] = new Point(int.Parse(str[0], Konstanten.NumberFormatInfo), int.Parse(str[1], Konstanten.NumberFormatInfo));
+				}
+				return pReturn;
+			}
+			catch
+			{
+				return null;
+			}
+		}
+		/// <summary>
 		/// Items are joined by '~', and each one is Base64-encoded on its own so it may contain
 		/// '~'. A missing value or a bad item gives null for the whole array, not a partial result.
 		/// </summary>

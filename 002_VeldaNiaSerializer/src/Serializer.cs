@@ -9,11 +9,6 @@ using System.Globalization;
 using System.Text;
 
 using VeldaNia.Serializer.Support;
-using VeldaNia.Serializer.Support.CtrlSupport;
-using VeldaNia.Serializer.Support.ComponentSupport;
-using VeldaNia.Serializer.Support.EventManagerSupport;
-using VeldaNia.Serializer.Support.EventSupport;
-using VeldaNia.Serializer.Support.CmdSupport;
 using VeldaNia.Serializer.StringConverter;
 
 namespace VeldaNia.Serializer

@@ -5,7 +5,33 @@ namespace VeldaNia.Serializer.Support
 	/// <summary>
 	/// Values are compared to the number in the resource file: Seite_V1 is 0 and Seite_V2 is 1.
 	/// </summary>
-	public enum Versionen {Seite_V1, Seite_V2};
+	public enum Versionen
+	{
+		///<summary>Seitenversion V1</summary>
+		Seite_V1 = 0,
+		///<summary>Seitenversion V2</summary>
+		Seite_V2 = 1,
+	}
+
+	/// <summary>
+	/// Values are numbered implicitly from 0; inserting a member in the middle shifts all later
+	/// values.
+	/// </summary>
+	public enum ObjektTypen
+	{
+		VeldaNiaSerializable = 0,
+		Command,
+		Control,
+		Event,
+		EventManager,
+		Menu,
+		MenuItem,
+		Page,
+		Script,
+		NOD,
+		Component
+	}
+
 	public class Konstanten
 	{
 		#region Versionsnummer

@@ -122,7 +122,7 @@ namespace VeldaNia.Serializer.Support
 					default:
 						fireTypeNotFoundEvent
 							(
-							BaseSupport.TypeNotFoundID.UnknownVersion,
+							BaseSupport.TypeNotFoundID.UnknownRessourceVersion,
 							"Die Version " + ResFileVersion + " der Ressource '" + TextFile + " ' ist unbekannt. Wir empfehlen die aktuelle Version anzufordern."
 							);
 						#region Ressourcedatei lesen ohne die neuen Komponenten

@@ -1,0 +1,4 @@
+using Xunit;
+
+// WinForms controls are made on one thread at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
