@@ -364,7 +364,7 @@ namespace VeldaNia.Peanuts
         /// <summary>
         /// Schlagworte aus dre Datenbank holen und das TreeView füllen
         /// </summary>
-        internal static void fillTreeView(TreeView trv, int changedSchlagwortID, LinkedList<int> checkedIDs, TreeNode rootNode)
+        internal static void fillTreeView(TreeView trv, int changedSchlagwortID = -1, LinkedList<int> checkedIDs = null, TreeNode rootNode = null)
         {
             // A negative ID means rebuild the whole tree. Any other value refreshes only that
             // node's text and tooltip.

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using VeldaNia.Controls.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using System.Text;
 
 namespace VeldaNia.Peanuts
@@ -11,7 +11,7 @@ namespace VeldaNia.Peanuts
 	/// Dockable view that remembers its floating window size and writes it into the docking
 	/// layout's persist string.
 	/// </summary>
-	internal class if_PeanutsView : VeldaNia.Controls.Docking.DockContent
+	internal class if_PeanutsView : WeifenLuo.WinFormsUI.Docking.DockContent
 	{
 		/// <summary>
 		/// A float window of exactly this size is treated as freshly created and resized to

@@ -7,10 +7,8 @@ using System.Windows.Forms;
 
 namespace VeldaNia.Peanuts.View
 {
-    using ML.Languages;
-    using VeldaNia.Peanuts.TreeviewExt;
+    using static VeldaNia.ML.Languages;
     using System.Data.OleDb;
-    using VeldaNia.Peanuts.DB.Backup;
 
     /// <summary>
     /// Ein benutzerdefiniertes Steuerelement zum durchsichen der Datenbank.
@@ -40,7 +38,7 @@ namespace VeldaNia.Peanuts.View
             _PersonDataChangedHandler = new PeanutsEvents.PersonDataChangedHandler(PersonDataChangedHandler);
         }
 
-        private void LangChanged(MLLanguages Src, string oldLang, string newLang)
+        private void LangChanged(VeldaNia.ML.Languages Src, string oldLang, string newLang)
         {
             Program.Sprache = newLang;
             this.lblSuchbereich.Text = Program.LangRes.getText(this.lblSuchbereich.Name, this.Name);

@@ -7,7 +7,7 @@ namespace VeldaNia.Peanuts.View
     using System.Collections.Generic;
     using System.Text;
     using System.Windows.Forms;
-    using VeldaNia.ML.Languages;
+    using static VeldaNia.ML.Languages;
     using Dotnetrix.Controls;
     using System.Windows.Forms.VisualStyles;
 
@@ -42,7 +42,7 @@ public partial class ctrlWiedervorlage : UserControl
         this.readData(reader);
     }
 
-    private void LangChanged(MLLanguages Src, string oldLang, string newLang)
+    private void LangChanged(VeldaNia.ML.Languages Src, string oldLang, string newLang)
     {
         Program.Sprache = newLang;
 

@@ -4,11 +4,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using VeldaNia.Controls.Docking;
-using VeldaNia.ML.Languages;
+using WeifenLuo.WinFormsUI.Docking;
+using static VeldaNia.ML.Languages;
 using VeldaNia.Peanuts.sortableListboxes;
-using VeldaNia.Peanuts.Version;
-using Puffer.Datenbank;
 
 namespace VeldaNia.Peanuts.View
 {
@@ -318,7 +316,7 @@ namespace VeldaNia.Peanuts.View
             this.Controls.Add(this.tlpErgebnisse);
             this.Font = new System.Drawing.Font("Times New Roman", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Name = "frmErgebnisse";
-            this.ShowHint = VeldaNia.Controls.Docking.DockState.DockBottom;
+            this.ShowHint = WeifenLuo.WinFormsUI.Docking.DockState.DockBottom;
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.TabText = "frmErgebnisse";
@@ -355,7 +353,7 @@ namespace VeldaNia.Peanuts.View
         }
 
         #region BehandlungSprache
-        private void LangChanged(MLLanguages Src, string oldLang, string newLang)
+        private void LangChanged(VeldaNia.ML.Languages Src, string oldLang, string newLang)
         {
             Program.Sprache = newLang;
             autoBeschriftung.setBeschriftungen(this, Program.LangRes);

@@ -10,7 +10,6 @@ using System.Data.OleDb;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Drawing;
 
-using VeldaNia.PeanutsDB;
 
 namespace VeldaNia.Peanuts.View {
 
@@ -190,7 +189,7 @@ namespace VeldaNia.Peanuts.View {
         private void LangChanged(VeldaNia.ML.Languages Src, string oldLang, string newLang) {
             Program.Sprache = newLang;      // Sprache uebernehmen
 
-            this.autoBeschriftung.setBeschriftungen(this, Program.LangRes); // Beschriftungen setzen
+            autoBeschriftung.setBeschriftungen(this, Program.LangRes); // Beschriftungen setzen
             this.TabText = this.Text;
 
             // Anreden wiederholen, damit sie korrekt sortiert wird

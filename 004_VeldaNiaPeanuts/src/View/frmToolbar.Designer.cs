@@ -195,13 +195,13 @@ namespace VeldaNia.Peanuts.View
             this.ClientSize = new System.Drawing.Size(252, 383);
             this.CloseButton = false;
             this.Controls.Add(this.toolbox);
-            this.DockableAreas = ((VeldaNia.Controls.Docking.DockAreas)(((VeldaNia.Controls.Docking.DockAreas.DockLeft | VeldaNia.Controls.Docking.DockAreas.DockRight) 
-            | VeldaNia.Controls.Docking.DockAreas.Float)));
+            this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)(((WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.Float)));
             this.Font = new System.Drawing.Font("Times New Roman", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.HideOnClose = true;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "frmToolbar";
-            this.ShowHint = VeldaNia.Controls.Docking.DockState.DockLeft;
+            this.ShowHint = WeifenLuo.WinFormsUI.Docking.DockState.DockLeft;
             this.TabText = "frmToolbar";
             this.Text = "frmToolbar";
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmToolbar_FormClosed);

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
-using VeldaNia.ML.Languages;
+using static VeldaNia.ML.Languages;
 using System.Data.OleDb;
 using VeldaNia.Peanuts.Toolbox;
 using System.Data;
@@ -53,7 +53,7 @@ namespace VeldaNia.Peanuts.View
 
         }
 
-        private void LangChanged(MLLanguages Src, string oldLang, string newLang)
+        private void LangChanged(VeldaNia.ML.Languages Src, string oldLang, string newLang)
         {
             Program.Sprache = newLang;
 
@@ -579,7 +579,7 @@ namespace VeldaNia.Peanuts.View
         {
             if (this._Ergebnisse != null && !this._Ergebnisse.Visible) {
                 // The results pane is docked below this pane and takes 0.3 of its space.
-                this._Ergebnisse.Show(this.DockHandler.PanelPane, VeldaNia.Controls.Docking.DockAlignment.Bottom, 0.3);
+                this._Ergebnisse.Show(this.DockHandler.PanelPane, WeifenLuo.WinFormsUI.Docking.DockAlignment.Bottom, 0.3);
             }
 
             this.toolbox_ItemSelectionChanged(this.toolbox.SelectedTab.SelectedItem, null);

@@ -3,13 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
-using VeldaNia.Controls.Docking;
-using VeldaNia.ML.Languages;
-using VeldaNia.Peanuts.Common;
-using VeldaNia.Peanuts.Data;
-using VeldaNia.Peanuts.Events;
-using VeldaNia.Peanuts.Modules;
-using VeldaNia.Utils.Serializer;
+using WeifenLuo.WinFormsUI.Docking;
+using static VeldaNia.ML.Languages;
 
 namespace VeldaNia.Peanuts.View {
 	internal class frmWiedervorlage : if_PeanutsView {
@@ -56,7 +51,7 @@ namespace VeldaNia.Peanuts.View {
 		/// <param name="Src">Sender</param>
 		/// <param name="oldLang">vorherige Sprache</param>
 		/// <param name="newLang">neue Sprache</param>
-		private void LangChanged(MLLanguages Src, string oldLang, string newLang) {
+		private void LangChanged(VeldaNia.ML.Languages Src, string oldLang, string newLang) {
 			Program.Sprache = newLang;
 			// Text innerhalb eines Threads
 			this.Text = Program.LangRes.getText("Text", this.Name) + " (" + this.panScroll.Controls.Count.ToString() + ")"; 

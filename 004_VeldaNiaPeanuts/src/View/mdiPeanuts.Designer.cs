@@ -6,7 +6,7 @@ namespace VeldaNia.Peanuts.View
         /// Required designer variable.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
-        private VeldaNia.Controls.Docking.DockPanel dockPan;
+        private WeifenLuo.WinFormsUI.Docking.DockPanel dockPan;
         private System.Windows.Forms.StatusStrip Statusbar;
         private System.Windows.Forms.ToolStripStatusLabel slblSprache;
         private System.Windows.Forms.ToolStripStatusLabel slblData;
@@ -78,7 +78,7 @@ namespace VeldaNia.Peanuts.View
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(mdiPeanuts));
-            this.dockPan = new VeldaNia.Controls.Docking.DockPanel();
+            this.dockPan = new WeifenLuo.WinFormsUI.Docking.DockPanel();
             this.Statusbar = new System.Windows.Forms.StatusStrip();
             this.slblSprache = new System.Windows.Forms.ToolStripStatusLabel();
             this.slblData = new System.Windows.Forms.ToolStripStatusLabel();

@@ -9,15 +9,11 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using VeldaNia.Controls.Docking;
-using VeldaNia.ML.Languages;
-using VeldaNia.MLBib;
-using VeldaNia.Peanuts.Settings;
-using VeldaNia.Controls;
+using WeifenLuo.WinFormsUI.Docking;
+using static VeldaNia.ML.Languages;
 
 namespace VeldaNia.Peanuts.View
 {
-    using VeldaNia.Crypt;
 
     public partial class mdiPeanuts : Form
     {
@@ -484,7 +480,7 @@ namespace VeldaNia.Peanuts.View
                 {
                     try
                     {
-                        VeldaNia.ML.Languages.LanguageResource lr = Program.LangRes;
+                        VeldaNia.ML.if_LangRes lr = Program.LangRes;
                         Dictionary<string, string> Param = new Dictionary<string, string>();
                         // Fills the $Bezeichnung placeholder of the confirmation text from the
                         // frmToolbar resources with the selected entry's text.
