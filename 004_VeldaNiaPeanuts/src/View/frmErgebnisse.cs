@@ -823,7 +823,7 @@ namespace VeldaNia.Peanuts.View
             else
             {
                 System.Version version = typeof(Program).Assembly.GetName().Version;
-                frmDemoKlein frm = new frmDemoKlein(version.Major + "." + version.Minor + "." + version.Build);
+                frmKaufen frm = new frmKaufen(version.Major + "." + version.Minor + "." + version.Build);
                 frm.ShowDialog(this);
             }
         }

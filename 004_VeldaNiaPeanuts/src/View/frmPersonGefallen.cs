@@ -737,7 +737,7 @@ namespace VeldaNia.Peanuts.View {
                 }
             } else {
                 Version version = typeof(Program).Assembly.GetName().Version;
-                frmDemoKlein fDemoKlein = new frmDemoKlein(version.Major + "." + version.Minor + "." + version.Build);
+                frmKaufen fDemoKlein = new frmKaufen(version.Major + "." + version.Minor + "." + version.Build);
                 fDemoKlein.ShowDialog(this);
             }
         }
@@ -813,7 +813,7 @@ namespace VeldaNia.Peanuts.View {
                 fGefallen.Close();
             } else {
                 Version version = typeof(Program).Assembly.GetName().Version;
-                frmDemoKlein fDemoKlein = new frmDemoKlein(version.Major + "." + version.Minor + "." + version.Build);
+                frmKaufen fDemoKlein = new frmKaufen(version.Major + "." + version.Minor + "." + version.Build);
                 fDemoKlein.ShowDialog(this);
             }
         }
@@ -836,7 +836,7 @@ namespace VeldaNia.Peanuts.View {
                 }
             } else {
                 Version version = typeof(Program).Assembly.GetName().Version;
-                frmDemoKlein fDemoKlein = new frmDemoKlein(version.Major + "." + version.Minor + "." + version.Build);
+                frmKaufen fDemoKlein = new frmKaufen(version.Major + "." + version.Minor + "." + version.Build);
                 fDemoKlein.ShowDialog(this);
             }
         }

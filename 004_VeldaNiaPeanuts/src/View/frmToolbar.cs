@@ -803,7 +803,7 @@ namespace VeldaNia.Peanuts.View
                 {
                     // Without a working licence, the demo dialog is shown with the
                     // Major.Minor.Build version of the program assembly.
-                    new frmDemoKlein(string.Concat(typeof(Program).Assembly.GetName().Version.Major, ".", typeof(Program).Assembly.GetName().Version.Minor, ".", typeof(Program).Assembly.GetName().Version.Build)).ShowDialog(this);
+                    new frmKaufen(string.Concat(typeof(Program).Assembly.GetName().Version.Major, ".", typeof(Program).Assembly.GetName().Version.Minor, ".", typeof(Program).Assembly.GetName().Version.Build)).ShowDialog(this);
                 }
         }
 
@@ -871,7 +871,7 @@ namespace VeldaNia.Peanuts.View
             }
             else
             {
-                new frmDemoKlein(string.Concat(typeof(Program).Assembly.GetName().Version.Major, ".", typeof(Program).Assembly.GetName().Version.Minor, ".", typeof(Program).Assembly.GetName().Version.Build)).ShowDialog(this);
+                new frmKaufen(string.Concat(typeof(Program).Assembly.GetName().Version.Major, ".", typeof(Program).Assembly.GetName().Version.Minor, ".", typeof(Program).Assembly.GetName().Version.Build)).ShowDialog(this);
             }
         }
 
@@ -906,7 +906,7 @@ namespace VeldaNia.Peanuts.View
                     }
                     else
                     {
-                    new frmDemoKlein(string.Concat(typeof(Program).Assembly.GetName().Version.Major, ".", typeof(Program).Assembly.GetName().Version.Minor, ".", typeof(Program).Assembly.GetName().Version.Build)).ShowDialog(this);
+                    new frmKaufen(string.Concat(typeof(Program).Assembly.GetName().Version.Major, ".", typeof(Program).Assembly.GetName().Version.Minor, ".", typeof(Program).Assembly.GetName().Version.Build)).ShowDialog(this);
                     }
         }
 
@@ -921,7 +921,7 @@ namespace VeldaNia.Peanuts.View
                             }
                 } else
                 {
-                new frmDemoKlein(string.Concat(typeof(Program).Assembly.GetName().Version.Major, ".", typeof(Program).Assembly.GetName().Version.Minor, ".", typeof(Program).Assembly.GetName().Version.Build)).ShowDialog(this);
+                new frmKaufen(string.Concat(typeof(Program).Assembly.GetName().Version.Major, ".", typeof(Program).Assembly.GetName().Version.Minor, ".", typeof(Program).Assembly.GetName().Version.Build)).ShowDialog(this);
                 }
         }
 
@@ -936,7 +936,7 @@ namespace VeldaNia.Peanuts.View
                             }
                 } else
                 {
-                new frmDemoKlein(string.Concat(typeof(Program).Assembly.GetName().Version.Major, ".", typeof(Program).Assembly.GetName().Version.Minor, ".", typeof(Program).Assembly.GetName().Version.Build)).ShowDialog(this);
+                new frmKaufen(string.Concat(typeof(Program).Assembly.GetName().Version.Major, ".", typeof(Program).Assembly.GetName().Version.Minor, ".", typeof(Program).Assembly.GetName().Version.Build)).ShowDialog(this);
                 }
         }
 
@@ -957,7 +957,7 @@ namespace VeldaNia.Peanuts.View
                     }
                     else
                     {
-                    new frmDemoKlein(string.Concat(typeof(Program).Assembly.GetName().Version.Major, ".", typeof(Program).Assembly.GetName().Version.Minor, ".", typeof(Program).Assembly.GetName().Version.Build)).ShowDialog(this);
+                    new frmKaufen(string.Concat(typeof(Program).Assembly.GetName().Version.Major, ".", typeof(Program).Assembly.GetName().Version.Minor, ".", typeof(Program).Assembly.GetName().Version.Build)).ShowDialog(this);
                     }
         }
 
@@ -992,7 +992,7 @@ namespace VeldaNia.Peanuts.View
                     }
                     else
                     {
-                    new frmDemoKlein(string.Concat(typeof(Program).Assembly.GetName().Version.Major, ".", typeof(Program).Assembly.GetName().Version.Minor, ".", typeof(Program).Assembly.GetName().Version.Build)).ShowDialog(this);
+                    new frmKaufen(string.Concat(typeof(Program).Assembly.GetName().Version.Major, ".", typeof(Program).Assembly.GetName().Version.Minor, ".", typeof(Program).Assembly.GetName().Version.Build)).ShowDialog(this);
                     }
         }
 

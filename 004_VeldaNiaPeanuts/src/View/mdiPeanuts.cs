@@ -366,7 +366,7 @@ namespace VeldaNia.Peanuts.View
             else
             {
                 Version v = typeof(Program).Assembly.GetName().Version;
-                frmDemoKlein d = new frmDemoKlein(v.Major + "." + v.Minor + "." + v.Build);
+                frmKaufen d = new frmKaufen(v.Major + "." + v.Minor + "." + v.Build);
                 d.ShowDialog(this);
             }
         }
@@ -396,7 +396,7 @@ namespace VeldaNia.Peanuts.View
             else
             {
                 Version v = typeof(Program).Assembly.GetName().Version;
-                frmDemoKlein d = new frmDemoKlein(v.Major + "." + v.Minor + "." + v.Build);
+                frmKaufen d = new frmKaufen(v.Major + "." + v.Minor + "." + v.Build);
                 d.ShowDialog(this);
             }
         }
@@ -459,7 +459,7 @@ namespace VeldaNia.Peanuts.View
             else
             {
                 Version v = typeof(Program).Assembly.GetName().Version;
-                frmDemoKlein d=new frmDemoKlein(v.Major + "." + v.Minor + "." + v.Build);
+                frmKaufen d=new frmKaufen(v.Major + "." + v.Minor + "." + v.Build);
                 d.ShowDialog(this);
             }
         }
@@ -501,7 +501,7 @@ namespace VeldaNia.Peanuts.View
             else
             {
                 Version v = typeof(Program).Assembly.GetName().Version;
-                frmDemoKlein d = new frmDemoKlein(v.Major + "." + v.Minor + "." + v.Build);
+                frmKaufen d = new frmKaufen(v.Major + "." + v.Minor + "." + v.Build);
                 d.ShowDialog(this);
             }
         }
@@ -516,7 +516,7 @@ namespace VeldaNia.Peanuts.View
             else
             {
                 Version v = typeof(Program).Assembly.GetName().Version;
-                frmDemoKlein d=new frmDemoKlein(v.Major + "." + v.Minor + "." + v.Build);
+                frmKaufen d=new frmKaufen(v.Major + "." + v.Minor + "." + v.Build);
                 d.ShowDialog(this);
             }
         }
@@ -538,7 +538,7 @@ namespace VeldaNia.Peanuts.View
             else
             {
                 Version v = typeof(Program).Assembly.GetName().Version;
-                frmDemoKlein d=new frmDemoKlein(v.Major + "." + v.Minor + "." + v.Build);
+                frmKaufen d=new frmKaufen(v.Major + "." + v.Minor + "." + v.Build);
                 d.ShowDialog(this);
             }
         }
@@ -555,7 +555,7 @@ namespace VeldaNia.Peanuts.View
             else
             {
                 Version v = typeof(Program).Assembly.GetName().Version;
-                frmDemoKlein d=new frmDemoKlein(v.Major + "." + v.Minor + "." + v.Build);
+                frmKaufen d=new frmKaufen(v.Major + "." + v.Minor + "." + v.Build);
                 d.ShowDialog(this);
             }
         }
@@ -833,7 +833,7 @@ namespace VeldaNia.Peanuts.View
             if (!Program.Lizenz.isWorking) // Demoform anzeigen
             {
                 Version v = typeof(Program).Assembly.GetName().Version;
-                frmDemoGross g = new frmDemoGross(v.Major + "." + v.Minor + "." + v.Build);
+                frmKaufen g = new frmKaufen(v.Major + "." + v.Minor + "." + v.Build);
                 // Processes pending messages before the modal demo dialog opens. The dialog is
                 // owned by the splash screen, which is hidden only afterwards.
                 Application.DoEvents();
