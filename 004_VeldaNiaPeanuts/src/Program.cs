@@ -14,6 +14,8 @@ namespace VeldaNia.Peanuts
     {
         /// <summary>Schlüssel der Einstellungen unter HKCU (Sprache, Fensterposition) und HKLM (Datenbank)</summary>
         internal static string RegKeyHome = @"SOFTWARE\VeldaNia\" + Application.ProductName;
+        /// <summary>Lizenzschlüssel neben dem Programm</summary>
+        internal const string KeyDatei = "Peanuts.key";
         internal static string DatenbankPfad;
         internal static DB Datenbank;
         internal static if_LangRes LangRes;
@@ -49,7 +51,7 @@ namespace VeldaNia.Peanuts
                 Directory.CreateDirectory(Pfad);
                 Pfad = Path.Combine(Pfad, "Peanuts.mdb");
             }
-            starten(Path.Combine(Application.StartupPath, "Peanuts.mlr"), Pfad, Path.Combine(Application.StartupPath, "Peanuts.key"));
+            starten(Path.Combine(Application.StartupPath, "Peanuts.mlr"), Pfad, Path.Combine(Application.StartupPath, KeyDatei));
             Application.Run(new View.mdiPeanuts(args));
             Datenbank.Close();
         }

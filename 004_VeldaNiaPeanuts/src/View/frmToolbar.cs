@@ -605,9 +605,9 @@ namespace VeldaNia.Peanuts.View
 
         private void cms_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            // The mouse position is converted to client coordinates once and reused for every hit
+            // The mouse position is converted to the toolbox's client coordinates once and reused for every hit
             // test below. It is also stored in the menu's Tag.
-            Point pt = this.PointToClient(MousePosition);
+            Point pt = this.toolbox.PointToClient(MousePosition);
             ContextMenuStrip contextMS = sender as ContextMenuStrip;
 
             contextMS.Tag = pt;
