@@ -281,7 +281,9 @@ namespace VeldaNia.Peanuts.View {
 		/// Ruft den Thread zum Lesen der Daten auf
 		/// </summary>
 		internal void readData() {
-			// Each call starts a new loading thread.
+			// Each call starts a new loading thread. Its Invoke calls need this window's handle,
+			// which a hidden window on first start does not have yet.
+			if (!this.IsHandleCreated) this.CreateHandle();
 			Thread Rezepte = new Thread(new ThreadStart(this.loadWiedervorlagen));
 			Rezepte.Start();
 		}

@@ -782,8 +782,8 @@ namespace VeldaNia.Peanuts.View
                 if (wied == null)
                 {
                     frmWiedervorlage.Wiedervorlage.PEvents = _PeanutsEvents;
-                    frmWiedervorlage.Wiedervorlage.DockState = DockState.Hidden;
                     frmWiedervorlage.Wiedervorlage.DockPanel = this.dockPan;
+                    frmWiedervorlage.Wiedervorlage.DockState = DockState.Hidden;
                 }
             }
 
