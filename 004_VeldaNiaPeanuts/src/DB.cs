@@ -108,9 +108,8 @@ namespace VeldaNia.Peanuts
         }
 
         /// <summary>
-        /// Builds the schema on a new database. The order matters: Personen and Gefallen must exist
-        /// before the link tables that reference them. Personen_Schlagworte and
-        /// Gefallen_Schlagworte reference Schlagworte, which is not created here.
+        /// Builds the schema on a new database. The order matters: Personen, Schlagworte and
+        /// Gefallen must exist before the link tables that reference them.
         /// </summary>
         private bool doFirstStart(OleDbConnection con)
         {
@@ -136,11 +135,14 @@ namespace VeldaNia.Peanuts
             cmd.ExecuteNonQuery();
             cmd.CommandText = "CREATE INDEX Name ON Personen (Name);";
             cmd.ExecuteNonQuery();
-            cmd.CommandText = "CREATE INDEX Ort ON Personen (Bewertung);";
+            cmd.CommandText = "CREATE INDEX Ort ON Personen (Ort);";
             cmd.ExecuteNonQuery();
             cmd.CommandText = "CREATE INDEX Vorname ON Personen (Vorname);";
             cmd.ExecuteNonQuery();
             cmd.CommandText = "CREATE INDEX ID ON Personen (ID);";
+            cmd.ExecuteNonQuery();
+            // SchlagwortID is the parent keyword; 0 is the top level.
+            cmd.CommandText = "CREATE TABLE Schlagworte (ID COUNTER PRIMARY KEY, Schlagwort VARCHAR(50) NOT NULL DEFAULT \"\", Beschreibung MEMO DEFAULT \"\", SchlagwortID LONG NOT NULL DEFAULT 0);";
             cmd.ExecuteNonQuery();
             sb = new StringBuilder("CREATE TABLE Personen_Schlagworte (");
             // ON DELETE CASCADE removes the keyword links when a person or keyword is deleted;
@@ -195,14 +197,14 @@ namespace VeldaNia.Peanuts
             // Links a favour to the earlier favours whose value it uses up. Both columns cascade
             // from Gefallen.
             sb.Append("neuerGefallen LONG NOT NULL DEFAULT 0 REFERENCES Gefallen (ID) ON UPDATE CASCADE ON DELETE CASCADE, ");// Gefallen
-            sb.Append("genutzerGefallen LONG NOT NULL DEFAULT 0 REFERENCES Gefallen (ID) ON UPDATE CASCADE ON DELETE CASCADE, ");// Nutzung
-            sb.Append("PRIMARY KEY (neuerGefallen, genutzerGefallen)");
+            sb.Append("genutzterGefallen LONG NOT NULL DEFAULT 0 REFERENCES Gefallen (ID) ON UPDATE CASCADE ON DELETE CASCADE, ");// Nutzung
+            sb.Append("PRIMARY KEY (neuerGefallen, genutzterGefallen)");
             sb.Append(");");
             cmd.CommandText = sb.ToString();
             cmd.ExecuteNonQuery();
             cmd.CommandText = "CREATE INDEX neuerGefallen ON Gefallen_Nutzung (neuerGefallen);";
             cmd.ExecuteNonQuery();
-            cmd.CommandText = "CREATE INDEX genutzerGefallen ON Gefallen_Nutzung (genutzerGefallen);";
+            cmd.CommandText = "CREATE INDEX genutzterGefallen ON Gefallen_Nutzung (genutzterGefallen);";
             cmd.ExecuteNonQuery();
 
             return true;
