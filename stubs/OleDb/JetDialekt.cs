@@ -15,7 +15,7 @@ namespace System.Data.OleDb
         // A text literal; '' inside it is one quote. Split keeps the literals at the odd places.
         private static readonly Regex Literal = new Regex("('(?:[^']|'')*')");
         private static readonly Regex Morgen = new Regex(@"\bDateAdd\s*\(\s*'d'\s*,\s*(-?\d+)\s*,\s*Date\s*\(\s*\)\s*\)", Optionen);
-        private static readonly Regex Tabelle = new Regex(@"^\s*CREATE\s+TABLE\b", Optionen);
+        internal static readonly Regex Tabelle = new Regex(@"^\s*CREATE\s+TABLE\s+(\w+)", Optionen);
         private static readonly Regex Index = new Regex(@"^(\s*CREATE\s+INDEX\s+)(\w+)(\s+ON\s+)(\w+)", Optionen);
         private static readonly Regex Insert = new Regex(@"^\s*INSERT\s+INTO\s+(\w+)\s*\(([^)]*)\)\s*VALUES\s*\(", Optionen);
         private static readonly Regex Update = new Regex(@"^\s*UPDATE\s+(\w+)\s+SET\b", Optionen);

@@ -9,7 +9,6 @@ namespace System.Data.OleDb
 {
     internal sealed class OleDbCommand
     {
-        private static readonly Regex NeueTabelle = new Regex(@"^\s*CREATE\s+TABLE\s+(\w+)", RegexOptions.IgnoreCase);
         private readonly OleDbConnection _connection;
         private readonly OleDbParameterCollection _parameters = new OleDbParameterCollection();
 
@@ -31,7 +30,7 @@ namespace System.Data.OleDb
             int anzahl;
             using (SqliteCommand cmd = sqliteCommand())
                 anzahl = cmd.ExecuteNonQuery();
-            Match neu = NeueTabelle.Match(CommandText);
+            Match neu = JetDialekt.Tabelle.Match(CommandText);
             if (neu.Success)
             {
                 using (SqliteCommand cmd = new SqliteCommand("INSERT OR REPLACE INTO " + OleDbConnection.Tabellenanlage + " (Name, Erstellt) VALUES (?, datetime('now', 'localtime'));", _connection.Sqlite))
