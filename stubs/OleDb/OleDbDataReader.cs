@@ -4,7 +4,7 @@ using Mono.Data.Sqlite;
 
 namespace System.Data.OleDb
 {
-    internal sealed class OleDbDataReader
+    public sealed class OleDbDataReader
     {
         private readonly SqliteCommand _command;
         private readonly SqliteDataReader _reader;
@@ -34,5 +34,9 @@ namespace System.Data.OleDb
         public double GetDouble(int i) { return _reader.GetDouble(i); }
 
         public DateTime GetDateTime(int i) { return _reader.GetDateTime(i); }
+
+        public bool GetBoolean(int i) { return _reader.GetBoolean(i); }
+
+        public object GetValue(int i) { return _reader.GetValue(i); }
     }
 }

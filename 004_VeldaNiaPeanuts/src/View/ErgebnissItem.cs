@@ -65,13 +65,13 @@ namespace VeldaNia.Peanuts.View
         {
             _PersonenID = Reader.GetInt32(0);
             _Text = Reader.GetString(2) + ", " + Reader.GetString(1);
-            _erwiesen = Convert.ToInt32(Reader.GetValue(3));
-            _angenommen = Convert.ToInt32(Reader.GetValue(5));
+            _erwiesen = Reader.GetInt32(3);
+            _angenommen = Reader.GetInt32(5);
             // Defizit: was die Person an erwiesenen Gefallen noch schuldet, abzüglich dessen,
             // was an angenommenen Gefallen noch offen ist
-            _DefizitWert = Convert.ToDouble(Reader.GetValue(4)) - Convert.ToDouble(Reader.GetValue(6));
-            _Kompetenz = Convert.ToDouble(Reader.GetValue(7));
-            _Verlaesslichkeit = Convert.ToDouble(Reader.GetValue(8));
+            _DefizitWert = Reader.GetDouble(4) - Reader.GetDouble(6);
+            _Kompetenz = Reader.GetDouble(7);
+            _Verlaesslichkeit = Reader.GetDouble(8);
         }
 
         internal int PersonenID { get { return _PersonenID; } }

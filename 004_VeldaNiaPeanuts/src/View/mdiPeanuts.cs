@@ -26,6 +26,7 @@ namespace VeldaNia.Peanuts.View
         public mdiPeanuts(string[] args)
         {
             InitializeComponent();
+            dockPan.Theme = new VeldaNia.Peanuts.Docking.SchlichtesTheme();
 
             // Each construction step advances the splash progress bar by one, out of a maximum of
             // 90.
