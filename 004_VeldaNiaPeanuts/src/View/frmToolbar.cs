@@ -888,6 +888,7 @@ namespace VeldaNia.Peanuts.View
                 if (ei.PersonenID == PersonenID)
                 {
                     this.Ergebnisse.Items.Remove(ei);
+                    break;
                 }
             }
         }
