@@ -72,8 +72,6 @@ namespace PelmeLia
                 serializer.addAttribut( "SelectedIndex" , this.SelectedIndex ) ; 
                 if ( !this.Sorted.Equals(def.Sorted) ) 
                 serializer.addAttribut( "Sorted" , this.Sorted ) ; 
-                if ( !this.Text.Equals(def.Text) ) 
-                serializer.addAttribut( "Text" , this.Text ) ; 
             }
             return retValue ; 
         }
@@ -130,9 +128,6 @@ namespace PelmeLia
                 // Default attributes are applied last, after the specific settings, and their
                 // result is the return value.
                 retValue = deserializer.deserializeDefaultAttribute() ; 
-                // Every restore makes the box 4 pixels narrower when it is wider than 4.
-                if( this.Width>4 ) 
-                    this.Width-=4; 
             }
             return retValue ; 
 

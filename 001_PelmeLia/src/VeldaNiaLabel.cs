@@ -10,7 +10,7 @@ using VeldaNia.Serializer.DataSerializer;
 namespace PelmeLia
 {
     [ToolboxBitmap(typeof(Label))]
-    public class VeldaNiaLabel: Label, ISerializableCtrl
+    public class VeldaNiaLabel: Label, ISerializableCtrl, IData
     {
 
 

@@ -68,6 +68,18 @@ namespace PelmeLia
 
 
         #region initialisation
+        /// <summary>
+        /// Die Groesse beim Erzeugen ist die eingefahrene Groesse.
+        /// </summary>
+        public VeldaNiaSlideIn()
+        {
+            InitializeComponent();
+            this.ControlAdded += new ControlEventHandler(UserControl1_ControlAdded);
+            this.ControlRemoved += new ControlEventHandler(UserControl1_ControlRemove);
+            mingroesse = base.Size;
+            initializeGroesse();
+        }
+
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();

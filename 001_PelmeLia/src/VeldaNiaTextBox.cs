@@ -377,16 +377,6 @@ namespace PelmeLia
 				// Default attributes are applied after the control-specific ones, and their result
 				// alone decides the return value.
 				ausgabe=dDaten.deserializeDefaultAttribute();
-				// Width grows by the vertical scrollbar width on every call, so deserializing the
-				// same control twice widens it twice.
-				if (this.ScrollBars == System.Windows.Forms.ScrollBars.Both)
-				{
-					this.Width+=SystemInformation.VerticalScrollBarWidth;
-				}
-				else if (this.ScrollBars == System.Windows.Forms.ScrollBars.Vertical)
-				{
-					this.Width+=System.Windows.Forms.SystemInformation.VerticalScrollBarWidth;
-				}
 			}
 
 			return ausgabe;

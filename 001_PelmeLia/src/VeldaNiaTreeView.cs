@@ -100,10 +100,11 @@ namespace PelmeLia
 			// Only the default attributes and PathSeparator affect the result; the other
 			// addAttribut results are ignored.
 			ausgabe=ausgabe && sDaten.addAttribut("PathSeparator",this.PathSeparator);
-			// ShowLines, ShowPlusMinus and ShowRootLines are not written, yet Deserialize reads
-			// them.
 			sDaten.addAttribut("Scrollable",this.Scrollable);
 			sDaten.addAttribut("SelectedImageIndex",this.SelectedImageIndex);
+			sDaten.addAttribut("ShowLines",this.ShowLines);
+			sDaten.addAttribut("ShowPlusMinus",this.ShowPlusMinus);
+			sDaten.addAttribut("ShowRootLines",this.ShowRootLines);
 			sDaten.addAttribut("Sorted",this.Sorted);
 			return ausgabe;
 		}

@@ -76,10 +76,7 @@ namespace VeldaNia.Serializer
 		    XmlDocument doc = new XmlDocument();
             doc.Load(validatingReader);
 
-			// These overloads pass the XmlDocument itself, whose children are the declaration and
-			// the root element, not Panel or Attribs, so nodAttribs stays null unless the root is
-			// handled elsewhere.
-			return new AttributDeserializer(doc);
+			return new AttributDeserializer(doc.DocumentElement);
 		}
 
 		public static AttributDeserializer open(TextReader textReader)
@@ -88,7 +85,7 @@ namespace VeldaNia.Serializer
 			doc.XmlResolver = null;
 			doc.Load(textReader);
 
-			return new AttributDeserializer(doc);
+			return new AttributDeserializer(doc.DocumentElement);
 		}
 
 		public static AttributDeserializer open(Stream inStream)
@@ -97,7 +94,7 @@ namespace VeldaNia.Serializer
 			doc.XmlResolver = null;
 			doc.Load(inStream);
 
-			return new AttributDeserializer(doc);
+			return new AttributDeserializer(doc.DocumentElement);
 		}
 
 		public static AttributDeserializer open(string filename)
@@ -107,7 +104,7 @@ namespace VeldaNia.Serializer
 
 			doc.Load(filename);
 
-			return new AttributDeserializer(doc);
+			return new AttributDeserializer(doc.DocumentElement);
 		}
 
 

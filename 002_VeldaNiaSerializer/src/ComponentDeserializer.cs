@@ -542,9 +542,7 @@ namespace VeldaNia.Serializer
 		/// </summary>
 		public override System.Drawing.SizeF getSizeF(string Name)
 		{
-			// Reads the value as an integer Size and converts it, so fractional parts are never
-			// restored.
-			return (SizeF)base.toSize(nodAttribs, Name);
+			return base.toSizeF(nodAttribs, Name);
 		}
 
 		/// <summary>

@@ -183,7 +183,7 @@ namespace VeldaNia.Serializer
 				{
 					this.addAttribut("Text",Ctrl.Text);
 				}
-				if(!defCtrl.Visible.Equals(defCtrl.Visible))
+				if(!Ctrl.Visible.Equals(defCtrl.Visible))
 				{
 					this.addAttribut("Visible",Ctrl.Visible);
 				}

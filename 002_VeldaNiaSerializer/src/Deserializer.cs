@@ -23,6 +23,7 @@ namespace VeldaNia.Serializer
 
 		private StringDictionary sdAttribute = null;
 		private XmlNode nodParendReadAttribute = null;
+		private string NodeNameReadAttribute = null;
 
 		protected internal getIL getImagelist = null;
 
@@ -69,13 +70,12 @@ namespace VeldaNia.Serializer
 		/// </summary>
 		private void readAttribute(XmlNode Parent, string NodeName)
 		{
-			// The parsed name/value table is cached per parent node, so later lookups under the
-			// same parent reuse it. The NodeName passed on those later calls is ignored until a
-			// different parent is used; reading two child-node names under one parent needs
-			// another parent call in between.
-			if (!Parent.Equals(nodParendReadAttribute))
+			// The parsed name/value table is cached per parent node and node name, so later
+			// lookups of the same kind under the same parent reuse it.
+			if (!Parent.Equals(nodParendReadAttribute) || NodeName != NodeNameReadAttribute)
 			{
 				nodParendReadAttribute = Parent;
+				NodeNameReadAttribute = NodeName;
 				// StringDictionary stores keys in lower case, so names are matched
 				// case-insensitively and knowAttribs returns lower-case names.
 				sdAttribute = new StringDictionary();
@@ -234,9 +234,14 @@ namespace VeldaNia.Serializer
 					{
 						case ObjektTypen.Command:
 							DS = new CmdDeserializer(xmlDoc.DocumentElement);
+							((CmdDeserializer)DS).Deserialize(new Hashtable());
 							break;
 						case ObjektTypen.Control:
 							DS = new CtrlDeserializer(xmlDoc.DocumentElement, this.getImagelist);
+							DS.Deserialize();
+							break;
+						case ObjektTypen.Component:
+							DS = new ComponentDeserializer(xmlDoc.DocumentElement, this.getImagelist);
 							break;
 						case ObjektTypen.Event:
 							DS = new EventDeserializer(xmlDoc.DocumentElement);
@@ -260,7 +265,7 @@ namespace VeldaNia.Serializer
 							break;
 					}
 					// Element is built by the chosen subclass; getImagelist is passed on only to
-					// controls, which need image lists.
+					// controls and components, which need image lists.
 					iReturn = DS.Element;
 				}
 				catch { //falsches Format? --> dann erzeuge NULL! 
@@ -925,18 +930,14 @@ namespace VeldaNia.Serializer
 			catch { }
 			return sReturn;
 		}
-		/// <summary>
-		/// Both parts are parsed as integers, so "1.5;2" fails on the width. In that case the
-		/// height of 2 is kept and the width stays 0.
-		/// </summary>
 		protected SizeF toSizeF(XmlNode Parent, string NodeName, string Name)
 		{
 			SizeF sReturn = new SizeF(0.0f, 0.0f);
 			try
 			{
 				String[] str = toString(Parent, NodeName, Name).Split(';');
-				sReturn.Height = int.Parse(str[1], Konstanten.NumberFormatInfo);
-				sReturn.Width = int.Parse(str[0], Konstanten.NumberFormatInfo);
+				sReturn.Height = float.Parse(str[1], Konstanten.NumberFormatInfo);
+				sReturn.Width = float.Parse(str[0], Konstanten.NumberFormatInfo);
 			}
 			catch { }
 			return sReturn;
@@ -1150,14 +1151,18 @@ namespace VeldaNia.Serializer
 		}
 		/// <summary>
 		/// Items are joined by '~', and each one is Base64-encoded on its own so it may contain
-		/// '~'. A missing value or a bad item gives null for the whole array, not a partial result.
+		/// '~'. An empty text is an empty array. A missing value or a bad item gives null for the
+		/// whole array, not a partial result.
 		/// </summary>
 		protected String[] toStringArray(XmlNode Parent, String NodeName, String Name)
 		{
 			try
 			{
 				String[] ssReturnVal;
-				String[] ssNCode = toString(Parent, NodeName, Name).Split('~');
+				String sVal = toString(Parent, NodeName, Name);
+				if (sVal.Length == 0)
+					return new String[0];
+				String[] ssNCode = sVal.Split('~');
 				ssReturnVal = new String[ssNCode.Length];
 				for (int i = 0; i < ssNCode.Length; i++)
 				{
@@ -1193,8 +1198,11 @@ namespace VeldaNia.Serializer
 		{
 			try
 			{
-				string[] ssNCode = toString(Parent, NodeName, Name).Split('~');
+				string sVal = toString(Parent, NodeName, Name);
 				StringCollection ssReturnVal = new StringCollection();
+				if (sVal.Length == 0)
+					return ssReturnVal;
+				string[] ssNCode = sVal.Split('~');
 				for (int i = 0; i < ssNCode.Length; i++)
 				{
 					ssReturnVal.Add(Base64.decode(ssNCode[i]));

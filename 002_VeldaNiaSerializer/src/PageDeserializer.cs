@@ -229,7 +229,7 @@ namespace VeldaNia.Serializer
 			{
 				return this.existsAttrib(this.nodAttribs,Name);
 			}
-			return this.existsAttrib(Name);
+			return this.existsAttribut(Name);
 		}
 
 		/// <summary>
@@ -239,7 +239,7 @@ namespace VeldaNia.Serializer
 		{
 			get
 			{
-				return this.knowAttribs();
+				return base.knownAttributes;
 			}
 		}
 

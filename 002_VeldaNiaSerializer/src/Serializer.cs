@@ -54,8 +54,9 @@ namespace VeldaNia.Serializer
 																		, String ElementName)
 		{
 			// The new element is created and appended to Parent at construction time. It stays in
-			// the document even if nothing is written to it later.
-			doc           = Parent.OwnerDocument;
+			// the document even if nothing is written to it later. Parent may be the document
+			// itself, as for nested objects.
+			doc           = Parent as XmlDocument ?? Parent.OwnerDocument;
 			nodParent     = Parent;
 			// Every createAttribut overload without a Parent argument writes below this element.
 			nodElement    = doc.CreateElement(ElementName);
@@ -229,32 +230,32 @@ namespace VeldaNia.Serializer
 				if(Support.CtrlSupport.Support.isSerializableCtrl(myFkt))
 				{
 					serElement    = new CtrlSerializer(doc, (ISerializableCtrl) VeldaNiaSerializable, this.addImageList);
-					xmlAttrib.Value = ObjektTypen.Control.ToString(Konstanten.NumberFormatInfo);
+					xmlAttrib.Value = ((int)ObjektTypen.Control).ToString(Konstanten.NumberFormatInfo);
 				}
 				else if(Support.ComponentSupport.Support.isSerializableComponent(myFkt))
 				{
 					serElement    = new ComponentSerializer(doc, (ISerializableComponent) VeldaNiaSerializable, this.addImageList);
-					xmlAttrib.Value = ObjektTypen.Component.ToString(Konstanten.NumberFormatInfo);
+					xmlAttrib.Value = ((int)ObjektTypen.Component).ToString(Konstanten.NumberFormatInfo);
 				}
 				else if(Support.EventManagerSupport.Support.isSerializableEventManager(myFkt))
 				{
 					serElement    = new EventManagerSerializer(doc, VeldaNiaSerializable as ISerializableEventManager);
-					xmlAttrib.Value = ObjektTypen.EventManager.ToString(Konstanten.NumberFormatInfo);
+					xmlAttrib.Value = ((int)ObjektTypen.EventManager).ToString(Konstanten.NumberFormatInfo);
 				}
 				else if(Support.EventSupport.Support.isSerializableEvent(myFkt))
 				{
 					serElement    = new EventSerializer(doc, VeldaNiaSerializable as ISerializableEvent);
-					xmlAttrib.Value = ObjektTypen.Event.ToString(Konstanten.NumberFormatInfo);
+					xmlAttrib.Value = ((int)ObjektTypen.Event).ToString(Konstanten.NumberFormatInfo);
 				}
 				else if(Support.CmdSupport.Support.isSerializableCmd(myFkt))
 				{
 					serElement    = new CmdSerializer(doc, VeldaNiaSerializable as ISerializableCommand);
-					xmlAttrib.Value = ObjektTypen.Command.ToString(Konstanten.NumberFormatInfo);
+					xmlAttrib.Value = ((int)ObjektTypen.Command).ToString(Konstanten.NumberFormatInfo);
 				}
 				else
 				{
 					serElement    = new VeldaNiaSerializableSerializer(doc, VeldaNiaSerializable);
-					xmlAttrib.Value = ObjektTypen.VeldaNiaSerializable.ToString(Konstanten.NumberFormatInfo);
+					xmlAttrib.Value = ((int)ObjektTypen.VeldaNiaSerializable).ToString(Konstanten.NumberFormatInfo);
 				}
 
 				// The Typ attribute is added to the nested root before the object serializes

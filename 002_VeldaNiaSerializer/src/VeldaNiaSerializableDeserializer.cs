@@ -179,7 +179,7 @@ namespace VeldaNia.Serializer
         }
         public virtual SizeF getSizeF(string Name)
         {
-            return (SizeF)toSize(Name);
+            return toSizeF(Name);
         }
         public virtual SolidBrush getSolidBrush(string Name)
         {

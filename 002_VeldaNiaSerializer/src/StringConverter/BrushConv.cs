@@ -81,21 +81,20 @@ namespace VeldaNia.Serializer.StringConverter
 			try
 			{
 				// The first three characters are the two-letter type code plus the separator after
-				// it. The Serialize methods write Separator1 there, so this dispatch only matches
-				// when Separator1 is '°'.
+				// it. The Serialize methods write Separator1 there.
 				string x = Data.Substring(0, 3);
 
 				// Each Deserialize method is given the whole string, prefix included, and skips
 				// the prefix itself by index.
-				if(x.Equals("sb°"))
+				if(x.Equals("sb" + Separator1))
 					return BrushConv.DeserializeSolidBrush(Data);
-				else if(x.Equals("tb°"))
+				else if(x.Equals("tb" + Separator1))
 					return BrushConv.DeserializeTextureBrush(Data, Separator1, Separator2);
-				else if(x.Equals("hb°"))
+				else if(x.Equals("hb" + Separator1))
 					return BrushConv.DeserializeHatchBrush(Data, Separator1);
-				else if(x.Equals("lb°"))
+				else if(x.Equals("lb" + Separator1))
 					return BrushConv.DeserializeLinearGradientBrush(Data, Separator1, Separator2, Separator3);
-				else if(x.Equals("pb°"))
+				else if(x.Equals("pb" + Separator1))
 					return BrushConv.DeserializePathGradientBrush(Data, Separator1, Separator2, Separator3);
 				else
 					return null;
@@ -176,7 +175,7 @@ namespace VeldaNia.Serializer.StringConverter
 				res.Append(Separator1) ;
 				res.Append(ImageConv.SerializeImage(Wert.Image)) ;
 				res.Append(Separator1) ;
-				res.Append((int)Wert.WrapMode) ;
+				res.Append(((int)Wert.WrapMode).ToString(Konstanten.NumberFormatInfo)) ;
 				res.Append(Separator1) ;
 				res.Append(BrushConv.SerializeMatrix(Wert.Transform, Separator2)) ;
 				return res.ToString() ;
@@ -302,13 +301,13 @@ namespace VeldaNia.Serializer.StringConverter
 			// tokens[1] to tokens[7], so Separator2 and Separator3 must not equal Separator1.
 			System.Text.StringBuilder res = new System.Text.StringBuilder("lb") ;
 			res.Append(Separator1) ;
-			res.Append(BrushConv.SerializeBlend(Wert.Blend, Separator2, Separator3)) ;
+			res.Append(BrushConv.SerializeBlend(lesen(() => Wert.Blend), Separator2, Separator3)) ;
 			res.Append(Separator1) ;
 			// bool.ToString() writes "True" or "False". The reader compares against lower case, so
 			// either casing is accepted.
 			res.Append(Wert.GammaCorrection.ToString()) ;
 			res.Append(Separator1) ;
-			res.Append(BrushConv.SerializeColorBlend(Wert.InterpolationColors, Separator2, Separator3)) ;
+			res.Append(BrushConv.SerializeColorBlend(lesen(() => Wert.InterpolationColors), Separator2, Separator3)) ;
 			res.Append(Separator1) ;
 			// Every color is followed by Separator2, including the last one, and a null array is
 			// written as "_". The reader relies on this trailing separator when it counts the
@@ -334,7 +333,7 @@ namespace VeldaNia.Serializer.StringConverter
 			res.Append(Separator1) ;
 			res.Append(BrushConv.SerializeMatrix(Wert.Transform, Separator2)) ;
 			res.Append(Separator1) ;
-			res.Append((int)Wert.WrapMode) ;
+			res.Append(((int)Wert.WrapMode).ToString(Konstanten.NumberFormatInfo)) ;
 			return res.ToString() ;
 		}
 
@@ -397,9 +396,12 @@ namespace VeldaNia.Serializer.StringConverter
 				// rectangle is fixed by the constructor, and the colors are replaced by the
 				// LinearColors assignment below.
 				LinearGradientBrush res = new LinearGradientBrush(rectangle, Color.Black, Color.Black, LinearGradientMode.ForwardDiagonal) ;
-				res.Blend = blend	;
+				// A blend of fewer than two entries is the brush's default and cannot be set back.
+				if(blend != null && blend.Factors.Length > 1)
+					res.Blend = blend	;
 				res.GammaCorrection = gammacorrection ;
-				res.InterpolationColors = interpolationcolors ;
+				if(interpolationcolors != null && interpolationcolors.Colors.Length > 1)
+					res.InterpolationColors = interpolationcolors ;
 				// Any exception from a setter, such as a null array or a bad length, falls through
 				// to the catch and returns null for the whole brush.
 				res.LinearColors = linearcolors ;
@@ -411,6 +413,21 @@ namespace VeldaNia.Serializer.StringConverter
 			catch
 			{
 				return null;
+			}
+		}
+
+		// Summary:
+		//     Liest eine Eigenschaft eines Verlaufspinsels. Ein Verlauf hält entweder einen Blend
+		//     oder InterpolationColors; das Lesen des anderen wirft, dann wird null geliefert.
+		private static T lesen<T>(Func<T> Eigenschaft) where T : class
+		{
+			try
+			{
+				return Eigenschaft() ;
+			}
+			catch
+			{
+				return null ;
 			}
 		}
 
@@ -439,7 +456,7 @@ namespace VeldaNia.Serializer.StringConverter
 			// The reader addresses them as tokens[1] to tokens[9].
 			System.Text.StringBuilder res = new System.Text.StringBuilder("pb") ;
 			res.Append(Separator1) ;
-			res.Append(BrushConv.SerializeBlend(Wert.Blend, Separator2, Separator3)) ;
+			res.Append(BrushConv.SerializeBlend(lesen(() => Wert.Blend), Separator2, Separator3)) ;
 			res.Append(Separator1) ;
 			res.Append(Wert.CenterColor.ToArgb().ToString(Konstanten.NumberFormatInfo)) ;
 			res.Append(Separator1) ;
@@ -452,7 +469,7 @@ namespace VeldaNia.Serializer.StringConverter
 			res.Append(Separator2) ;
 			res.Append(Wert.FocusScales.Y.ToString(Konstanten.NumberFormatInfo)) ;
 			res.Append(Separator1) ;
-			res.Append(BrushConv.SerializeColorBlend(Wert.InterpolationColors, Separator2, Separator3)) ;
+			res.Append(BrushConv.SerializeColorBlend(lesen(() => Wert.InterpolationColors), Separator2, Separator3)) ;
 			res.Append(Separator1) ;
 			res.Append(Wert.Rectangle.Width.ToString(Konstanten.NumberFormatInfo)) ;
 			res.Append(Separator2) ;
@@ -472,7 +489,7 @@ namespace VeldaNia.Serializer.StringConverter
 			res.Append(Separator1) ;
 			res.Append(BrushConv.SerializeMatrix(Wert.Transform, Separator2)) ;
 			res.Append(Separator1) ;
-			res.Append((int)Wert.WrapMode) ;
+			res.Append(((int)Wert.WrapMode).ToString(Konstanten.NumberFormatInfo)) ;
 			return res.ToString() ;
 		}
 
@@ -504,16 +521,16 @@ namespace VeldaNia.Serializer.StringConverter
 				Blend blend = BrushConv.DeserializeBlend(tokens[1], Separator2, Separator3) ;
 				Color centercolor = Color.FromArgb(int.Parse(tokens[2], Support.Konstanten.NumberFormatInfo)) ;
 				PointF centerpoint = new PointF(0,0) ;
-				string[] centerpointtokens = tokens[3].Split(';') ;
+				string[] centerpointtokens = tokens[3].Split(Separator2) ;
 				centerpoint.Y = float.Parse(centerpointtokens[1], Support.Konstanten.NumberFormatInfo) ;
 				centerpoint.X = float.Parse(centerpointtokens[0], Support.Konstanten.NumberFormatInfo) ;
 				PointF focusscales = new PointF(0,0) ;
-				string[] focusscalestokens = tokens[4].Split(';') ;
+				string[] focusscalestokens = tokens[4].Split(Separator2) ;
 				focusscales.Y = float.Parse(focusscalestokens[1], Support.Konstanten.NumberFormatInfo) ;
 				focusscales.X = float.Parse(focusscalestokens[0], Support.Konstanten.NumberFormatInfo) ;
 				ColorBlend interpolationcolors = BrushConv.DeserializeColorBlend(tokens[5], Separator2, Separator3) ;
 				PointF p1 = new PointF(0,0), p2 = new PointF(0,0) ;
-				if(!tokens[5].Equals(""))
+				if(!tokens[6].Equals(""))
 				{
 					string[] rectangletokens = tokens[6].Split(Separator2) ;
 					p1.Y = float.Parse(rectangletokens[3], Support.Konstanten.NumberFormatInfo) ;
@@ -534,14 +551,17 @@ namespace VeldaNia.Serializer.StringConverter
 				Matrix matrix = BrushConv.DeserializeMatrix(tokens[8], Separator2) ;
 				WrapMode wrapmode = (WrapMode)(int.Parse(tokens[9], Support.Konstanten.NumberFormatInfo)) ;
 
-				// The path is built from two points taken from the stored rectangle values. Its
-				// shape comes only from these two points.
-				PathGradientBrush res = new PathGradientBrush(new PointF[]{p1, p2}) ;
-				res.Blend = blend	;
+				// p1 is the corner and p2 holds width and height of the stored rectangle; the path
+				// is rebuilt as that rectangle.
+				PathGradientBrush res = new PathGradientBrush(new PointF[]{p1, new PointF(p1.X + p2.X, p1.Y), new PointF(p1.X + p2.X, p1.Y + p2.Y), new PointF(p1.X, p1.Y + p2.Y)}) ;
+				// A blend of fewer than two entries is the brush's default and cannot be set back.
+				if(blend != null && blend.Factors.Length > 1)
+					res.Blend = blend	;
 				res.CenterColor = centercolor ;
 				res.CenterPoint = centerpoint ;
 				res.FocusScales = focusscales ;
-				res.InterpolationColors = interpolationcolors ;
+				if(interpolationcolors != null && interpolationcolors.Colors.Length > 1)
+					res.InterpolationColors = interpolationcolors ;
 				// Assigning surround colors with a count the path does not accept throws, and the
 				// catch then turns the whole result into null.
 				res.SurroundColors = surroundcolors ;
@@ -722,9 +742,8 @@ namespace VeldaNia.Serializer.StringConverter
 			try
 			{
 				ColorBlend res = null ;
-				// Only "~" makes the result null. Any other text, including "", creates a
-				// ColorBlend.
-				if(!Data.Equals("~"))
+				// The empty string is the marker for a null ColorBlend.
+				if(!Data.Equals(""))
 				{
 					res = new ColorBlend() ;
 					string[] tokens = Data.Split(Separator1) ;
@@ -739,6 +758,17 @@ namespace VeldaNia.Serializer.StringConverter
 						for(int i=0; i<colors.Length; i++)
 							colors[i] = Color.FromArgb(int.Parse(tokens2[i], Support.Konstanten.NumberFormatInfo)) ;
 						res.Colors = colors ;
+					}
+
+					if(tokens[1].Equals("-"))
+						res.Positions = null ;
+					else
+					{
+						string[] tokens2 = tokens[1].Split(Separator2) ;
+						float[] positions = new float[tokens2.Length>0?tokens2.Length-1:0] ;
+						for(int i=0; i<positions.Length; i++)
+							positions[i] = float.Parse(tokens2[i], Support.Konstanten.NumberFormatInfo) ;
+						res.Positions = positions ;
 					}
 				}
 				return res ;
@@ -770,17 +800,17 @@ namespace VeldaNia.Serializer.StringConverter
 			{
 				if(Wert.Elements != null)
 				{
-					res.Append(Wert.Elements[0]) ;
+					res.Append(Wert.Elements[0].ToString(Konstanten.NumberFormatInfo)) ;
 					res.Append(Separator) ;
-					res.Append(Wert.Elements[1]) ;
+					res.Append(Wert.Elements[1].ToString(Konstanten.NumberFormatInfo)) ;
 					res.Append(Separator) ;
-					res.Append(Wert.Elements[2]) ;
+					res.Append(Wert.Elements[2].ToString(Konstanten.NumberFormatInfo)) ;
 					res.Append(Separator) ;
-					res.Append(Wert.Elements[3]) ;
+					res.Append(Wert.Elements[3].ToString(Konstanten.NumberFormatInfo)) ;
 					res.Append(Separator) ;
-					res.Append(Wert.Elements[4]) ;
+					res.Append(Wert.Elements[4].ToString(Konstanten.NumberFormatInfo)) ;
 					res.Append(Separator) ;
-					res.Append(Wert.Elements[5]) ;
+					res.Append(Wert.Elements[5].ToString(Konstanten.NumberFormatInfo)) ;
 				}
 				else
 					res.Append('_');

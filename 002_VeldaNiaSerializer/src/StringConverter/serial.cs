@@ -149,14 +149,19 @@ namespace VeldaNia.Serializer.StringConverter
 				// applied on top of the brush.
 				System.Drawing.Pen np = new System.Drawing.Pen(brush);
 
+				// Empty arrays and missing caps are the pen's defaults, which cannot be set back.
 				np.Alignment = pa;
 				np.Color = color;
-				np.CompoundArray = compoundarray;
-				np.CustomEndCap = clcap1;
-				np.CustomStartCap = clcap2;
+				if (compoundarray.Length > 0)
+					np.CompoundArray = compoundarray;
+				if (clcap1 != null)
+					np.CustomEndCap = clcap1;
+				if (clcap2 != null)
+					np.CustomStartCap = clcap2;
 				np.DashCap = dashcap;
 				np.DashOffset = dashoff;
-				np.DashPattern = dashpattern;
+				if (dashpattern.Length > 0)
+					np.DashPattern = dashpattern;
 				np.DashStyle = ds;
 				np.EndCap = ec;
 				np.LineJoin = lj;
@@ -178,6 +183,9 @@ namespace VeldaNia.Serializer.StringConverter
 		/// </summary>
 		public static string SerializeCustomLineCap(System.Drawing.Drawing2D.CustomLineCap Wert, char Separator)
 		{
+			// A pen without a custom cap has none to write.
+			if (Wert == null)
+				return "";
 			System.Text.StringBuilder sb = new System.Text.StringBuilder( ((int) Wert.BaseCap).ToString(Konstanten.NumberFormatInfo));
 			sb.Append(Separator);
 
@@ -241,7 +249,7 @@ namespace VeldaNia.Serializer.Support{
 		/// <summary>
 		/// Records the calling assembly, the entry assembly and everything they reference, keyed by
 		/// file name. Catalogue entries can then point to an assembly that is already loaded
-		/// instead of a path.
+		/// instead of a path. Designers and test hosts have no entry assembly.
 		/// </summary>
 		static BaseSupport()
 		{
@@ -250,7 +258,8 @@ namespace VeldaNia.Serializer.Support{
 			System.Reflection.Assembly callingAssembly = System.Reflection.Assembly.GetCallingAssembly();
 			System.Reflection.Assembly entryAssembly = System.Reflection.Assembly.GetEntryAssembly();
 			addAssembly(callingAssembly);
-			addAssembly(entryAssembly);
+			if (entryAssembly != null)
+				addAssembly(entryAssembly);
 		}
 
 		/// <summary>

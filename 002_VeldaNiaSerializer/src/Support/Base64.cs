@@ -131,8 +131,10 @@ namespace VeldaNia.Serializer.Support
 			byte[] bytes ;
 
 			// Output size follows the padding: "==" means the last group carries 1 byte and "="
-			// means 2, so 8 characters ending in "=" give 3+2=5 bytes. Input must be at least 4
-			// characters and a multiple of 4.
+			// means 2, so 8 characters ending in "=" give 3+2=5 bytes. Empty input gives no bytes;
+			// any other input must be at least 4 characters and a multiple of 4.
+			if (data.Length == 0)
+				return data;
 			if (data[data.Length - 2] == '=') 
 				bytes = new byte[(((data.Length / 4) - 1) * 3) + 1];
 			else if (data[data.Length - 1] == '=') 
