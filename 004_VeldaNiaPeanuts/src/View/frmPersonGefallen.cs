@@ -190,6 +190,7 @@ namespace VeldaNia.Peanuts.View {
             Program.Sprache = newLang;      // Sprache uebernehmen
 
             autoBeschriftung.setBeschriftungen(this, Program.LangRes); // Beschriftungen setzen
+            autoBeschriftung.setBeschriftungen(this.cmsGefallen, Program.LangRes, this.Name);
             this.TabText = this.Text;
 
             // Anreden wiederholen, damit sie korrekt sortiert wird
