@@ -61,7 +61,9 @@ namespace VeldaNia.Peanuts
         /// </summary>
         internal static void starten(string MLDatei, string DBDatei, string KeyDatei)
         {
-            Languages.createLanguages(MLDatei);
+            // die ML-Ressource gibt es nur einmal je Prozess
+            if (Languages.MLLanguages == null)
+                Languages.createLanguages(MLDatei);
             Sprache = Registry.CurrentUser.CreateSubKey(RegKeyHome).GetValue("language") as string;
 
             Version v = typeof(Program).Assembly.GetName().Version;

@@ -1,0 +1,104 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using VeldaNia.Peanuts;
+using VeldaNia.Peanuts.View;
+using WeifenLuo.WinFormsUI.Docking;
+using Xunit;
+
+namespace VeldaNia.Tests
+{
+	/// <summary>
+	/// Starts the program's shared objects as Main does (Program.starten) on a new database file,
+	/// and opens the main window; dialogs the program opens are answered by the test.
+	/// </summary>
+	internal static class Programmstart
+	{
+		internal static string starten(string pfad = null)
+		{
+			pfad = pfad ?? Path.Combine(Path.GetTempPath(), "VeldaNia" + Guid.NewGuid().ToString("N") + ".mdb");
+			Program.starten(Spracharchiv.Pfad, pfad, pfad + ".key");
+			Program.Sprache = "Deutsch";
+			return pfad;
+		}
+
+		/// <summary>Shows the main window; its Load builds or restores the dock layout.</summary>
+		internal static mdiPeanuts Hauptfenster()
+		{
+			mdiPeanuts haupt = new mdiPeanuts(new string[0]);
+			haupt.Show();
+			Application.DoEvents();
+			return haupt;
+		}
+
+		internal static DockPanel DockPanel(mdiPeanuts haupt)
+		{
+			return (DockPanel)typeof(mdiPeanuts).GetField("dockPan", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(haupt);
+		}
+
+		/// <summary>
+		/// Answers the next modal dialog of type T (or Mono's message box, for T = Form and a name):
+		/// fills it in while it is shown, then closes it with the given result.
+		/// </summary>
+		internal static void beantworten<T>(Action<T> ausfuellen, DialogResult ergebnis, string typName = null) where T : Form
+		{
+			EventHandler h = null;
+			h = delegate
+			{
+				foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+				{
+					T dialog = f as T;
+					if (dialog != null && f.Visible && f.Modal && (typName == null || f.GetType().Name == typName))
+					{
+						Application.Idle -= h;
+						ausfuellen(dialog);
+						dialog.DialogResult = ergebnis;
+						return;
+					}
+				}
+			};
+			Application.Idle += h;
+		}
+	}
+
+	public class ProgrammTests
+	{
+		[Fact]
+		public void MainOpensTheMainWindowWithItsViewsAndTheSavedLayoutRestoresThem()
+		{
+			Spracharchiv.oeffnen();
+			Programmstart.starten();
+			Assert.True(Program.Lizenz.isDemo);
+			Assert.True(Program.Lizenz.isWorking);
+			Assert.NotEmpty(Program.Anreden);
+
+			mdiPeanuts haupt = Programmstart.Hauptfenster();
+			DockPanel dockPan = Programmstart.DockPanel(haupt);
+			Assert.Equal(new[] { typeof(frmErgebnisse), typeof(frmPersonGefallen), typeof(frmToolbar), typeof(frmWiedervorlage) },
+				dockPan.Contents.Select(c => c.GetType()).OrderBy(t => t.Name));
+			Assert.False(Program.Splash.Visible);
+			// the results pane keeps its weighting in the layout, which is saved as on closing
+			frmErgebnisse ergebnisse = dockPan.Contents.OfType<frmErgebnisse>().Single();
+			((TrackBar)ergebnisse.Controls.Find("trackKompetenz", true)[0]).Value = 37;
+			MemoryStream layout = new MemoryStream();
+			dockPan.SaveAsXml(layout, Encoding.UTF32);
+			haupt.Close();
+
+			// the next start reads it back (the main window exists once per process)
+			layout.Position = 0;
+			using (Form neu = new Form { IsMdiContainer = true })
+			{
+				DockPanel neuesPanel = new DockPanel { Dock = DockStyle.Fill, Theme = new VeldaNia.Peanuts.Docking.SchlichtesTheme() };
+				neu.Controls.Add(neuesPanel);
+				neu.Show();
+				DockingDeserialiser.deserialize(neuesPanel, layout, new PeanutsEvents());
+				Assert.Equal(4, neuesPanel.Contents.Count);
+				Assert.Equal(37, neuesPanel.Contents.OfType<frmErgebnisse>().Single().GewichtungKompetenz);
+				Assert.Same(frmWiedervorlage.Wiedervorlage, neuesPanel.Contents.OfType<frmWiedervorlage>().Single());
+			}
+		}
+	}
+}
