@@ -23,6 +23,7 @@ namespace VeldaNia.Peanuts.View
         /// DB-ID des bearbeiteten Schlagwortes, 0 für ein neues
         /// </summary>
         private int _ID = 0;
+        private int _ParentID = 0;
 
         /// <param name="node">neu: der Knoten, unter dem angelegt wird (null = oberste Ebene); bearbeiten: der Knoten des Schlagwortes</param>
         /// <param name="isNew">true, wenn ein neues Schlagwort angelegt wird</param>
@@ -85,11 +86,12 @@ namespace VeldaNia.Peanuts.View
         }
 
         /// <summary>
-        /// DB-ID des übergeordneten Schlagwortes, 0 = oberste Ebene
+        /// DB-ID des übergeordneten Schlagwortes, 0 = oberste Ebene; beim OK gemerkt, denn nach dem
+        /// Schließen hat der Baum (unter Mono) keine Auswahl mehr
         /// </summary>
         internal int ParentID
         {
-            get { return (trvParent.SelectedNode == null) ? 0 : (int)trvParent.SelectedNode.Tag; }
+            get { return _ParentID; }
         }
 
         internal int ID
@@ -99,6 +101,7 @@ namespace VeldaNia.Peanuts.View
 
         private void btnOK_Click(object sender, EventArgs e)
         {
+            _ParentID = (trvParent.SelectedNode == null) ? 0 : (int)trvParent.SelectedNode.Tag;
             // wie beim Umbenennen im Baum: nicht leer und unter demselben Parent nicht doppelt
             if (Schlagwort.Length > 0 && Program.Datenbank.isValidSchlagwort(_ID, Schlagwort, ParentID))
             {

@@ -11,6 +11,7 @@ namespace VeldaNia.Peanuts.View
         private System.Windows.Forms.TreeView trvSchlagworte;
         private System.Windows.Forms.Button btnOK;
         private System.Windows.Forms.Button btnAbbrechen;
+        private TreeNode _SelectedNode = null;
 
         internal frmSelectSchlagwort()
         {
@@ -21,11 +22,17 @@ namespace VeldaNia.Peanuts.View
         }
 
         /// <summary>
-        /// der gewählte Knoten (Tag = DB-ID) oder null
+        /// der beim OK gewählte Knoten (Tag = DB-ID) oder null; nach dem Schließen hat der Baum
+        /// (unter Mono) keine Auswahl mehr
         /// </summary>
         internal TreeNode SelectedNode
         {
-            get { return trvSchlagworte.SelectedNode; }
+            get { return _SelectedNode; }
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            _SelectedNode = trvSchlagworte.SelectedNode;
         }
 
         #region Vom Windows Form-Designer generierter Code
@@ -53,6 +60,7 @@ namespace VeldaNia.Peanuts.View
             this.btnOK.Size = new System.Drawing.Size(85, 27);
             this.btnOK.TabIndex = 1;
             this.btnOK.Text = "OK";
+            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             // 
             // btnAbbrechen
             // 
