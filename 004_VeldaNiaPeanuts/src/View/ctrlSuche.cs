@@ -18,7 +18,10 @@ namespace VeldaNia.Peanuts.View
         private System.Windows.Forms.ListBox.ObjectCollection _Items;
         private frmToolbar _frmToolbar;
         private LangChangeHandler lch;
-        private bool noResearch = true;
+        /// <summary>
+        /// Nummer der letzten Suche; eine neuere beendet die laufende
+        /// </summary>
+        private int _Suchlauf = 0;
 
         private PeanutsEvents _PeanutsEvents;
         private PeanutsEvents.PersonDataChangedHandler _PersonDataChangedHandler;
@@ -131,7 +134,7 @@ namespace VeldaNia.Peanuts.View
         private void txtSuche_TextChanged(object sender, EventArgs e)
         {
             System.Windows.Forms.ListBox.ObjectCollection newResult = search();
-            if (hasResultChanged(newResult))
+            if (newResult != null && hasResultChanged(newResult))
             {
                 _Items = newResult;
                 this.fireResultChanged(_Items);
@@ -232,12 +235,11 @@ namespace VeldaNia.Peanuts.View
             System.Windows.Forms.ListBox.ObjectCollection newResult = new System.Windows.Forms.ListBox.ObjectCollection(new System.Windows.Forms.ListBox());
             // The loop below calls DoEvents, so a keystroke can enter search() again on the same
             // thread; lock(this) is reentrant for that thread and does not hold the nested call
-            // back.
-            noResearch = false;
+            // back. The newer search ends this one, whose result is then dropped (null).
+            int Suchlauf = ++_Suchlauf;
             lock (this)
             {
-                noResearch = true;
-                if (canSearch && noResearch)
+                if (canSearch)
                 {
                     OleDbDataReader odbr = null;
                     try
@@ -260,12 +262,12 @@ namespace VeldaNia.Peanuts.View
                                                                         this.searchErwiesen,
                                                                         this.searchAngenommen,
                                                                         this.searchNotizen);
-                        if (odbr.HasRows && noResearch)
+                        if (odbr.HasRows)
                         {
                             // The keyword pattern reaches each item only when keywords are part of
                             // the search; otherwise the item gets null.
                             string searchSchlag = this.searchSchlagworte ? richSearch : null;
-                            while (noResearch && odbr.Read())
+                            while (Suchlauf == _Suchlauf && odbr.Read())
                             {
                                 // Lets pending UI messages run while rows are read, so typing
                                 // stays responsive during a long result.
@@ -288,7 +290,7 @@ namespace VeldaNia.Peanuts.View
                     }
                 }
             }
-            return newResult;
+            return (Suchlauf == _Suchlauf) ? newResult : null;
         }
 
 
@@ -348,12 +350,16 @@ namespace VeldaNia.Peanuts.View
 
         /// <summary>
         /// Unlike the text path, this runs the search again and always fires, even when the result
-        /// has not changed.
+        /// has not changed, unless a newer search replaced it.
         /// </summary>
         internal void fireResultChanged()
         {
-            this._Items = search();
-            this.fireResultChanged(_Items);
+            System.Windows.Forms.ListBox.ObjectCollection newResult = search();
+            if (newResult != null)
+            {
+                this._Items = newResult;
+                this.fireResultChanged(_Items);
+            }
         }
 
         private void txtSuche_Enter(object sender, EventArgs e)
