@@ -24,25 +24,7 @@ namespace VeldaNia.Tests
 		{
 			Spracharchiv.oeffnen();
 			Programmstart.starten();
-			neueWiedervorlage();
 			return Programmstart.Hauptfenster();
-		}
-
-		static void schliessen(mdiPeanuts haupt)
-		{
-			haupt.Close();
-			neueWiedervorlage();
-		}
-
-		/// <summary>
-		/// The reminder view is made once per process and goes with the main window that closes;
-		/// for a further main window in this process it is made anew, as the next start would.
-		/// </summary>
-		static void neueWiedervorlage()
-		{
-			if (frmWiedervorlage.Wiedervorlage.IsDisposed)
-				typeof(frmWiedervorlage).GetField("frmW", BindingFlags.NonPublic | BindingFlags.Static)
-					.SetValue(null, Activator.CreateInstance(typeof(frmWiedervorlage), true));
 		}
 
 		static T feld<T>(object o, string name)
@@ -174,7 +156,7 @@ namespace VeldaNia.Tests
 			}
 			finally
 			{
-				schliessen(haupt);
+				haupt.Close();
 			}
 		}
 
@@ -230,7 +212,7 @@ namespace VeldaNia.Tests
 			}
 			finally
 			{
-				schliessen(haupt);
+				haupt.Close();
 			}
 		}
 
@@ -275,7 +257,7 @@ namespace VeldaNia.Tests
 			}
 			finally
 			{
-				schliessen(haupt);
+				haupt.Close();
 			}
 		}
 

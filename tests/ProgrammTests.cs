@@ -25,9 +25,16 @@ namespace VeldaNia.Tests
 			return pfad;
 		}
 
-		/// <summary>Shows the main window; its Load builds or restores the dock layout.</summary>
+		/// <summary>
+		/// Shows the main window; its Load builds or restores the dock layout. The reminder view is
+		/// made once per process and goes with a main window that closes; for a further main window
+		/// in this process it is made anew, as the next start would.
+		/// </summary>
 		internal static mdiPeanuts Hauptfenster()
 		{
+			if (frmWiedervorlage.Wiedervorlage.IsDisposed)
+				typeof(frmWiedervorlage).GetField("frmW", BindingFlags.NonPublic | BindingFlags.Static)
+					.SetValue(null, Activator.CreateInstance(typeof(frmWiedervorlage), true));
 			mdiPeanuts haupt = new mdiPeanuts(new string[0]);
 			haupt.Show();
 			Application.DoEvents();
