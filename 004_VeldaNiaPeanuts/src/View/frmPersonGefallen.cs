@@ -363,14 +363,14 @@ namespace VeldaNia.Peanuts.View {
         }
 
         /// <summary>
-        /// Turning Sorted off and on again forces a full re-sort even though the list was already
-        /// sorted. If GefallenID is not in the list, the selection is left unchanged.
+        /// sort() re-sorts the whole list with the comparer even though it was already sorted
+        /// (Sorted stays off: Mono's ListBox re-sorts by text after every swap). If GefallenID is
+        /// not in the list, the selection is left unchanged.
         /// </summary>
         private void GefallenDataChangedHandler(Object Src, int GefallenID) {
             if (!this.Equals(Src)) { // nur wenn nicht mein Aufrufer dieser Handler war
                 this.lstGefallen.SuspendLayout();
-                this.lstGefallen.Sorted = false;    // so wird nach dem aendern eines Titels auch die Sortierung resortiert
-                this.lstGefallen.Sorted = true;
+                this.lstGefallen.sort();    // so wird nach dem aendern eines Titels auch die Sortierung resortiert
                 this.lstGefallen.Invalidate(true);
                 this.lstGefallen.ResumeLayout();
                 
@@ -679,11 +679,9 @@ namespace VeldaNia.Peanuts.View {
                 comparer.Sortierung = lstGefallen_Sortierung;
                 
                 // Sortierung aktivieren / deaktivieren
-                this.lstGefallen.Sorted = false;    // so wird nachgerechnet, auch wenn schon mal vorher sorted=true gezeigt wurde
-                // Sorted is switched off first and on again only for a valid order, so choosing a
-                // new order always re-sorts.
+                // Only a valid order re-sorts, and choosing a new order always does.
                 if (comparer.Sortierung > -1) {
-                    this.lstGefallen.Sorted = true;
+                    this.lstGefallen.sort();
                 }
                 
                 // Ohne Sortierung selektieren; sonst bleibt ggf. die Selektierung erhalten, aber der Datensatz steht woanders
