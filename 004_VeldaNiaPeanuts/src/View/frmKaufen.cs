@@ -293,7 +293,10 @@ namespace VeldaNia.Peanuts.View {
 		}
 
 		private void llblVeldaNia_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
-            Process.Start("http://vendor.example");
+			// Without a browser (xdg-open on Linux) nothing opens and the notice stays.
+			try {
+				Process.Start("http://vendor.example");
+			} catch (Exception) { }
 		}
 
 		private void llblVeldaNia_Enter(object sender, EventArgs e) {

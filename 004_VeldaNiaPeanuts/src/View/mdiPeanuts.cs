@@ -592,7 +592,12 @@ namespace VeldaNia.Peanuts.View
         #region Fragezeichen.Menü.Kaufen
         private void miQuestionmarkKaufen_Click(object sender, EventArgs e)
         {
-            Process.Start("http://shop.softwarehaus.example");
+            // Without a browser (xdg-open on Linux) nothing opens and the program goes on.
+            try
+            {
+                Process.Start("http://shop.softwarehaus.example");
+            }
+            catch (Exception) { }
         }
         #endregion
 
@@ -607,7 +612,11 @@ namespace VeldaNia.Peanuts.View
             url.Append(v.Minor);
             url.Append(".");
             url.Append(v.Build);
-            Process.Start(url.ToString());
+            try
+            {
+                Process.Start(url.ToString());
+            }
+            catch (Exception) { }
         }
         #endregion
 
