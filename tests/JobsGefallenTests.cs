@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using System.IO.IsolatedStorage;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using VeldaNia.Peanuts;
 using VeldaNia.Peanuts.Toolbox;
@@ -31,61 +29,6 @@ namespace VeldaNia.Tests
 		static void klick(object o, string name)
 		{
 			feld<ToolStripItem>(o, name).PerformClick();
-		}
-
-		/// <summary>
-		/// The dock layout the program keeps in its isolated store; without it the next start is a first start.
-		/// </summary>
-		static void ohneLayout()
-		{
-			using (IsolatedStorageFile f = IsolatedStorageFile.GetStore(IsolatedStorageScope.User | IsolatedStorageScope.Domain | IsolatedStorageScope.Assembly,
-				AppDomain.CurrentDomain.Evidence, null, typeof(Program).Assembly.Evidence, null))
-				if (f.FileExists("view.store")) f.DeleteFile("view.store");
-		}
-
-		/// <summary>
-		/// The reminder window is one per process, as is the main window: a new start makes it anew.
-		/// </summary>
-		static void neuerProzess()
-		{
-			typeof(frmWiedervorlage).GetField("frmW", BindingFlags.NonPublic | BindingFlags.Static)
-				.SetValue(null, Activator.CreateInstance(typeof(frmWiedervorlage), true));
-		}
-
-		/// <summary>Starts the program on a new database, or on the given one with the layout of the last run.</summary>
-		static string starten(string pfad = null)
-		{
-			Spracharchiv.oeffnen();
-			if (pfad == null) ohneLayout();
-			pfad = Programmstart.starten(pfad);
-			neuerProzess();
-			return pfad;
-		}
-
-		/// <summary>
-		/// Shows the main window and waits until the reminder window's thread has loaded the cards and
-		/// shows its panel again (Mono's own visible flag of the panel, apart from its parents).
-		/// </summary>
-		static mdiPeanuts hauptfenster()
-		{
-			mdiPeanuts haupt = Programmstart.Hauptfenster();
-			FieldInfo sichtbar = typeof(Control).GetField("is_visible", Privat);
-			warten(() => (bool)sichtbar.GetValue(frmWiedervorlage.Wiedervorlage.panScroll));
-			return haupt;
-		}
-
-		/// <summary>Closes the main window (which saves the layout) and leaves the process as a new one for other tests.</summary>
-		static void schliessen(mdiPeanuts haupt)
-		{
-			haupt.Close();
-			ohneLayout();
-			neuerProzess();
-		}
-
-		static void warten(Func<bool> bis)
-		{
-			for (DateTime ende = DateTime.Now.AddSeconds(10); !bis() && DateTime.Now < ende; Thread.Sleep(10))
-				Application.DoEvents();
 		}
 
 		static T view<T>(mdiPeanuts haupt) where T : DockContent
@@ -131,11 +74,11 @@ namespace VeldaNia.Tests
 		[Fact]
 		public void FavourIsAddedAndEditedFromTheMenusAndTheViewsShowIt()
 		{
-			starten();
+			Programmstart.starten();
 			int garten = Program.Datenbank.insertSchlagwort("Garten", "", 0);
 			int anna = person("Anna", "Berg");
 			int umzug = gefallen(anna, DateTime.Today.AddDays(-9), "Umzug", 0, 10, 10);
-			mdiPeanuts haupt = hauptfenster();
+			mdiPeanuts haupt = Programmstart.Hauptfenster();
 			try
 			{
 				waehlen(haupt, anna);
@@ -185,18 +128,18 @@ namespace VeldaNia.Tests
 			}
 			finally
 			{
-				schliessen(haupt);
+				haupt.Close();
 			}
 		}
 
 		[Fact]
 		public void DueRemindersAreCardsThatSaveTheirChangesAndCloseWithOk()
 		{
-			starten();
+			Programmstart.starten();
 			int anna = person("Anna", "Berg");
 			int umzug = gefallen(anna, DateTime.Today, "Umzug", 0, 10, 10, 5, 0);
 			gefallen(anna, DateTime.Today, "Essen", 1, 10, 10, 1, 1);
-			mdiPeanuts haupt = hauptfenster();
+			mdiPeanuts haupt = Programmstart.Hauptfenster();
 			try
 			{
 				frmWiedervorlage wv = frmWiedervorlage.Wiedervorlage;
@@ -226,15 +169,15 @@ namespace VeldaNia.Tests
 			}
 			finally
 			{
-				schliessen(haupt);
+				haupt.Close();
 			}
 		}
 
 		[Fact]
 		public void ViewsToggleAndTheLayoutAndWindowPositionComeBackOnTheNextStart()
 		{
-			string pfad = starten();
-			mdiPeanuts haupt = hauptfenster();
+			string pfad = Programmstart.starten();
+			mdiPeanuts haupt = Programmstart.Hauptfenster();
 			try
 			{
 				frmPersonGefallen pg = view<frmPersonGefallen>(haupt);
@@ -250,8 +193,8 @@ namespace VeldaNia.Tests
 				haupt.Close();
 			}
 
-			starten(pfad);
-			haupt = hauptfenster();
+			Programmstart.starten(pfad);
+			haupt = Programmstart.Hauptfenster();
 			try
 			{
 				Assert.Equal(new Rectangle(40, 30, 900, 650), haupt.Bounds);
@@ -266,14 +209,14 @@ namespace VeldaNia.Tests
 			}
 			finally
 			{
-				schliessen(haupt);
+				haupt.Close();
 			}
 		}
 
 		[Fact]
 		public void ExpiredTrialShowsTheDemoNoticeAndHelpMenuWorksWithoutABrowser()
 		{
-			starten();
+			Programmstart.starten();
 			object cmd = Activator.CreateInstance(typeof(DB).Assembly.GetType("System.Data.OleDb.OleDbCommand"),
 				"UPDATE OleDbTabellen SET Erstellt = datetime(Erstellt, '-73 days') WHERE Name = 'Personen';", Program.Datenbank.Connection);
 			cmd.GetType().GetMethod("ExecuteNonQuery").Invoke(cmd, null);
@@ -281,7 +224,7 @@ namespace VeldaNia.Tests
 			string pfad = Environment.GetEnvironmentVariable("PATH");
 			List<string> gezeigt = new List<string>();
 			Programmstart.beantworten<frmKaufen>(k => gezeigt.Add("Start"), DialogResult.Cancel);
-			mdiPeanuts haupt = hauptfenster();
+			mdiPeanuts haupt = Programmstart.Hauptfenster();
 			try
 			{
 				// with no xdg-open to start a browser nothing opens, and the program goes on
@@ -307,20 +250,20 @@ namespace VeldaNia.Tests
 			finally
 			{
 				Environment.SetEnvironmentVariable("PATH", pfad);
-				schliessen(haupt);
+				haupt.Close();
 			}
 		}
 
 		[Fact]
 		public void SortButtonsOrderTheFavoursByRatingDateDirectionAndTitleAndKeepTheOrderAfterAnEdit()
 		{
-			starten();
+			Programmstart.starten();
 			int anna = person("Anna", "Berg");
 			gefallen(anna, new DateTime(2026, 1, 10), "Miete", 0, 35, 35);
 			gefallen(anna, new DateTime(2026, 3, 1), "Auto", 1, 20, 20);
 			int zaun = gefallen(anna, new DateTime(2026, 2, 1), "Zaun", 0, 5, 5);
 			gefallen(anna, new DateTime(2026, 1, 20), "Essen", 1, 0, 0);
-			mdiPeanuts haupt = hauptfenster();
+			mdiPeanuts haupt = Programmstart.Hauptfenster();
 			try
 			{
 				waehlen(haupt, anna);
@@ -344,18 +287,18 @@ namespace VeldaNia.Tests
 			}
 			finally
 			{
-				schliessen(haupt);
+				haupt.Close();
 			}
 		}
 
 		[Fact]
 		public void FavourSplitsItsValueOverTheFavoursItUsesAndAnEditGivesBackWhatItNoLongerUses()
 		{
-			starten();
+			Programmstart.starten();
 			int anna = person("Anna", "Berg");
 			int umzug = gefallen(anna, new DateTime(2026, 1, 10), "Umzug", 0, 10, 10);
 			int auto = gefallen(anna, new DateTime(2026, 1, 20), "Auto", 0, 10, 10);
-			mdiPeanuts haupt = hauptfenster();
+			mdiPeanuts haupt = Programmstart.Hauptfenster();
 			try
 			{
 				waehlen(haupt, anna);
@@ -386,7 +329,7 @@ namespace VeldaNia.Tests
 			}
 			finally
 			{
-				schliessen(haupt);
+				haupt.Close();
 			}
 		}
 	}

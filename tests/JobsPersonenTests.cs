@@ -22,7 +22,6 @@ namespace VeldaNia.Tests
 		/// <summary>Starts as Main does, on a new database, and opens the main window.</summary>
 		static mdiPeanuts hauptfenster()
 		{
-			Spracharchiv.oeffnen();
 			Programmstart.starten();
 			return Programmstart.Hauptfenster();
 		}

@@ -1,8 +1,10 @@
 using System;
 using System.IO;
+using System.IO.IsolatedStorage;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using VeldaNia.Peanuts;
 using VeldaNia.Peanuts.View;
@@ -17,28 +19,46 @@ namespace VeldaNia.Tests
 	/// </summary>
 	internal static class Programmstart
 	{
+		/// <summary>
+		/// Starts as Main does, on a new database (with no saved dock layout: a first start), or on
+		/// the given one with the layout of the last run.
+		/// </summary>
 		internal static string starten(string pfad = null)
 		{
-			pfad = pfad ?? Path.Combine(Path.GetTempPath(), "VeldaNia" + Guid.NewGuid().ToString("N") + ".mdb");
+			Spracharchiv.oeffnen();
+			if (pfad == null)
+			{
+				pfad = Path.Combine(Path.GetTempPath(), "VeldaNia" + Guid.NewGuid().ToString("N") + ".mdb");
+				using (IsolatedStorageFile f = IsolatedStorageFile.GetStore(IsolatedStorageScope.User | IsolatedStorageScope.Domain | IsolatedStorageScope.Assembly,
+					AppDomain.CurrentDomain.Evidence, null, typeof(Program).Assembly.Evidence, null))
+					if (f.FileExists("view.store")) f.DeleteFile("view.store");
+			}
 			Program.starten(Spracharchiv.Pfad, pfad, pfad + ".key");
 			Program.Sprache = "Deutsch";
 			return pfad;
 		}
 
 		/// <summary>
-		/// Shows the main window; its Load builds or restores the dock layout. The reminder view is
-		/// made once per process and goes with a main window that closes; for a further main window
-		/// in this process it is made anew, as the next start would.
+		/// Shows the main window; its Load builds or restores the dock layout and starts the reminder
+		/// thread, which is waited for (until the reminder panel shows again). The reminder view is
+		/// made once per process, as the main window is: for each main window here it is made anew,
+		/// as the next start would.
 		/// </summary>
 		internal static mdiPeanuts Hauptfenster()
 		{
-			if (frmWiedervorlage.Wiedervorlage.IsDisposed)
-				typeof(frmWiedervorlage).GetField("frmW", BindingFlags.NonPublic | BindingFlags.Static)
-					.SetValue(null, Activator.CreateInstance(typeof(frmWiedervorlage), true));
+			typeof(frmWiedervorlage).GetField("frmW", BindingFlags.NonPublic | BindingFlags.Static)
+				.SetValue(null, Activator.CreateInstance(typeof(frmWiedervorlage), true));
 			mdiPeanuts haupt = new mdiPeanuts(new string[0]);
 			haupt.Show();
-			Application.DoEvents();
+			FieldInfo sichtbar = typeof(Control).GetField("is_visible", BindingFlags.NonPublic | BindingFlags.Instance);
+			warten(() => (bool)sichtbar.GetValue(frmWiedervorlage.Wiedervorlage.panScroll));
 			return haupt;
+		}
+
+		internal static void warten(Func<bool> bis)
+		{
+			for (DateTime ende = DateTime.Now.AddSeconds(10); !bis() && DateTime.Now < ende; Thread.Sleep(10))
+				Application.DoEvents();
 		}
 
 		internal static DockPanel DockPanel(mdiPeanuts haupt)
@@ -76,7 +96,6 @@ namespace VeldaNia.Tests
 		[Fact]
 		public void MainOpensTheMainWindowWithItsViewsAndTheSavedLayoutRestoresThem()
 		{
-			Spracharchiv.oeffnen();
 			Programmstart.starten();
 			Assert.True(Program.Lizenz.isDemo);
 			Assert.True(Program.Lizenz.isWorking);
