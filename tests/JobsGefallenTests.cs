@@ -11,6 +11,7 @@ using VeldaNia.Peanuts.TreeviewExt;
 using VeldaNia.Peanuts.View;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
+using static VeldaNia.Tests.Programmstart;
 
 namespace VeldaNia.Tests
 {
@@ -20,11 +21,6 @@ namespace VeldaNia.Tests
 	public class JobsGefallenTests
 	{
 		const BindingFlags Privat = BindingFlags.NonPublic | BindingFlags.Instance;
-
-		static T feld<T>(object o, string name)
-		{
-			return (T)o.GetType().GetField(name, Privat).GetValue(o);
-		}
 
 		static void klick(object o, string name)
 		{

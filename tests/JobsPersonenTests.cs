@@ -8,6 +8,7 @@ using VeldaNia.Peanuts;
 using VeldaNia.Peanuts.Toolbox;
 using VeldaNia.Peanuts.View;
 using Xunit;
+using static VeldaNia.Tests.Programmstart;
 
 namespace VeldaNia.Tests
 {
@@ -24,11 +25,6 @@ namespace VeldaNia.Tests
 		{
 			Programmstart.starten();
 			return Programmstart.Hauptfenster();
-		}
-
-		static T feld<T>(object o, string name)
-		{
-			return (T)o.GetType().GetField(name, Intern).GetValue(o);
 		}
 
 		static void aufrufen(object o, string methode, params object[] args)

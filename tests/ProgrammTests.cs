@@ -61,9 +61,15 @@ namespace VeldaNia.Tests
 				Application.DoEvents();
 		}
 
+		/// <summary>a private field of a window or control, as the tests reach the program's controls</summary>
+		internal static T feld<T>(object o, string name)
+		{
+			return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+		}
+
 		internal static DockPanel DockPanel(mdiPeanuts haupt)
 		{
-			return (DockPanel)typeof(mdiPeanuts).GetField("dockPan", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(haupt);
+			return feld<DockPanel>(haupt, "dockPan");
 		}
 
 		/// <summary>
