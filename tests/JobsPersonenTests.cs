@@ -126,12 +126,13 @@ namespace VeldaNia.Tests
 				Assert.Equal("Zuber, Zoe  (0 / 0)", personen[1].Caption);
 				Assert.Equal("Zuber, Zoe", ergebnisse.SelectedItem.Text);
 
-				// a double-click on the person in the results
+				// a double-click on the person in the results: its row shows the new values
 				ListBox liste = feld<ListBox>(ergebnisse, "lstErgebnisse");
 				Cursor.Position = liste.PointToScreen(new Point(5, liste.GetItemRectangle(0).Top + 3));
-				beantworten<frmPerson>(new[] { "txtOrt", "Essen" });
+				beantworten<frmPerson>(new[] { "txtName", "Zeller", "txtOrt", "Essen" });
 				aufrufen(ergebnisse, "lstErgebnisse_DoubleClick", liste, EventArgs.Empty);
 				Assert.Equal("Essen", ort(zander));
+				Assert.Equal("Zeller, Zoe", ergebnisse.SelectedItem.Text);
 
 				// edited in the person view, saved when another person is selected
 				feld<TextBox>(ansicht, "txtOrt").Text = "Köln";
@@ -175,6 +176,21 @@ namespace VeldaNia.Tests
 				aufrufen(tool, "cmiSchlagworteNeu_Click", null, EventArgs.Empty);
 				TreeNode maurer = handwerk.Nodes["Maurer"];
 				Assert.Equal("Maurer||" + handwerk.Tag, schlagwort((int)maurer.Tag));
+
+				// a name that is taken is refused with a warning; cancelled, the dialog is disposed and lets go of the box
+				frmSchlagwort doppelt = null;
+				Form warnung = null;
+				Programmstart.beantworten<Form>(d => warnung = d, DialogResult.OK, "MessageBoxForm");
+				Programmstart.beantworten<frmSchlagwort>(d =>
+				{
+					doppelt = d;
+					feld<TextBox>(d, "txtSchlagwort").Text = "Handwerk";
+					feld<Button>(d, "btnOK").PerformClick();
+				}, DialogResult.Cancel);
+				klick(haupt, "miSchlagworteNeu");
+				Assert.True(doppelt.IsDisposed);
+				Assert.Null(warnung.Owner);
+				Assert.Single(baum.Nodes);
 
 				// selecting a keyword lists the persons rated for it, with that rating
 				person("Zoe", "Zander", "", 5, new Dictionary<int, byte> { { (int)maurer.Tag, 30 } });

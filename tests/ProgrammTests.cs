@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using VeldaNia.Peanuts;
 using VeldaNia.Peanuts.View;
 using WeifenLuo.WinFormsUI.Docking;
@@ -130,6 +131,26 @@ namespace VeldaNia.Tests
 				Assert.Equal(4, neuesPanel.Contents.Count);
 				Assert.Equal(37, neuesPanel.Contents.OfType<frmErgebnisse>().Single().GewichtungKompetenz);
 				Assert.Same(frmWiedervorlage.Wiedervorlage, neuesPanel.Contents.OfType<frmWiedervorlage>().Single());
+			}
+		}
+
+		[Fact]
+		public void AnotherDatabaseChosenInOptionsIsKeptForTheNextStart()
+		{
+			string andere = Path.GetTempFileName();
+			Programmstart.starten();
+			Registry.LocalMachine.DeleteSubKeyTree(Program.RegKeyHome, false);
+			mdiPeanuts haupt = Programmstart.Hauptfenster();
+			try
+			{
+				Programmstart.beantworten<frmOptionen>(o => o.txtDatenbank.Text = andere, DialogResult.OK);
+				Programmstart.feld<ToolStripItem>(haupt, "miPeanutsOptionen").PerformClick();
+				Assert.Equal(andere, Registry.LocalMachine.OpenSubKey(Program.RegKeyHome).GetValue("acd"));
+			}
+			finally
+			{
+				haupt.Close();
+				Registry.LocalMachine.DeleteSubKeyTree(Program.RegKeyHome, false);
 			}
 		}
 	}

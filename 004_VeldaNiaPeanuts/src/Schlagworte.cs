@@ -82,6 +82,7 @@ namespace VeldaNia.Peanuts
                 }
                 catch (Exception) { }
             }
+            dlgSchlagwort.Dispose();
 
             // Any exception from the database or the tree is swallowed and reported only as false.
             return bRet;
@@ -173,6 +174,7 @@ namespace VeldaNia.Peanuts
                 }
                 catch (Exception) { }
             }
+            dlgSchlagwort.Dispose();
             return bRet;
         }
 
@@ -299,6 +301,7 @@ namespace VeldaNia.Peanuts
                 // tree.
                 tnRet = dlgSelect.SelectedNode;
             }
+            dlgSelect.Dispose();
             return tnRet;
         }
 

@@ -807,16 +807,20 @@ namespace VeldaNia.Peanuts.View
                         if (DialogResult.OK.Equals(frm.ShowDialog(PanelPane.ParentForm)))
                         {
                             // Changes are saved only when the surname has more than two
-                            // characters; otherwise they are dropped. Other panels are notified
-                            // only if the update succeeded.
+                            // characters; otherwise they are dropped. The row and other panels
+                            // are refreshed only if the update succeeded (this panel ignores its
+                            // own event).
                             if (2 < frm.Nachname.Length)
                             {
                                 if (Program.Datenbank.updatePerson(item.PersonenID, frm.Anrede, frm.Vorname, frm.Nachname, frm.Strasse, frm.PLZ, frm.Ort, frm.EMail, frm.Telefon, frm.Mobil, frm.Info, frm.Bewertung, frm.CheckedSchlagworte))
                                 {
+                                    item.refresh();
+                                    sortItems();
                                     PEvents.firePersonDataChanged(this, item.PersonenID, false);
                                 }
                             }
                         }
+                        frm.Dispose();
                     }
                 }
             }

@@ -732,6 +732,7 @@ namespace VeldaNia.Peanuts.View {
                         if(fGefallen.ShowDialog(this) == DialogResult.OK) {
                             fGefallen.save(false);
                         }               
+                        fGefallen.Close();
                     }
                 }
             } else {
@@ -831,6 +832,7 @@ namespace VeldaNia.Peanuts.View {
                         if(fGefallen.ShowDialog(this) == DialogResult.OK) {
                             fGefallen.save(false);
                         }               
+                        fGefallen.Close();
                     }
                 }
             } else {

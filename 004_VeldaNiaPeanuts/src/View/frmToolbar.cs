@@ -798,6 +798,7 @@ namespace VeldaNia.Peanuts.View
                                             MessageBoxIcon.Error);
                         }
                     }
+                    fP.Dispose();
                 }
                 else
                 {
@@ -989,6 +990,7 @@ namespace VeldaNia.Peanuts.View
 
                                         }
                                     }      
+                                    fP.Dispose();
                                 }
                     }
                     else

@@ -300,8 +300,8 @@ namespace VeldaNia.Peanuts.View
             string LastLanguage = Program.Sprache;
             frmOptionen Opt = new frmOptionen();
             // Only an OK result is stored. The language goes to HKEY_CURRENT_USER; the database
-            // path goes to HKEY_LOCAL_MACHINE, and only when that file exists. Any exception is
-            // ignored, including a missing key, for which OpenSubKey returns null.
+            // path goes to HKEY_LOCAL_MACHINE (its key is created there), and only when that file
+            // exists. Any exception is ignored.
             if (DialogResult.OK.Equals(Opt.ShowDialog(this)))
             {
                 RegistryKey AppKey = null;
@@ -321,7 +321,7 @@ namespace VeldaNia.Peanuts.View
                     FileInfo fi = new FileInfo(Opt.txtDatenbank.Text); // wenn Datenbank net da dann halt nüscht
                     if (fi.Exists)
                     {
-                        AppKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(Program.RegKeyHome, true);
+                        AppKey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(Program.RegKeyHome);
                         AppKey.SetValue("acd", Opt.txtDatenbank.Text, RegistryValueKind.String);
                     }
                 }
@@ -337,6 +337,7 @@ namespace VeldaNia.Peanuts.View
                 // is not kept.
                 Program.Sprache = LastLanguage;
             }
+            Opt.Dispose();
         }
         #endregion
 
@@ -393,6 +394,7 @@ namespace VeldaNia.Peanuts.View
                 {
                     view.save(false);
                 }
+                view.Close();
             }
             else
             {
@@ -455,6 +457,7 @@ namespace VeldaNia.Peanuts.View
                             _PeanutsEvents.firePersonDataChanged(this, currentItem.PersonenID, false);
                         }
                     }
+                    pe.Dispose();
                 }
             }
             else
@@ -586,6 +589,7 @@ namespace VeldaNia.Peanuts.View
             Version v = typeof(Program).Assembly.GetName().Version;
             frmRegistrieren r = new frmRegistrieren(v.Major + "." + v.Minor + "." + v.Build);
             r.ShowDialog(this);
+            r.Dispose();
         }
         #endregion
 
@@ -625,6 +629,7 @@ namespace VeldaNia.Peanuts.View
         {
             frmVisitenkarte v = new frmVisitenkarte();
             v.ShowDialog(this);
+            v.Dispose();
         }
         #endregion
         #endregion
