@@ -34,6 +34,8 @@ namespace VeldaNia.Tests
 			label.Name = "label";
 			label.Text = "Hallo";
 			label.Visible = false;
+			label.BorderStyle = BorderStyle.FixedSingle;
+			label.Size = new Size(150, 24);
 			VeldaNiaComboBox combo = new VeldaNiaComboBox();
 			combo.Name = "combo";
 			combo.Width = 100;
@@ -42,6 +44,8 @@ namespace VeldaNia.Tests
 			VeldaNiaTreeView baum = new VeldaNiaTreeView();
 			baum.Name = "baum";
 			baum.ShowPlusMinus = false;
+			baum.BorderStyle = BorderStyle.FixedSingle;
+			baum.Size = new Size(180, 150);
 			VeldaNiaProgressUhr uhr = new VeldaNiaProgressUhr();
 			uhr.Name = "uhr";
 			uhr.maxValue = 10;
@@ -70,12 +74,15 @@ namespace VeldaNia.Tests
 			VeldaNiaLabel label2 = (VeldaNiaLabel)geladen.Controls["label"];
 			Assert.Equal("Hallo", ((IData)label2).getData(typeof(string)));
 			Assert.False(label2.Visible);
+			Assert.Equal(new Size(150, 24), label2.Size);
+			Assert.True(((IData)label2).setData("Neuer Titel"));
 			VeldaNiaComboBox combo2 = (VeldaNiaComboBox)geladen.Controls["combo"];
 			Assert.Equal(100, combo2.Width);
 			Assert.Equal(1, combo2.SelectedIndex);
 			VeldaNiaTreeView baum2 = (VeldaNiaTreeView)geladen.Controls["baum"];
 			Assert.True(baum2.ShowLines && baum2.ShowRootLines);
 			Assert.False(baum2.ShowPlusMinus);
+			Assert.Equal(new Size(180, 150), baum2.Size);
 			VeldaNiaProgressUhr uhr2 = (VeldaNiaProgressUhr)geladen.Controls["uhr"];
 			Assert.Equal(3, uhr2.Value);
 			VeldaNiaSlideIn slide2 = (VeldaNiaSlideIn)geladen.Controls["slide"];

@@ -83,6 +83,10 @@ namespace PelmeLia
             CtrlDeserializer ini = Data as CtrlDeserializer;
             if (ini != null)
             {
+                // BorderStyle is applied before the default attributes, so ClientSize is set with
+                // the saved border.
+                if (ini.existsAttribut("BorderStyle"))
+                    BorderStyle = ini.getBorderStyle("BorderStyle");
                 // The result of the shared attributes is what this method returns; the
                 // label-specific attributes below do not affect it.
                 result = ini.deserializeDefaultAttribute();
@@ -90,8 +94,6 @@ namespace PelmeLia
                 // property value untouched.
                 if (ini.existsAttribut("AutoSize"))
                     AutoSize = ini.getBool("AutoSize");
-                if (ini.existsAttribut("BorderStyle"))
-                        BorderStyle = ini.getBorderStyle("BorderStyle");
                 if (ini.existsAttribut("FlatStyle"))
                     FlatStyle = ini.getFlatStyle("FlatStyle");
                 if (ini.existsAttribut("Image"))
@@ -134,13 +136,11 @@ namespace PelmeLia
 
         public bool setData(object Data)
         {
-            bool result = false;
-            // Non-string data, including null, leaves Text unchanged.
+            // Non-string data, including null, leaves Text unchanged and returns false.
             string text = Data as string;
             if (text != null)
                 Text = text;
-            // Always returns false, even when the text was assigned.
-            return result;
+            return text != null;
         }
 
         #endregion

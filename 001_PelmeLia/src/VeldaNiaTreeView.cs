@@ -131,11 +131,11 @@ namespace PelmeLia
 			try
 			{
 				CtrlDeserializer dDaten=Data as CtrlDeserializer;
-				// Here the default attributes are applied first, the opposite order to the text
-				// box.
+				// BorderStyle is applied before the default attributes, as in the text box, so
+				// ClientSize is set with the saved border; the other properties follow them.
+				this.BorderStyle=dDaten.getBorderStyle("BorderStyle");
 				ausgabe=dDaten.deserializeDefaultAttribute();
 				this.ActiveBackgroundColor=dDaten.getColor("ActiveBackgroundColor");
-				this.BorderStyle=dDaten.getBorderStyle("BorderStyle");
 				this.CheckBoxes=dDaten.getBool("CheckBoxes");
 				this.FullRowSelect=dDaten.getBool("FullRowSelect");
 				this.HideSelection=dDaten.getBool("HideSelection");

@@ -104,8 +104,8 @@ namespace VeldaNia.Serializer
 	}
 
         /// <summary>
-        /// The finalizer writes into the parent again; it runs on the finalizer thread at an
-        /// undefined time, and may repeat an earlier explicit Save.
+        /// The finalizer writes into the parent only a document that was never saved into a
+        /// serializer; it runs on the finalizer thread at an undefined time.
         /// </summary>
         ~AttributSerializer()
         {
@@ -142,6 +142,7 @@ namespace VeldaNia.Serializer
                 else {
                     serializer.createAttribut(Attribut, Base64.ByteArrayToString(Base64.encode(mst.ToArray())));
                 }
+                GC.SuppressFinalize(this);
             }
         }
 
