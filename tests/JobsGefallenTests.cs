@@ -170,6 +170,48 @@ namespace VeldaNia.Tests
 		}
 
 		[Fact]
+		public void RemindersComeBackAsSavedOnTheNextStart()
+		{
+			string pfad = Programmstart.starten();
+			Programmstart.Hauptfenster().Close();
+
+			// without a due reminder: the auto-hide tab
+			Programmstart.starten(pfad);
+			mdiPeanuts haupt = Programmstart.Hauptfenster();
+			frmWiedervorlage wv = frmWiedervorlage.Wiedervorlage;
+			try
+			{
+				Assert.Equal(DockState.DockLeftAutoHide, wv.DockState);
+				Assert.False(wv.Pane.IsHidden);
+			}
+			finally
+			{
+				haupt.Close();
+			}
+			gefallen(person("Anna", "Berg"), DateTime.Today, "Umzug", 0, 10, 10, 1, 0);
+
+			// with one: floated by Standardansicht and hidden, its card comes back inside the float window
+			Programmstart.starten(pfad);
+			haupt = Programmstart.Hauptfenster();
+			klick(haupt, "miAnsichtDefault");
+			klick(haupt, "tsbAnsichtWiedervorlagen");
+			haupt.Close();
+			Programmstart.starten(pfad);
+			haupt = Programmstart.Hauptfenster();
+			try
+			{
+				wv = frmWiedervorlage.Wiedervorlage;
+				Assert.Equal(DockState.Float, wv.DockState);
+				Application.DoEvents();
+				Assert.True(wv.FloatPane.FloatWindow.Bounds.Contains(wv.panScroll.Controls[0].PointToScreen(Point.Empty)));
+			}
+			finally
+			{
+				haupt.Close();
+			}
+		}
+
+		[Fact]
 		public void ViewsToggleAndTheLayoutAndWindowPositionComeBackOnTheNextStart()
 		{
 			string pfad = Programmstart.starten();

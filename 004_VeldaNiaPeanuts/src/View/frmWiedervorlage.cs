@@ -183,7 +183,7 @@ namespace VeldaNia.Peanuts.View {
 			doLayoutDelegate doLayoutNow = new doLayoutDelegate(doLayout);
 			// This runs on the worker thread from readData, so UI work goes through Invoke. Layout
 			// is suspended and the old panels are removed before any row is read.
-			this.Invoke(doLayoutNow, new object[] { false });
+			this.DockPanel.Invoke(doLayoutNow, new object[] { false });
 			Application.DoEvents();
 			System.Data.OleDb.OleDbDataReader WV = null;
 			// If reading fails, the panels added so far stay. The finally block still closes the
@@ -195,7 +195,7 @@ namespace VeldaNia.Peanuts.View {
 						addWVorlageDelegate addWV = new addWVorlageDelegate(addWVorlage);
 						// The third argument is the number of panels already in the list when this
 						// row is read.
-						this.Invoke(addWV, new object[] { new ctrlWiedervorlage(WV, this.Width, this.panScroll.Controls.Count) });
+						this.DockPanel.Invoke(addWV, new object[] { new ctrlWiedervorlage(WV, this.Width, this.panScroll.Controls.Count) });
 						Application.DoEvents();
 						try { 
 							Thread.Sleep(2); // nach jedem eingefügten Panel in der GUI kurz eine Pause, damit andere Threads zum Zuge kommen
@@ -217,7 +217,7 @@ namespace VeldaNia.Peanuts.View {
 					} catch (Exception) {}
 				}
 				doLayoutDelegate This = new doLayoutDelegate(doLayout);
-				this.Invoke(This, new object[] { true });
+				this.DockPanel.Invoke(This, new object[] { true });
 				Application.DoEvents();
 			}
 
@@ -249,14 +249,16 @@ namespace VeldaNia.Peanuts.View {
 					((Form)this.FloatPane.FloatWindow).Visible = true;
 				}
 				this.DockState = DS;
-				// With no reminders the window stays hidden after loading.
+				// It is shown only with reminders; without them an auto-hidden pane gets its tab
+				// back only from its own layout.
 				if (this.panScroll.Controls.Count > 0) {
 					this.Show();
+				} else if (this.Pane != null) {
+					this.Pane.PerformLayout();
 				}
 			} else {
-				// Keeps the dock state from before hiding so that doLayout(true) can restore it.
-				// If it was Unknown, the window reappears as DockLeftAutoHide.
-				DS = DockState;
+				// doLayout(true) restores the dock state that readData kept; if it was Unknown, the
+				// window reappears as DockLeftAutoHide.
 				this.DockState = DockState.Hidden;
 				if (this.FloatPane != null && this.FloatPane.FloatWindow != null) {
 					((Form)this.FloatPane.FloatWindow).Visible = false;
@@ -281,9 +283,11 @@ namespace VeldaNia.Peanuts.View {
 		/// Ruft den Thread zum Lesen der Daten auf
 		/// </summary>
 		internal void readData() {
-			// Each call starts a new loading thread. Its Invoke calls need this window's handle,
-			// which a hidden window on first start does not have yet.
-			if (!this.IsHandleCreated) this.CreateHandle();
+			// Each call starts a new loading thread. The dock state is kept before the main window
+			// hides this one until the data is loaded. The thread invokes through the dock panel,
+			// which has a handle: a handle made here for this window outside the panel's windows
+			// would stay a window of its own on the screen.
+			DS = DockState;
 			Thread Rezepte = new Thread(new ThreadStart(this.loadWiedervorlagen));
 			Rezepte.Start();
 		}
