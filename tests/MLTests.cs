@@ -17,8 +17,20 @@ namespace VeldaNia.Tests
 
 		internal static string makeArchive(params string[] nameAndXml)
 		{
-			string pfad = Path.GetTempFileName();
-			using (ZipOutputStream zip = new ZipOutputStream(File.Create(pfad)))
+			return makeArchive(File.Create(Path.GetTempFileName()), nameAndXml);
+		}
+
+		/// <summary>A file the zip writer cannot seek in, so it writes each entry's size after its data.</summary>
+		class OhneSeek : FileStream
+		{
+			public OhneSeek() : base(Path.GetTempFileName(), FileMode.Create) { }
+			public override bool CanSeek { get { return false; } }
+		}
+
+		static string makeArchive(FileStream datei, string[] nameAndXml)
+		{
+			string pfad = datei.Name;
+			using (ZipOutputStream zip = new ZipOutputStream(datei))
 			{
 				for (int i = 0; i < nameAndXml.Length; i += 2)
 				{
@@ -54,6 +66,26 @@ namespace VeldaNia.Tests
 			if_LangRes res = ml.getRessource(true);
 			Assert.Equal("Hello Anna, welcome", res.getText("Gruss", vars, "DB"));
 			Assert.Equal("nur deutsch", res.getText("Nur", "DB"));
+		}
+
+		[Fact]
+		public void ArchiveWrittenAsAStreamIsRead()
+		{
+			Languages ml = new ArchivLanguages(makeArchive(new OhneSeek(), new[] {
+				"ML.IDX", "<ML_Index DefaultSprache='Deutsch'><Sprache Bezeichnung='Deutsch' Dateiname='de.xml'/></ML_Index>",
+				"de.xml", "<VeldaNia_lang lang='Deutsch'><Bereich Bezeichnung='DB'><Text ID='Nur' Wert='nur deutsch'/></Bereich></VeldaNia_lang>" }));
+			Assert.Equal("nur deutsch", ml.getRessource(true).getText("Nur", "DB"));
+		}
+
+		[Fact]
+		public void CommentBetweenSectionsAndEscapedMarkersKeepEveryText()
+		{
+			Languages ml = new ArchivLanguages(makeArchive(
+				"ML.IDX", "<ML_Index DefaultSprache='Deutsch'><Sprache Bezeichnung='Deutsch' Dateiname='de.xml'/></ML_Index>",
+				"de.xml", "<VeldaNia_lang lang='Deutsch'><Bereich Bezeichnung='A'><Text ID='Preis' Wert='\\$\\$ und \\\\ \\\\'/></Bereich><!-- B --><Bereich Bezeichnung='B'><Text ID='Nach' Wert='danach'/></Bereich></VeldaNia_lang>"));
+			if_LangRes res = ml.getRessource(true);
+			Assert.Equal("$$ und \\ \\", res.getText("Preis", "A"));
+			Assert.Equal("danach", res.getText("Nach", "B"));
 		}
 
 		[Fact]

@@ -163,10 +163,9 @@ namespace VeldaNia.ML
 		    // entfernt Escapezeichen vor Variablenmarkern
 		    while (i>-1) 
 		    {
-				// The check reads the unmodified input while the index points into the shortened
-				// copy, so after an earlier removal the two can disagree.
+				// The check reads the shortened copy, where the index points after earlier removals.
 				if (i==0
-				    || (i>0 && !Text[i-1].Equals(Escapezeichen))
+				    || (i>0 && !sAk[i-1].Equals(Escapezeichen))
 				    ) sAk = sAk.Remove(i, 1);
 				// Searching from i+1 resumes just after the kept marker, so the same pair is not
 				// matched twice.
@@ -180,7 +179,7 @@ namespace VeldaNia.ML
 		    {
 				// Same scheme for doubled escape characters: one of the two is removed.
 				if (i==0 || (i>0 && 
-					!Text[i-1].Equals(Escapezeichen)
+					!sAk[i-1].Equals(Escapezeichen)
 				    )) sAk = sAk.Remove(i, 1);
 				i = sAk.IndexOf(Ak, i+1);
 		    }

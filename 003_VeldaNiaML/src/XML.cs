@@ -21,6 +21,8 @@ namespace VeldaNia.ML
 			XmlReaderSettings xrsLang = new XmlReaderSettings();
 			xrsLang.Schemas.Add(xslLang);
 			xrsLang.ValidationType=ValidationType.Schema;
+			// Comments are dropped, so the readers of the documents meet elements only.
+			xrsLang.IgnoreComments=true;
 	
 			return xrsLang;
 		}
@@ -37,10 +39,15 @@ namespace VeldaNia.ML
 	
 			XmlDocument docLang = new XmlDocument();
 			
-			// Schema validation errors throw here, while parsing.
-			docLang.Load(xrDefLang);
-			
-			xrDefLang.Close();
+			// Schema validation errors throw here, while parsing; the reader is closed either way.
+			try
+			{
+				docLang.Load(xrDefLang);
+			}
+			finally
+			{
+				xrDefLang.Close();
+			}
 			
 			return docLang;
 		}
