@@ -28,36 +28,30 @@ namespace VeldaNia.ML
 			
 			// Datei im Archiv suchen
 			ZipInputStream zipInputStream = new ZipInputStream(File.Open(MLDateiName, FileMode.Open, FileAccess.Read));
-			try
+			// Reads the archive sequentially; the first matching entry wins and later duplicates
+			// are ignored.
+			while((zipEntry=zipInputStream.GetNextEntry())!=null)
 			{
-				// Reads the archive sequentially; the first matching entry wins and later duplicates
-				// are ignored.
-				while((zipEntry=zipInputStream.GetNextEntry())!=null)
-				{
-					if (FName.Equals(zipEntry.Name.ToLower()))
-					{ // wenn gefunden: Entpacken
-						// The size only sets the initial capacity; the buffer grows when the actual
-						// data is larger, and starts empty when the archive gives no size (-1).
-						Ak = new MemoryStream((int)Math.Max(zipEntry.Size, 0));
-						
-						Byte[] daten = new byte[1024];
-						int i=0;
-						do
-						{
-							i=zipInputStream.Read(daten, 0, daten.Length);
-							if (i>0)
-								Ak.Write(daten, 0, i);
-						} while (i>0);
-						Ak.Flush(); // nicht vergessen!!! *grr*
-						break;
-					} // ansonsten einfach nicht beachten
-				}
+				if (FName.Equals(zipEntry.Name.ToLower()))
+				{ // wenn gefunden: Entpacken
+					// The size only sets the initial capacity; the buffer grows when the actual
+					// data is larger, and starts empty when the archive gives no size (-1).
+					Ak = new MemoryStream((int)Math.Max(zipEntry.Size, 0));
+					
+					Byte[] daten = new byte[1024];
+					int i=0;
+					do
+					{
+						i=zipInputStream.Read(daten, 0, daten.Length);
+						if (i>0)
+							Ak.Write(daten, 0, i);
+					} while (i>0);
+					Ak.Flush(); // nicht vergessen!!! *grr*
+					break;
+				} // ansonsten einfach nicht beachten
 			}
-			finally
-			{
-				// Closing the zip stream also closes the file stream it wraps, on errors too.
-				zipInputStream.Close();
-			}
+			// Closing the zip stream also closes the file stream it wraps.
+			zipInputStream.Close();
 			
 			// Missing entries are reported with the requested name and the archive path.
 			if (Ak==null) throw new FileNotFoundException("Die Datei '"+LangDateiName+"' wurde nicht gefunden.", MLDateiName);
