@@ -89,5 +89,61 @@ namespace VeldaNia.Tests
 			Assert.Equal(new Size(300, 150), slide2.AusgefahrendeGroesse);
 			Assert.Equal(200, slide2.Ausfahrzeit);
 		}
+
+		[Fact]
+		public void ListeSetRangeMeldetAenderung()
+		{
+			VeldaNiaListe liste = new VeldaNiaListe();
+			liste.AddRange(new object[] { "a", "b", "c" });
+			int aenderungen = 0;
+			liste.Event_Change += delegate { aenderungen++; };
+			liste.SetRange(1, new object[] { "x", "y" });
+			Assert.Equal(1, aenderungen);
+		}
+
+		[Fact]
+		public void TextBoxDezimalZeichenWechsel()
+		{
+			VeldaNiaTextBox text = new VeldaNiaTextBox();
+			text.Validation = ValidationStates.Zahl;
+			text.Text = "12,5";
+			text.DezimalZeichen = DezimalZeichenStates.Punkt;
+			Assert.Equal("12.5", text.Text);
+		}
+
+		[Fact]
+		public void ButtonGestrecktOhnePlatz()
+		{
+			VeldaNiaButton knopf = new VeldaNiaButton();
+			knopf.Size = new Size(60, 30);
+			knopf.Text = "Hallo";
+			knopf.TextPosition = ContentAlignment.TopCenter;
+			knopf.ImageAppearance = ImageAppearanceStates.gestreckt;
+			knopf.Image = new Bitmap(8, 8);
+			knopf.DrawToBitmap(new Bitmap(60, 30), new Rectangle(0, 0, 60, 30));
+		}
+
+		[Fact]
+		public void ProgressUhrIntervallUndFinish()
+		{
+			VeldaNiaProgressUhr uhr = new VeldaNiaProgressUhr();
+			uhr.Intervalle = 0;
+			Assert.Equal(0, uhr.Intervalle);
+			int fertig = 0;
+			uhr.Finish += delegate { fertig++; };
+			// maxValue lowered below the value: the next paint finishes the round
+			uhr.maxValue = 10;
+			uhr.Value = 5;
+			uhr.maxValue = 3;
+			uhr.DrawToBitmap(new Bitmap(50, 50), new Rectangle(0, 0, 50, 50));
+			Assert.Equal(1, fertig);
+			Assert.Equal(0, uhr.Value);
+			// a clock that stops when full reports Finish once, however often it is painted
+			uhr.CloseafterMax = true;
+			uhr.Value = 3;
+			uhr.DrawToBitmap(new Bitmap(50, 50), new Rectangle(0, 0, 50, 50));
+			uhr.DrawToBitmap(new Bitmap(50, 50), new Rectangle(0, 0, 50, 50));
+			Assert.Equal(2, fertig);
+		}
 	}
 }

@@ -666,12 +666,14 @@ namespace PelmeLia
 				// rectangle.
 				g.DrawImage(img,rectImage);
 			}
+			img.Dispose();
 			return rectImage;
 		}
 		/// <summary>
 		/// Chooses the image for the current mouse state and falls back to Image when the state
-		/// image is null. It returns null only when Image itself is null. The result is always a
-		/// new Image built from the source: a clone or a rescaled Bitmap.
+		/// image is null. It returns null when Image itself is null or a scaled size is zero or
+		/// less. The result is otherwise always a new Image built from the source: a clone or a
+		/// rescaled Bitmap, which paintImage disposes once drawn.
 		/// </summary>
 		private Image BildConvert(RectangleF rect)
 		{
@@ -713,7 +715,15 @@ namespace PelmeLia
 				case ImageAppearanceStates.gestreckt:
 					dFactX=rect.Width/Source.Width;
 					dFactY=rect.Height/Source.Height;
-					Source=new Bitmap(Source,(int)(Source.Width*dFactX),(int)(Source.Height*dFactY));
+					// As below, a free area of zero or less gives null and no image.
+					try
+					{
+						Source=new Bitmap(Source,(int)(Source.Width*dFactX),(int)(Source.Height*dFactY));
+					}
+					catch
+					{
+						Source=null;
+					}
 					break;
 				// Keeps the aspect ratio by using the smaller factor. Example: free area 95x55 and
 				// image 50x20 give factors 1.9 and 2.75, so 1.9 is used and the result is 95x38.
@@ -1007,6 +1017,7 @@ namespace PelmeLia
 				{
 					Serializer.addAttribut("TextPosition",TextPosition);
 				}
+				myConstructor.Dispose();
 			}
 			return retVal;
 		}

@@ -66,6 +66,7 @@ namespace PelmeLia
                 serializer.addAttribut( "TextAlign" , this.TextAlign ) ; 
                 if ( !this.ThreeState.Equals(def.ThreeState) ) 
                 serializer.addAttribut( "ThreeState" , this.ThreeState ) ; 
+                def.Dispose() ; 
             }
             return retValue ; 
         }

@@ -72,6 +72,7 @@ namespace PelmeLia
                 serializer.addAttribut( "SelectedIndex" , this.SelectedIndex ) ; 
                 if ( !this.Sorted.Equals(def.Sorted) ) 
                 serializer.addAttribut( "Sorted" , this.Sorted ) ; 
+                def.Dispose() ; 
             }
             return retValue ; 
         }
@@ -102,12 +103,13 @@ namespace PelmeLia
                 this.IntegralHeight = deserializer.getBool( "IntegralHeight" ) ; 
                 if ( deserializer.existsAttribut("ItemHeight") ) 
                 this.ItemHeight = deserializer.getInt( "ItemHeight" ) ; 
-                // Items are appended to the existing list, not replacing it, so restoring twice
-                // doubles them.
+                // The stored items replace the existing list, so restoring twice does not double
+                // them.
                 if ( deserializer.existsAttribut("Items") ) 
                 {
                     string i = deserializer.getString( "Items" ) ; 
                     string[] str = i.Split('|') ; 
+                    this.Items.Clear() ; 
 
                     for( int c = 0 ; c < str.Length ; c++ ) 
                         this.Items.Add( str[c] ) ; 

@@ -232,6 +232,7 @@ namespace PelmeLia
                 {
                     components.Dispose();
                 }
+                list.Event_Change -= new VeldaNiaListe.Change1( this.list_Event_Change ) ; 
             }
             base.Dispose(disposing);
         }

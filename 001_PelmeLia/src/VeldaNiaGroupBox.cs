@@ -41,6 +41,7 @@ namespace PelmeLia
 
                 if ( !this.FlatStyle.Equals(def.FlatStyle) ) 
                 serializer.addAttribut( "FlatStyle" , this.FlatStyle ) ; 
+                def.Dispose() ; 
             }
             return retValue ; 
         }

@@ -67,6 +67,7 @@ namespace PelmeLia
                     ini.addAttribut("TextAlign", TextAlign);
                 if (this.UseMnemonic.Equals(CtrlWerte.UseMnemonic) == false)
                     ini.addAttribut("UseMnemonic", UseMnemonic);
+                CtrlWerte.Dispose();
             }
             return result;
         }

@@ -216,6 +216,7 @@ namespace PelmeLia
 		public virtual void SetRange(int index, ICollection c)
 		{
 			list.SetRange(index, c);
+			InvokeChange();
 		}
 
 		public virtual void Sort(int index, int count, IComparer comparer)

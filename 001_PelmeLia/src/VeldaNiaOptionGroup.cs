@@ -37,8 +37,8 @@ namespace PelmeLia
     {
       InitializeComponent();
       optAppearance=Appearance.Normal;
-      TitleFont=this.Font;
       optFont=this.Font;
+      TitleFont=this.Font;
       optColor=this.ForeColor;
       // The selected index lives in grpBox.Tag as a boxed int, with -1 meaning none. It must be
       // set before makeButtons, because Selected=-1 there casts the Tag to int.
@@ -222,7 +222,11 @@ namespace PelmeLia
     public Font TitleFont
     {
       get{return grpBox.Font;}
-      set{grpBox.Font=value;}
+      set
+      {
+        grpBox.Font=value;
+        grpBox_Resize(this,new EventArgs());
+      }
     }
 
     [Category("Appearance")]
@@ -421,6 +425,7 @@ namespace PelmeLia
           s.addAttribut("TitleFont",TitleFont);
         if(!TitleFontColor.Equals(d.TitleFontColor))
           s.addAttribut("TitleFontColor",TitleFontColor);
+        d.Dispose();
       }
       return ok;
     }

@@ -43,6 +43,7 @@ namespace PelmeLia
         VeldaNiaPanel d=new VeldaNiaPanel();
         if(!BorderStyle.Equals(d.BorderStyle))
           s.addAttribut("BorderStyle",BorderStyle);
+        d.Dispose();
       }
       return ok;
     }

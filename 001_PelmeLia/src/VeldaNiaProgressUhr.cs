@@ -25,6 +25,11 @@ namespace PelmeLia
 		bool m_booCloseafterMax;
 
 		/// <summary>
+		/// Variable für Finish schon gemeldet, solange die Uhr nach Maxwert voll stehen bleibt.
+		/// </summary>
+		bool m_booFinishGemeldet;
+
+		/// <summary>
 		/// Variable für den Maxwert.
 		/// </summary>
 		int m_intmaxValue;
@@ -217,6 +222,7 @@ namespace PelmeLia
 					throw new ArgumentOutOfRangeException("Der Wert kleiner als maxValue sein.");
 				}
 				m_intcurValue = value;
+				m_booFinishGemeldet = false;
 				zeichnen();
 			}
 		}
@@ -237,14 +243,16 @@ namespace PelmeLia
 				{
 					throw new ArgumentOutOfRangeException("Der Wert Positiv sein.");
 				}
-				// An interval of 0 stops the timer before it is assigned, so that start() has to
-				// be called again once a positive interval is set.
+				// An interval of 0 stops the timer and is not passed on to it, which takes only
+				// positive values, so that start() has to be called again once a positive
+				// interval is set.
 				if (value == 0)
 				{
 					timer1.Stop();
 				}
+				else
+					timer1.Interval = value;
 				m_intIntervall = value;
-				timer1.Interval = value;
 			}
 		}
 
@@ -257,6 +265,7 @@ namespace PelmeLia
 		/// </summary>
 		public void start()
 		{
+			m_booFinishGemeldet = false;
 			timer1.Start();
 		}
 
@@ -289,7 +298,12 @@ namespace PelmeLia
 			// The control is clipped to an ellipse that fills its bounds, so it looks round. The
 			// ellipse is rebuilt on every resize.
 			buttonPath.AddEllipse(0, 0, Width, Height);
+			System.Drawing.Region alt = Region;
 			Region = new System.Drawing.Region(buttonPath);
+			if (alt != null)
+				alt.Dispose();
+			buttonPath.Dispose();
+			form1Graphics.Dispose();
 
 			zeichnen();
 		}
@@ -321,9 +335,8 @@ namespace PelmeLia
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			// Sweep angle in degrees for the current value, e.g. maxValue 60 and Value 15 give 360
-			// / 60 * 15 = 90. With maxValue 0 the division gives NaN or infinity, so the slice
-			// then rests on that cast rather than on a real fraction.
-			double gradproWert = (double)360 / (double) m_intmaxValue * m_intcurValue;
+			// / 60 * 15 = 90. With maxValue 0 there is no fraction, so the slice is empty.
+			double gradproWert = m_intmaxValue == 0 ? 0 : (double)360 / (double) m_intmaxValue * m_intcurValue;
 
 			// This sets BackColor from inside OnPaint. That raises BackColorChanged, which writes
 			// hintergrund back to the same value, so the swap made below is kept.
@@ -339,18 +352,27 @@ namespace PelmeLia
 			// the top. The cast drops the fraction, e.g. 7 steps of 360 / 7 give 308 instead of
 			// 308.57.
 			buttonPath.AddPie(0, 0, Width, Height, winkel, (int)gradproWert);
+			System.Drawing.Region alt = panel1.Region;
 			panel1.Region = new System.Drawing.Region(buttonPath);
+			if (alt != null)
+				alt.Dispose();
+			buttonPath.Dispose();
+			form1Graphics.Dispose();
 			
 			this.PerformLayout();
 
-			// Only an exact match counts as full, because the tick adds 1 per step. A Value set
-			// above maxValue while the timer runs is never caught here. maxValue 0 is excluded so
+			// A value at or above maxValue counts as full, so one that passed it unpainted, e.g.
+			// while hidden or after maxValue was lowered, is caught too. maxValue 0 is excluded so
 			// that an empty clock never reports Finish.
-			if (m_intcurValue == m_intmaxValue && m_intmaxValue != 0)
+			if (m_intcurValue >= m_intmaxValue && m_intmaxValue != 0)
 			{
 				if (m_booCloseafterMax)
 				{
 					timer1.Stop();
+					// The full clock stays as it is, so Finish is raised on the first paint only.
+					if (m_booFinishGemeldet)
+						return;
+					m_booFinishGemeldet = true;
 				}
 				else
 				{
@@ -453,6 +475,7 @@ namespace PelmeLia
 					serialize.addAttribut("UhrFarbeVordergrund",this.UhrFarbeVordergrund);
 				if (!this.Value.Equals(settings.Value))
 					serialize.addAttribut("Value",this.Value);
+				settings.Dispose();
 
 			}
 			return result;

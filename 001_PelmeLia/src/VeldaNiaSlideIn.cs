@@ -22,6 +22,7 @@ namespace PelmeLia
         private Rectangle rectCur;
         private Timer timer_vertikal_aus, timer_horizontal_aus, timer_vertikal_ein, timer_horizontal_ein;
         private Size parentsize = new Size();
+        private Control altParent;
         private Timer timer_Flag = new Timer();
         private Boolean Flag = false;
         private ISerializableEventManager eventmanager = null;
@@ -175,7 +176,10 @@ namespace PelmeLia
         [CategoryAttribute("Appearance")]
         public AnchorStyles Ausdehnungsrichtung {
             get => richtung;
-            set => richtung = value;
+            set {
+                richtung = value;
+                initializeGroesse();
+            }
         }
         /// <summary>
         /// Die Zeit in Millisekunden, wie lange das Ausfahren dauert. Hier kann die Ausfahrzeit beeinflusst werden.
@@ -241,8 +245,8 @@ namespace PelmeLia
             if (this.Width != rectMaxGroesse.Width || this.Height != rectMaxGroesse.Height)
             {
                 Boolean Resultat = false;
-                // A null sender means a focus-driven call from Slider_Enter or ausfahren. Only a
-                // real mouse event marks the pointer as over the control.
+                // A null sender means a call from Slider_Enter, ausfahren or a parent resize. Only
+                // a real mouse event marks the pointer as over the control.
                 if (sender != null)
                 {
                     mouseonform = true;
@@ -533,8 +537,8 @@ namespace PelmeLia
             // child controls nothing happens.
             if (this.Controls.Count > 0)
             {
-                this.Controls[0].Focus();
-                elementhatdenFocus = true;
+                if (this.Controls[0].Focus())
+                    elementhatdenFocus = true;
             }
         }
         /// <summary>
@@ -572,11 +576,11 @@ namespace PelmeLia
 
             if (elementhatdenFocus)
             {
-                this.UserControl1_MouseEnter(this, new EventArgs());
+                this.UserControl1_MouseEnter(null, new EventArgs());
             }
             else
             {
-                this.UserControl1_MouseLeave(this, new EventArgs());
+                this.UserControl1_MouseLeave(null, new EventArgs());
             }
 
         }
@@ -762,7 +766,12 @@ namespace PelmeLia
 
         private void Slider_ParentChanged(Object sender, EventArgs e)
         {
-            // Subscribes on every parent change. A previous parent is not unsubscribed here.
+            // Subscribes on every parent change and unsubscribes the previous parent.
+            if (altParent != null)
+            {
+                altParent.SizeChanged -= new EventHandler(reInitializeGroesse);
+            }
+            altParent = this.Parent;
             if (this.Parent != null)
             {
                 this.Parent.SizeChanged += new EventHandler(reInitializeGroesse);

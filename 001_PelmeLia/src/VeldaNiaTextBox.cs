@@ -165,13 +165,14 @@ namespace PelmeLia
 			{ 
 				// In numeric mode the existing separators are swapped for the new one; otherwise
 				// validateText would drop them as disallowed characters.
+				string tmpText=this.Text.Replace((char) this.DezimalZeichenState,(char) value);
+				// Stored after the Replace, which needs the old separator, and before the Text
+				// setter, which validates against the new one.
+				this.DezimalZeichenState=value;
 				if ((this.ValidationState & ValidationStates.Integer)== ValidationStates.Integer) 
 				{
-					this.Text=this.Text.Replace((char) this.DezimalZeichenState,(char) value);
+					this.Text=tmpText;
 				}
-				// Stored after the Replace, which needs the old separator; the Text setter in
-				// between still validates against the old one.
-				this.DezimalZeichenState=value;
 			}
 		}
 		
@@ -327,6 +328,7 @@ namespace PelmeLia
 				if (!this.TextAlign.Equals(regCompare.TextAlign)) sDaten.addAttribut("TextAlign",this.TextAlign);
 				if (!this.WordWrap.Equals(regCompare.WordWrap)) sDaten.addAttribut("WordWrap",this.WordWrap);
 				if (!this.Validation.Equals(regCompare.Validation)) sDaten.addAttribut("Validation",(int) this.Validation);
+				regCompare.Dispose();
 			}
 			return ausgabe;
 		}
