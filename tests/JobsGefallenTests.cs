@@ -170,6 +170,49 @@ namespace VeldaNia.Tests
 		}
 
 		[Fact]
+		public void AnEmptyDescriptionOrInfoReadsAsBlankSoTheCardTheViewAndTheDialogSaveWhatTheyShow()
+		{
+			Programmstart.starten();
+			Action<string> sql = text =>
+			{
+				object cmd = Activator.CreateInstance(typeof(DB).Assembly.GetType("System.Data.OleDb.OleDbCommand"), text, Program.Datenbank.Connection);
+				cmd.GetType().GetMethod("ExecuteNonQuery").Invoke(cmd, null);
+			};
+			int anna = Program.Datenbank.insertPerson(1, "Anna", "Abel", "", "", "", "", "", "", "Nachbarin", 15, new Dictionary<int, byte>());
+			int bert = person("Bert", "Bach");
+			int umzug = gefallen(bert, DateTime.Today, "Umzug", 0, 10, 20, 5, 0);
+			// a memo emptied outside the program holds no text (NULL)
+			sql("UPDATE Gefallen SET Beschreibung = NULL;");
+			sql("UPDATE Personen SET Info = NULL WHERE ID = " + bert + ";");
+			mdiPeanuts haupt = Programmstart.Hauptfenster();
+			try
+			{
+				ctrlWiedervorlage karte = frmWiedervorlage.Wiedervorlage.panScroll.Controls.OfType<ctrlWiedervorlage>().Single();
+				feld<RadioButton>(karte, "rbMonat").Checked = true;
+				Assert.Equal(new object[] { 10, 20, 3 }, new[] { 7, 8, 9 }.Select(i => spalte(umzug, i)));
+
+				// Bert edited in the person view after Anna: her info is not saved to him
+				waehlen(haupt, anna);
+				waehlen(haupt, bert);
+				feld<TextBox>(view<frmPersonGefallen>(haupt), "txtOrt").Text = "Bonn";
+				waehlen(haupt, anna);
+				var r = Program.Datenbank.getReaderPerson(bert);
+				Assert.True(r.Read() && r.GetString(6) == "Bonn" && r.GetString(10) == "");
+				r.Close();
+
+				sql("UPDATE Gefallen SET Beschreibung = NULL;");
+				waehlen(haupt, bert);
+				Programmstart.beantworten<frmGefallen>(g => { }, DialogResult.OK);
+				klick(haupt, "miGefallenBearbeiten");
+				Assert.Equal(new object[] { 10, 20 }, new[] { 7, 8 }.Select(i => spalte(umzug, i)));
+			}
+			finally
+			{
+				haupt.Close();
+			}
+		}
+
+		[Fact]
 		public void RemindersComeBackAsSavedOnTheNextStart()
 		{
 			string pfad = Programmstart.starten();

@@ -12,7 +12,7 @@ namespace VeldaNia.Peanuts
 	{
 		public static void Save(Control control)
 		{
-			Save(control, RegistryHive.LocalMachine, @"SOFTWARE\VeldaNia\" + Application.ProductName);
+			Save(control, RegistryHive.CurrentUser, @"SOFTWARE\VeldaNia\" + Application.ProductName);
 		}
 		public static void Save(Control control, RegistryHive topLevel)
 		{
@@ -98,7 +98,7 @@ namespace VeldaNia.Peanuts
 
 		public static void Load(Control control)
 		{
-			Load(control, RegistryHive.LocalMachine, @"SOFTWARE\VeldaNia\" + Application.ProductName);
+			Load(control, RegistryHive.CurrentUser, @"SOFTWARE\VeldaNia\" + Application.ProductName);
 		}
 
 		public static void Load(Control control, RegistryHive topLevel)

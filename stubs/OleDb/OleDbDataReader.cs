@@ -38,5 +38,7 @@ namespace System.Data.OleDb
         public bool GetBoolean(int i) { return _reader.GetBoolean(i); }
 
         public object GetValue(int i) { return _reader.GetValue(i); }
+
+        public bool IsDBNull(int i) { return _reader.IsDBNull(i); }
     }
 }

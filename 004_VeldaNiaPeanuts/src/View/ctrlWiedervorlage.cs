@@ -71,7 +71,7 @@ public partial class ctrlWiedervorlage : UserControl
             this._PersonenID = reader.GetInt32(8);
             this._strName = reader.GetString(9).Trim();
             this._strTitel = reader.GetString(2);
-            this.txtBeschreibung.Text = reader.GetString(3);
+            this.txtBeschreibung.Text = reader.IsDBNull(3) ? "" : reader.GetString(3);
             this.trackKompetenz.Value = reader.GetInt32(4);
             this.trackVerlaesslichkeit.Value = reader.GetInt32(5);
             this.dtTermin.Value = reader.GetDateTime(7);

@@ -105,7 +105,7 @@ namespace VeldaNia.Peanuts.View
                 {
                     dtDatum.Value = reader.GetDateTime(1);
                     txtTitel.Text = reader.GetString(2);
-                    txtBeschreibung.Text = reader.GetString(3);
+                    txtBeschreibung.Text = reader.IsDBNull(3) ? "" : reader.GetString(3);
                     // erst abwählen, damit das Setzen die genutzten Gefallen immer neu lädt
                     aogRichtung.Selected = -1;
                     aogRichtung.Selected = reader.GetInt32(4);

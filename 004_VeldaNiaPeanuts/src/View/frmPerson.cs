@@ -63,7 +63,7 @@ namespace VeldaNia.Peanuts.View
                     txtMail.Text = reader.GetString(7);
                     txtTelefon.Text = reader.GetString(8);
                     txtMobil.Text = reader.GetString(9);
-                    txtInfo.Text = reader.GetString(10);
+                    txtInfo.Text = reader.IsDBNull(10) ? "" : reader.GetString(10);
                     trackBewertung.Value = reader.GetByte(13);
                 }
                 reader.Close();

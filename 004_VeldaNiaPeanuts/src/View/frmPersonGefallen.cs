@@ -429,7 +429,7 @@ namespace VeldaNia.Peanuts.View {
                     this.txtTelefon.Tag = this.txtTelefon.Text;
                     this.txtMobil.Text = reader.GetString(9);
                     this.txtMobil.Tag = this.txtMobil.Text;
-                    this.txtInfo.Text = reader.GetString(10);
+                    this.txtInfo.Text = reader.IsDBNull(10) ? "" : reader.GetString(10);
                     this.txtInfo.Tag = this.txtInfo.Text;
                     
                     this._Bewertung = reader.GetByte(13);

@@ -95,8 +95,11 @@ namespace VeldaNia.Peanuts.sortableListboxes
 	                        {
 	                            //Swap the items around
 	                            object tempItemHolder = this.Items[numItems + 1];
+	                            CheckState tempCheckState = this.GetItemCheckState(numItems + 1);
 	                            this.Items[numItems + 1] = this.Items[numItems];
+	                            this.SetItemCheckState(numItems + 1, this.GetItemCheckState(numItems));
 	                            this.Items[numItems] = tempItemHolder;
+	                            this.SetItemCheckState(numItems, tempCheckState);
 
 	                            // We've swapped items so we need to do another
 	                            // iteration
