@@ -64,7 +64,7 @@ namespace VeldaNia.Peanuts
                                 if (1 != res.Rows.Count)
                                     doFirstStart(_connection);
                             }
-                            catch (InvalidOperationException) { }
+                            catch (InvalidOperationException) when (_connection.State == ConnectionState.Open) { }
                             catch (Exception e)
                             {
                                 // Null forces a fresh connection object on the next access instead

@@ -71,13 +71,20 @@ namespace VeldaNia.Peanuts
         /// <param name="PersonenID"></param>
         internal void fireAktuellePersonChanged(Object Src, int PersonenID)
         {
-            // Without subscribers nothing is raised. An exception in one handler stops the
-            // remaining handlers in the invocation list and is otherwise swallowed.
+            // Without subscribers nothing is raised. An exception in one handler is swallowed,
+            // and the remaining handlers in the invocation list still run.
             if (ac != null)
             {
                 try
                 {
-                    ac.Invoke(Src, PersonenID);
+                    foreach (aktuellePersonChangedHandler handler in ac.GetInvocationList())
+                    {
+                        try
+                        {
+                            handler(Src, PersonenID);
+                        }
+                        catch (Exception) { }
+                    }
                 }
                 catch (Exception) { }
             }
@@ -146,13 +153,20 @@ namespace VeldaNia.Peanuts
         internal void firePersonDataChanged(Object Src, int PersonenID, bool isGefallenDataChanged)
         {
             // The handler list is read twice without a local copy. If the last handler
-            // unsubscribes in between, Invoke throws a NullReferenceException, and the catch
+            // unsubscribes in between, reading it throws a NullReferenceException, and the catch
             // swallows it.
             if (ae != null)
             {
                 try
                 {
-                    ae.Invoke(Src, PersonenID, isGefallenDataChanged);
+                    foreach (PersonDataChangedHandler handler in ae.GetInvocationList())
+                    {
+                        try
+                        {
+                            handler(Src, PersonenID, isGefallenDataChanged);
+                        }
+                        catch (Exception) { }
+                    }
                 }
                 catch (Exception) { }
             }
@@ -185,7 +199,14 @@ namespace VeldaNia.Peanuts
             {
                 try
                 {
-                    af.Invoke(Src, GefallenID);
+                    foreach (GefallenDataChangedHandler handler in af.GetInvocationList())
+                    {
+                        try
+                        {
+                            handler(Src, GefallenID);
+                        }
+                        catch (Exception) { }
+                    }
                 }
                 catch (Exception) { }
             }

@@ -499,11 +499,12 @@ namespace VeldaNia.Peanuts
 
             if (getSubs != null)
             {
+                OleDbDataReader readerSubItem = null;
                 try
                 {
                     // Recursion opens one reader per nesting level, and each reader stays open
                     // until all of that node's children have been loaded.
-                    OleDbDataReader readerSubItem = getSubs(ID);
+                    readerSubItem = getSubs(ID);
                     if (readerSubItem.HasRows)
                     {
                         while (readerSubItem.Read())
@@ -511,11 +512,13 @@ namespace VeldaNia.Peanuts
                             addTreeItem(trv, tnNew, readerSubItem.GetInt32(0), readerSubItem.GetString(1), readerSubItem.GetString(2), (readerSubItem.GetInt32(3) > 0 ? getSubs : null));
                         }
                     }
-                    // If an exception occurs while reading, Close is skipped and the sub-item
-                    // reader stays open.
-                    readerSubItem.Close();
                 }
                 catch (Exception) { }
+                finally
+                {
+                    if (readerSubItem != null)
+                        readerSubItem.Close();
+                }
             }
 
             // Children are attached before the node itself is added to the tree, so each subtree

@@ -109,8 +109,8 @@ namespace VeldaNia.Peanuts
 				{
 					FloatWindow_SizeChanged(sender, e);
 				}
-				// Subscribes only once while floating; the field is cleared when leaving Float so
-				// the next float window gets its own subscription.
+				// Subscribes only once while floating; leaving Float unsubscribes and clears the
+				// field, so the next float window gets its own subscription.
 				if(SizeChangedHandler == null)
 				{
 					SizeChangedHandler = new EventHandler(FloatWindow_SizeChanged);
@@ -119,6 +119,10 @@ namespace VeldaNia.Peanuts
 			}
 			else
 			{
+				if(SizeChangedHandler != null && FloatPane != null && FloatPane.FloatWindow != null)
+				{
+					FloatPane.FloatWindow.SizeChanged -= SizeChangedHandler;
+				}
 				SizeChangedHandler = null;
 			}
 		}

@@ -249,13 +249,16 @@ public partial class ctrlWiedervorlage : UserControl
         Font textfontName = new Font(this.lblGefallen.Font.Name, 9, FontStyle.Italic | FontStyle.Underline);
         Font textfontTitel = new Font(this.lblGefallen.Font.Name, 12, FontStyle.Bold);
         Brush br = new SolidBrush(this.lblGefallen.ForeColor);
-        Rectangle clip = e.ClipRectangle;
+        Rectangle clip = this.lblGefallen.ClientRectangle;
         clip.Offset(2, -3);
         int height = (int)e.Graphics.MeasureString(this._strName, textfontName).Height;
         height++;
         e.Graphics.DrawString(this._strName, textfontName, br, clip);
         clip.Offset(5, height);
         e.Graphics.DrawString(this._strTitel, textfontTitel, br, clip);
+        textfontName.Dispose();
+        textfontTitel.Dispose();
+        br.Dispose();
     }
 
 

@@ -456,6 +456,7 @@ namespace VeldaNia.Peanuts.View
                 if ((e.State & DrawItemState.Selected) != 0) // If draw item is selected
                 {
                     e.DrawFocusRectangle();
+                    myBrush.Dispose();
                     myBrush = new SolidBrush(SystemColors.HighlightText);
                 }
 
@@ -509,6 +510,7 @@ namespace VeldaNia.Peanuts.View
                 Zahl = formatZahl(item.DefizitWert);
                 rect = doOffset(e.Graphics, lst.Font, rect, Zahl);
                 e.Graphics.DrawString(Zahl, lst.Font, myBrush, rect);
+                myBrush.Dispose();
             }
         }
         
@@ -559,19 +561,19 @@ namespace VeldaNia.Peanuts.View
             if (_TitelWidth == 0) _TitelWidth = panLSTTitel.Width-4;
             if (_sizeSpalte == 0) _sizeSpalte = e.Graphics.MeasureString("0000.0", lstErgebnisse.Font).Width;
             
-            e.Graphics.DrawLine(SystemPens.ControlDark, e.ClipRectangle.Location, new Point(e.ClipRectangle.Location.X, e.ClipRectangle.Location.Y + e.ClipRectangle.Height));
-            e.Graphics.DrawLine(SystemPens.ControlDark, e.ClipRectangle.Location, new Point(e.ClipRectangle.Location.X + e.ClipRectangle.Width, e.ClipRectangle.Location.Y));
+            e.Graphics.DrawLine(SystemPens.ControlDark, pan.ClientRectangle.Location, new Point(pan.ClientRectangle.Location.X, pan.ClientRectangle.Location.Y + pan.ClientRectangle.Height));
+            e.Graphics.DrawLine(SystemPens.ControlDark, pan.ClientRectangle.Location, new Point(pan.ClientRectangle.Location.X + pan.ClientRectangle.Width, pan.ClientRectangle.Location.Y));
             
-            Point gLP = new Point(e.ClipRectangle.Location.X + 1, e.ClipRectangle.Location.Y + 1);
-            e.Graphics.DrawLine(SystemPens.ControlDarkDark, gLP, new Point(gLP.X, gLP.Y + e.ClipRectangle.Height - 1));
-            e.Graphics.DrawLine(SystemPens.ControlDarkDark, gLP, new Point(gLP.X + e.ClipRectangle.Width - 4, gLP.Y));
+            Point gLP = new Point(pan.ClientRectangle.Location.X + 1, pan.ClientRectangle.Location.Y + 1);
+            e.Graphics.DrawLine(SystemPens.ControlDarkDark, gLP, new Point(gLP.X, gLP.Y + pan.ClientRectangle.Height - 1));
+            e.Graphics.DrawLine(SystemPens.ControlDarkDark, gLP, new Point(gLP.X + pan.ClientRectangle.Width - 4, gLP.Y));
             
-            Point rLP = new Point(e.ClipRectangle.Location.X + e.ClipRectangle.Width - 1, e.ClipRectangle.Location.Y);
-            e.Graphics.DrawLine(SystemPens.ControlLightLight, rLP, new Point(rLP.X, rLP.Y + e.ClipRectangle.Height));
+            Point rLP = new Point(pan.ClientRectangle.Location.X + pan.ClientRectangle.Width - 1, pan.ClientRectangle.Location.Y);
+            e.Graphics.DrawLine(SystemPens.ControlLightLight, rLP, new Point(rLP.X, rLP.Y + pan.ClientRectangle.Height));
 
             // The Name header cell is sized so that the three column cells after it line up with
             // the number columns of the rows.
-            RectangleF rectF = new RectangleF(e.ClipRectangle.X + 2, e.ClipRectangle.Y + 2, _TitelWidth + 1 - _sizeSpalte * 3, e.ClipRectangle.Height - 1);
+            RectangleF rectF = new RectangleF(pan.ClientRectangle.X + 2, pan.ClientRectangle.Y + 2, _TitelWidth + 1 - _sizeSpalte * 3, pan.ClientRectangle.Height - 1);
             paintTitelELement(e.Graphics, rectF, Program.LangRes.getText("labelName", "frmErgebnisse"));
 
             // The first argument reads rectF.Width before the third argument assigns _sizeSpalte
@@ -660,7 +662,7 @@ namespace VeldaNia.Peanuts.View
             // The columns are tested right to left. Each -= in a condition moves the boundary one
             // column width to the left. Anything right of the first boundary gets an empty
             // tooltip.
-            float StartSpalte = _TitelWidth - (panLSTTitel.Width - _TitelWidth - 5);
+            float StartSpalte = _TitelWidth + 3;
             if (e.X > StartSpalte)
             {
                 Spalte = "";

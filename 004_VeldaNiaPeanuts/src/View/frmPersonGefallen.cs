@@ -624,6 +624,7 @@ namespace VeldaNia.Peanuts.View {
                 Brush b = new SolidBrush(lb.ForeColor);
                 if ((e.State & DrawItemState.Selected) != 0) {
                     e.DrawFocusRectangle();
+                    b.Dispose();
                     b = new SolidBrush(SystemColors.HighlightText);
                 }
                 
@@ -650,6 +651,8 @@ namespace VeldaNia.Peanuts.View {
 
                 // Zeichne den Text
                 e.Graphics.DrawString(item.Text, lb.Font, b, rect);
+                smallFont.Dispose();
+                b.Dispose();
             }
         }
 

@@ -865,6 +865,7 @@ namespace VeldaNia.Peanuts.View
                     }
                     catch (Exception exc)
                     {
+                        MessageBox.Show(this, Program.LangRes.getText("DBFehler", "DB"), Program.LangRes.getText("DBFehler.Titel", "DB"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
 

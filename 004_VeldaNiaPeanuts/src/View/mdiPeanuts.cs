@@ -494,12 +494,15 @@ namespace VeldaNia.Peanuts.View
                             lr.getText("Person.Text", Param, "frmToolbar"), lr.getText("Person.Titel", "frmToolbar"), MessageBoxButtons.YesNo, MessageBoxIcon.Question)))
                         {
                             // The person is removed from the database first and then from the
-                            // toolbox list. An exception in either step is ignored.
+                            // toolbox list. An exception in either step is reported.
                             Program.Datenbank.removePerson(currentItem.PersonenID);
                             frmTool.removePersonFromToolbox(currentItem.PersonenID);
                         }
                     }
-                    catch (Exception) { }
+                    catch (Exception)
+                    {
+                        MessageBox.Show(this, Program.LangRes.getText("DBFehler", "DB"), Program.LangRes.getText("DBFehler.Titel", "DB"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                 }
             }
             else
