@@ -429,7 +429,7 @@ namespace VeldaNia.Peanuts.View {
                     this.txtTelefon.Tag = this.txtTelefon.Text;
                     this.txtMobil.Text = reader.GetString(9);
                     this.txtMobil.Tag = this.txtMobil.Text;
-                    this.txtInfo.Text = reader.GetString(10);
+                    this.txtInfo.Text = reader.IsDBNull(10) ? "" : reader.GetString(10);
                     this.txtInfo.Tag = this.txtInfo.Text;
                     
                     this._Bewertung = reader.GetByte(13);
@@ -624,6 +624,7 @@ namespace VeldaNia.Peanuts.View {
                 Brush b = new SolidBrush(lb.ForeColor);
                 if ((e.State & DrawItemState.Selected) != 0) {
                     e.DrawFocusRectangle();
+                    b.Dispose();
                     b = new SolidBrush(SystemColors.HighlightText);
                 }
                 
@@ -650,6 +651,8 @@ namespace VeldaNia.Peanuts.View {
 
                 // Zeichne den Text
                 e.Graphics.DrawString(item.Text, lb.Font, b, rect);
+                smallFont.Dispose();
+                b.Dispose();
             }
         }
 
