@@ -63,8 +63,8 @@ namespace VeldaNia.Serializer
 
 
         /// <summary>
-        /// Wraps the reader in an XmlValidatingReader; this overload and the next do not clear
-        /// XmlResolver as the other open overloads do.
+        /// Wraps the reader in an XmlValidatingReader; the next overload clears its XmlResolver as
+        /// the other open overloads do.
         /// </summary>
         public static AttributDeserializer open( XmlReader xmlReader )
 		{
@@ -74,6 +74,7 @@ namespace VeldaNia.Serializer
         public static AttributDeserializer open(XmlValidatingReader validatingReader)
 		{
 		    XmlDocument doc = new XmlDocument();
+            validatingReader.XmlResolver = null;
             doc.Load(validatingReader);
 
 			return new AttributDeserializer(doc.DocumentElement);

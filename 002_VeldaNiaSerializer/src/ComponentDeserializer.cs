@@ -89,7 +89,7 @@ namespace VeldaNia.Serializer
 			if (nodCtrl.Name.Equals(NodeName) &&
 				this.ElementName != null)
 			{
-				// Bit flags, one per child node; each child that is found adds its own value to
+				// Bit flags, one per child node; each child that is found sets its own bit in
 				// FlagRichtig.
 				uint FlagRichtig	= 0;
 				uint FlagCtrls		= 1;
@@ -104,28 +104,28 @@ namespace VeldaNia.Serializer
 						if (node.Name.Equals("Ctrls"))
 						{
 							// Ctrls-Node
-							FlagRichtig += FlagCtrls;
+							FlagRichtig |= FlagCtrls;
 							this.nodCtrls = node;
 						}
 						else
 							if (node.Name.Equals("Menu"))
 						{
 							// Menu-Node
-							FlagRichtig += FlagIMenu;
+							FlagRichtig |= FlagIMenu;
 							this.nodMenu = node;
 						}
 						else
 							if (node.Name.Equals("Events"))
 						{
 							// Events-Node
-							FlagRichtig += FlagEvents;
+							FlagRichtig |= FlagEvents;
 							this.nodEvents = node;
 						}
 						else
 							if (node.Name.Equals("Attribs"))
 						{
 							// Attribs-Node
-							FlagRichtig += FlagAttribs;
+							FlagRichtig |= FlagAttribs;
 							this.nodAttribs = node;
 						}
 					}
@@ -136,7 +136,7 @@ namespace VeldaNia.Serializer
 				// Passes only when the flag sum exceeds 7 (Ctrls 1 + Menu 2 + Events 4), which
 				// means the Attribs node (8) must be present. For example, Attribs alone gives 8
 				// and passes, while Ctrls, Menu and Events together give 7 and fail. A child name
-				// that appears twice is added twice, so two Events nodes (4 + 4 = 8) also pass.
+				// that appears twice sets its bit only once, so two Events nodes (4) fail.
 				if (FlagRichtig > (FlagCtrls | FlagIMenu | FlagEvents)) return;
 				// Rückgängig machen wenn nicht vollständig
 				nodCtrls	= null;
@@ -235,8 +235,9 @@ namespace VeldaNia.Serializer
 		{
 			try
 			{
-				// Any exception thrown here, including one from an unknown name, is swallowed
-				// below; the caller learns of the failure only through the false result.
+				// Any exception thrown here, including one from an unknown name or from reading the
+				// event handlers, is swallowed below; the caller learns of the failure only through
+				// the false result.
 				this.komponente = ComponentSupport.Support.getComponent(Name);		// Das Ctrl erzeugen
 				// Events are wired only for components that implement ISerializableComponent,
 				// because deserializeEvents casts the component to that interface.
@@ -251,6 +252,7 @@ namespace VeldaNia.Serializer
 			{
 				// Kein Ctrl angegeben
 				// Es kann auch Ctrl-Serial von Componenten geholt werden
+				this.komponente = null;
 			}
 
 			return !(this.komponente == null);
@@ -750,19 +752,18 @@ namespace VeldaNia.Serializer
 		public virtual System.Windows.Forms.Cursor getCursor(string Name)
 		{
 			Cursor Curs = Cursors.Default;
-			// Code 0 means a custom cursor whose converted form is stored Base64-encoded. Codes 1
+			// Code 0 means a custom cursor whose bytes are stored Base64-encoded. Codes 1
 			// to 28 select the standard cursors, and every other number gives the default cursor.
 			switch (getInt(Name))
 			{
 				case 0:
 				try
 				{
-					// The same attribute is read both as an integer and as a string. For code 0,
-					// the string holds the encoded cursor.
-					string CursSer = Base64.decode(this.getString(Name));
+					// The same attribute is read both as an integer and as a byte array. For code
+					// 0, the bytes hold the encoded cursor.
 					TypeConverter converter = new CursorConverter();
 
-					Curs = (Cursor)converter.ConvertFromInvariantString(CursSer);
+					Curs = (Cursor)converter.ConvertFrom(this.getByteArray(Name));
 				}
 				catch
 				{

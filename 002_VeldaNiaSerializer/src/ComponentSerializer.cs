@@ -522,12 +522,11 @@ namespace VeldaNia.Serializer
           The_return = addAttribut(Name, 28);
         else
         { //Es ist ein anderer Cursortyp, der vielleicht nativ gespeichert werden kann.
-          // Any other cursor is turned into an invariant string by CursorConverter and stored
-          // Base64-encoded as a string attribute, not as one of the int codes above.
+          // Any other cursor is turned into its bytes by CursorConverter and stored Base64-encoded
+          // as a byte array attribute, not as one of the int codes above.
           System.ComponentModel.TypeConverter myConverter = new CursorConverter();
-          string CursorRess = myConverter.ConvertToInvariantString(Wert);
-          string Cursor64encoded = VeldaNia.Serializer.Support.Base64.encode(CursorRess);
-          return addAttribut(Name, Cursor64encoded);
+          byte[] CursorRess = (byte[])myConverter.ConvertTo(Wert, typeof(byte[]));
+          return addAttribut(Name, CursorRess);
         }
       return The_return;
     }

@@ -14,8 +14,8 @@ namespace VeldaNia.Serializer
 		}
 
 		/// <summary>
-		/// Returns false if the event fails to serialize. Any partly written Event element is
-		/// removed, so no half-built entry remains.
+		/// Returns false if the event fails to serialize or reports failure. Any partly written
+		/// Event element is removed, so no half-built entry remains.
 		/// </summary>
 		public bool addEvent(string Name,ISerializableEvent Event)
 		{
@@ -24,7 +24,9 @@ namespace VeldaNia.Serializer
 			try
 			{
 				esr=new EventSerializer(this.nodElement,Event);
-				Event.Serialize(esr);
+				erfolg=Event.Serialize(esr);
+				if(!erfolg)
+					this.nodElement.RemoveChild(esr.nodEvent);
 			}
 			catch
 			{

@@ -189,7 +189,8 @@ namespace VeldaNia.Serializer
 				string fName = System.IO.Path.Combine(Pfad, Version.ToString(Konstanten.NumberFormatInfo)+".xsd");
 				System.Xml.XmlDocument doc = new XmlDocument();
 				// A missing resource surfaces here as an exception from Load and ends as false.
-				doc.Load(getXmlSchema(Version));
+				using (Stream xsd = getXmlSchema(Version))
+					doc.Load(xsd);
 				doc.Save(fName);
 			}
 			catch

@@ -25,18 +25,20 @@ namespace VeldaNia.Serializer
 				// The script itself is registered under its CommandID so that commands can resolve
 				// references to it.
 				htCmdDeserializer.Add(Command.CommandID, this);
+				bool geladen = true;
 
 				foreach(System.Xml.XmlNode node in nodData.SelectNodes("Cmd"))
 				{
 					try
 					{
 						CmdDeserializer cmdDS = new CmdDeserializer(node);
-						// Commands that fail to load, or that repeat an ID, are skipped silently
-						// and leave gaps in the table.
+						// Commands that fail to load, or that repeat an ID, leave gaps in the table
+						// and the script unloaded.
 						htCmdDeserializer.Add(cmdDS.Command.CommandID, cmdDS);
 					}
                     catch
 					{
+						geladen = false;
 					}
 				}
 
@@ -50,11 +52,13 @@ namespace VeldaNia.Serializer
 					}
 					catch
 					{
+						geladen = false;
 					}
 				}
-				script = ((ISerializableScript)Command);
+				if(geladen)
+					script = ((ISerializableScript)Command);
 			}
-			else
+			if(null == script)
 			{
 				// Loading continues with Script null; the user only sees a warning box.
 				string s = "";

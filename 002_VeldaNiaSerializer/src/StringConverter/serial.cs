@@ -30,7 +30,8 @@ namespace VeldaNia.Serializer.StringConverter
 			sb.Append(BrushConv.SerializeBrush(Wert.Brush,Separator2,Separator3,Separator4));
 			sb.Append(Separator1);
 
-			sb.Append(Wert.Color.ToArgb().ToString(Konstanten.NumberFormatInfo));
+			// Only a solid pen has a colour; any other pen writes 0, which DeserializePen ignores.
+			sb.Append((Wert.PenType == System.Drawing.Drawing2D.PenType.SolidColor ? Wert.Color.ToArgb() : 0).ToString(Konstanten.NumberFormatInfo));
 			sb.Append(Separator1);
 
 			// Every element, including the last, is followed by Separator2. DeserializePen relies
@@ -145,13 +146,14 @@ namespace VeldaNia.Serializer.StringConverter
 
 				float width = float.Parse(splitArray1[15],Konstanten.NumberFormatInfo);
 
-				// The colour is set after the pen is built from the brush, so the stored colour is
-				// applied on top of the brush.
+				// The pen is built from the brush; the stored colour is set only on a solid brush,
+				// as setting it replaces any other brush with a solid one.
 				System.Drawing.Pen np = new System.Drawing.Pen(brush);
 
 				// Empty arrays and missing caps are the pen's defaults, which cannot be set back.
 				np.Alignment = pa;
-				np.Color = color;
+				if (brush is System.Drawing.SolidBrush)
+					np.Color = color;
 				if (compoundarray.Length > 0)
 					np.CompoundArray = compoundarray;
 				if (clcap1 != null)
@@ -366,9 +368,10 @@ namespace VeldaNia.Serializer.Support{
 				throw new Exception("Wichtige Installationsdateien fehlen.\nBitte wenden Sie sich an ihren Administrator.");
 			}
 
+			System.Xml.XmlValidatingReader XMLreader = null;
 			try{
 				//Konfigurationsdatei einlesen mit Schemavalidierung
-				System.Xml.XmlValidatingReader XMLreader = new System.Xml.XmlValidatingReader(new System.Xml.XmlTextReader(TextFile));
+				XMLreader = new System.Xml.XmlValidatingReader(new System.Xml.XmlTextReader(TextFile));
 				XMLreader.ValidationType = System.Xml.ValidationType.Schema;
 				XMLreader.Schemas.Add(null, SchemaFile);
 				// The resolver is null, so no external entities or other resources are fetched
@@ -491,6 +494,8 @@ namespace VeldaNia.Serializer.Support{
 				}
 				XMLreader.Close();
 			}catch{
+				if (XMLreader != null)
+					XMLreader.Close();
 				throw new Exception("Wichtige Installationsdateien sind ungültig.\nBitte wenden Sie sich an ihren Administrator.");
 			}
 		}
@@ -620,7 +625,7 @@ namespace VeldaNia.Serializer.Support{
 				objekt = Activator.CreateInstance(type);
 			}
 			catch (Exception ex){
-				fireTypeNotFoundEvent(TypeNotFoundID.ObjectCreationError,"Beim Erstellen des Objektes '"+ type.Name + "' ist folgender Fehler aufgetreten:\n"+ex.Message	);
+				fireTypeNotFoundEvent(TypeNotFoundID.ObjectCreationError,"Beim Erstellen des Objektes '"+ type?.Name + "' ist folgender Fehler aufgetreten:\n"+ex.Message	);
 			}
 
 			return objekt;

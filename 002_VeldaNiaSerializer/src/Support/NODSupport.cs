@@ -42,12 +42,13 @@ namespace VeldaNia.Serializer.Support
 		{
 			sdVQJavaKlassennameKennung = new StringDictionary();
 
+			XmlValidatingReader xmlNODsupportReader = null;
 			try
 			{
 				// Opens the file a second time after the base constructor to read the Java
 				// mapping. Any failure, including a duplicate class name, ends in the generic
 				// exception below.
-				XmlValidatingReader xmlNODsupportReader = new XmlValidatingReader(new XmlTextReader(TextFile)) ;
+				xmlNODsupportReader = new XmlValidatingReader(new XmlTextReader(TextFile)) ;
 				xmlNODsupportReader.ValidationType = ValidationType.Schema;
 				xmlNODsupportReader.Schemas.Add(null,SchemaFile);
 
@@ -158,6 +159,8 @@ namespace VeldaNia.Serializer.Support
 			}
 			catch 
 			{
+				if (xmlNODsupportReader != null)
+					xmlNODsupportReader.Close();
 				// The original exception is replaced, so its cause is lost; the type initializer
 				// then fails and the class can no longer be used.
 				throw new Exception("Wichtige Installationsdateien sind ungültig.\nBitte wenden Sie sich an ihren Administrator.");
