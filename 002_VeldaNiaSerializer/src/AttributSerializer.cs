@@ -18,8 +18,8 @@ namespace VeldaNia.Serializer
     public class AttributSerializer : Serializer
     {
         /// <summary>
-        /// Remembers the parent and attribute name so Save() can later write the document back
-        /// into that parent.
+        /// Remembers the parent and attribute name so Save() and the finalizer can later write the
+        /// document back into that parent.
         /// </summary>
         public static AttributSerializer create(Serializer serializer, string Attribut)
         {
@@ -103,6 +103,15 @@ namespace VeldaNia.Serializer
 
 	}
 
+        /// <summary>
+        /// The finalizer writes into the parent only a document that was never saved into a
+        /// serializer; it runs on the finalizer thread at an undefined time.
+        /// </summary>
+        ~AttributSerializer()
+        {
+            Save(ParentSerializer, AttributsName);
+        }
+
 		public void Save()
 		{
             Save(this.ParentSerializer, this.AttributsName);
@@ -133,6 +142,7 @@ namespace VeldaNia.Serializer
                 else {
                     serializer.createAttribut(Attribut, Base64.ByteArrayToString(Base64.encode(mst.ToArray())));
                 }
+                GC.SuppressFinalize(this);
             }
         }
 
