@@ -561,19 +561,20 @@ namespace VeldaNia.Peanuts.View
             if (_TitelWidth == 0) _TitelWidth = panLSTTitel.Width-4;
             if (_sizeSpalte == 0) _sizeSpalte = e.Graphics.MeasureString("0000.0", lstErgebnisse.Font).Width;
             
-            e.Graphics.DrawLine(SystemPens.ControlDark, pan.ClientRectangle.Location, new Point(pan.ClientRectangle.Location.X, pan.ClientRectangle.Location.Y + pan.ClientRectangle.Height));
-            e.Graphics.DrawLine(SystemPens.ControlDark, pan.ClientRectangle.Location, new Point(pan.ClientRectangle.Location.X + pan.ClientRectangle.Width, pan.ClientRectangle.Location.Y));
+            Rectangle rahmen = pan.ClientRectangle;
+            e.Graphics.DrawLine(SystemPens.ControlDark, rahmen.Location, new Point(rahmen.Location.X, rahmen.Location.Y + rahmen.Height));
+            e.Graphics.DrawLine(SystemPens.ControlDark, rahmen.Location, new Point(rahmen.Location.X + rahmen.Width, rahmen.Location.Y));
             
-            Point gLP = new Point(pan.ClientRectangle.Location.X + 1, pan.ClientRectangle.Location.Y + 1);
-            e.Graphics.DrawLine(SystemPens.ControlDarkDark, gLP, new Point(gLP.X, gLP.Y + pan.ClientRectangle.Height - 1));
-            e.Graphics.DrawLine(SystemPens.ControlDarkDark, gLP, new Point(gLP.X + pan.ClientRectangle.Width - 4, gLP.Y));
+            Point gLP = new Point(rahmen.Location.X + 1, rahmen.Location.Y + 1);
+            e.Graphics.DrawLine(SystemPens.ControlDarkDark, gLP, new Point(gLP.X, gLP.Y + rahmen.Height - 1));
+            e.Graphics.DrawLine(SystemPens.ControlDarkDark, gLP, new Point(gLP.X + rahmen.Width - 4, gLP.Y));
             
-            Point rLP = new Point(pan.ClientRectangle.Location.X + pan.ClientRectangle.Width - 1, pan.ClientRectangle.Location.Y);
-            e.Graphics.DrawLine(SystemPens.ControlLightLight, rLP, new Point(rLP.X, rLP.Y + pan.ClientRectangle.Height));
+            Point rLP = new Point(rahmen.Location.X + rahmen.Width - 1, rahmen.Location.Y);
+            e.Graphics.DrawLine(SystemPens.ControlLightLight, rLP, new Point(rLP.X, rLP.Y + rahmen.Height));
 
             // The Name header cell is sized so that the three column cells after it line up with
             // the number columns of the rows.
-            RectangleF rectF = new RectangleF(pan.ClientRectangle.X + 2, pan.ClientRectangle.Y + 2, _TitelWidth + 1 - _sizeSpalte * 3, pan.ClientRectangle.Height - 1);
+            RectangleF rectF = new RectangleF(rahmen.X + 2, rahmen.Y + 2, _TitelWidth + 1 - _sizeSpalte * 3, rahmen.Height - 1);
             paintTitelELement(e.Graphics, rectF, Program.LangRes.getText("labelName", "frmErgebnisse"));
 
             // The first argument reads rectF.Width before the third argument assigns _sizeSpalte
