@@ -173,17 +173,12 @@ namespace VeldaNia.Tests
 		public void AnEmptyDescriptionOrInfoReadsAsBlankSoTheCardTheViewAndTheDialogSaveWhatTheyShow()
 		{
 			Programmstart.starten();
-			Action<string> sql = text =>
-			{
-				object cmd = Activator.CreateInstance(typeof(DB).Assembly.GetType("System.Data.OleDb.OleDbCommand"), text, Program.Datenbank.Connection);
-				cmd.GetType().GetMethod("ExecuteNonQuery").Invoke(cmd, null);
-			};
 			int anna = Program.Datenbank.insertPerson(1, "Anna", "Abel", "", "", "", "", "", "", "Nachbarin", 15, new Dictionary<int, byte>());
 			int bert = person("Bert", "Bach");
 			int umzug = gefallen(bert, DateTime.Today, "Umzug", 0, 10, 20, 5, 0);
 			// a memo emptied outside the program holds no text (NULL)
-			sql("UPDATE Gefallen SET Beschreibung = NULL;");
-			sql("UPDATE Personen SET Info = NULL WHERE ID = " + bert + ";");
+			Programmstart.sql("UPDATE Gefallen SET Beschreibung = NULL;");
+			Programmstart.sql("UPDATE Personen SET Info = NULL WHERE Vorname = 'Bert';");
 			mdiPeanuts haupt = Programmstart.Hauptfenster();
 			try
 			{
@@ -200,7 +195,7 @@ namespace VeldaNia.Tests
 				Assert.True(r.Read() && r.GetString(6) == "Bonn" && r.GetString(10) == "");
 				r.Close();
 
-				sql("UPDATE Gefallen SET Beschreibung = NULL;");
+				Programmstart.sql("UPDATE Gefallen SET Beschreibung = NULL;");
 				waehlen(haupt, bert);
 				Programmstart.beantworten<frmGefallen>(g => { }, DialogResult.OK);
 				klick(haupt, "miGefallenBearbeiten");
@@ -298,9 +293,7 @@ namespace VeldaNia.Tests
 		public void ExpiredTrialShowsTheDemoNoticeAndHelpMenuWorksWithoutABrowser()
 		{
 			Programmstart.starten();
-			object cmd = Activator.CreateInstance(typeof(DB).Assembly.GetType("System.Data.OleDb.OleDbCommand"),
-				"UPDATE OleDbTabellen SET Erstellt = datetime(Erstellt, '-73 days') WHERE Name = 'Personen';", Program.Datenbank.Connection);
-			cmd.GetType().GetMethod("ExecuteNonQuery").Invoke(cmd, null);
+			Programmstart.sql("UPDATE OleDbTabellen SET Erstellt = datetime(Erstellt, '-73 days') WHERE Name = 'Personen';");
 			int anna = person("Anna", "Berg");
 			string pfad = Environment.GetEnvironmentVariable("PATH");
 			List<string> gezeigt = new List<string>();

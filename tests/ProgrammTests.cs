@@ -68,6 +68,13 @@ namespace VeldaNia.Tests
 			return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 		}
 
+		/// <summary>runs SQL on the program's open database through its own OleDb classes; gives the rows changed</summary>
+		internal static object sql(string text)
+		{
+			object cmd = Activator.CreateInstance(typeof(DB).Assembly.GetType("System.Data.OleDb.OleDbCommand"), text, Program.Datenbank.Connection);
+			return cmd.GetType().GetMethod("ExecuteNonQuery").Invoke(cmd, null);
+		}
+
 		internal static DockPanel DockPanel(mdiPeanuts haupt)
 		{
 			return feld<DockPanel>(haupt, "dockPan");
