@@ -28,13 +28,13 @@ namespace VeldaNia.ML
 		public const String MLIndexName = "ML.IDX";
 
 		/** Trennzeichen für Variablen (erkennen wo Variable zuende ist) */
-		private static char[] VarDel = { (char)' ', (char)'.', (char)',', (char)':',
-		    (char)';', (char)'#', (char)'~', (char)'+', (char)'*', (char)'\'', 
-		    (char)'-', (char)'/', (char)'^', (char)'°', (char)'!', (char)'"',
-		     (char)'§', (char)'$', (char)'%', (char)'&', (char)'(', (char)')',
-		      (char)'=', (char)'?', (char)'<', (char)'>', (char)'|', (char)'@',
-		      (char)'²', (char)'³', (char)'{', (char)'[', (char)']', (char)'}',
-		      (char)'\\', (char)'´', (char)'`', (char)'€', (char)(0), (char)(1),
+		private static char[] VarDel = { ' ', '.', ',', ':',
+		    ';', '#', '~', '+', '*', '\'', 
+		    '-', '/', '^', '°', '!', '"',
+		     '§', '$', '%', '&', '(', ')',
+		      '=', '?', '<', '>', '|', '@',
+		      '²', '³', '{', '[', ']', '}',
+		      '\\', '´', '`', '€', (char)(0), (char)(1),
 			  (char)(2),(char)(3),(char)(4),(char)(5),(char)(6),(char)(7),(char)(8),
 			  (char)(9),(char)(10),(char)(11),(char)(12),(char)(13),(char)(14),(char)(15),
 			  (char)(16),(char)(17),(char)(18),(char)(19),(char)(20),(char)(21),(char)(22),
