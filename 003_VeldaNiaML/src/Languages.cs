@@ -193,7 +193,7 @@ namespace VeldaNia.ML
 		public delegate void LangChangeHandler(Languages Source, String oldLang, String newLang);
 
 		/** interner Listener-Speicher */
-		private LangChangeHandler c = null;
+		private LangChangeHandler langChangeListeners = null;
 
 		#endregion
 
@@ -208,11 +208,11 @@ namespace VeldaNia.ML
 			add {
 				// Combine and Remove under the Synchronized attribute keep concurrent adds and
 				// removes from losing a handler.
-				c = (LangChangeHandler)Delegate.Combine(c, value);
+				langChangeListeners = (LangChangeHandler)Delegate.Combine(langChangeListeners, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove {
-				c = (LangChangeHandler)Delegate.Remove(c, value);
+				langChangeListeners = (LangChangeHandler)Delegate.Remove(langChangeListeners, value);
 			}
 		}
 
@@ -225,9 +225,9 @@ namespace VeldaNia.ML
 		{
 			// Listener exceptions are swallowed so a faulty handler cannot abort the language
 			// change; later handlers in the chain are skipped once one throws.
-			if (c != null) {
+			if (langChangeListeners != null) {
 				try {
-					c(this, oldLang, newLang);
+					langChangeListeners(this, oldLang, newLang);
 				}
 				catch {} // falsche funktion schlägt nicht auf anwender durch
 			}
@@ -488,7 +488,7 @@ namespace VeldaNia.ML
 				{
 					// Adds directly to the delegate field, bypassing the synchronized event
 					// accessors.
-					this.c += Listener;
+					this.langChangeListeners += Listener;
 				}
 				catch
 				{
@@ -507,7 +507,7 @@ namespace VeldaNia.ML
 			{
 				try
 				{
-					this.c -= Listener;
+					this.langChangeListeners -= Listener;
 				}
 				catch {}
 			}
