@@ -283,9 +283,9 @@ namespace VeldaNia.ML
 			     ; nodSprache!=null
 			     ; nodSprache = nodSprache.NextSibling)
 			{
-				String strSpracheT = nodSprache.Attributes.GetNamedItem("Bezeichnung").Value;
-				String strSprache = nodSprache.Attributes.GetNamedItem("Dateiname").Value;
-				slSprachen.Add(strSpracheT, strSprache);
+				String strBezeichnung = nodSprache.Attributes.GetNamedItem("Bezeichnung").Value;
+				String strDateiname = nodSprache.Attributes.GetNamedItem("Dateiname").Value;
+				slSprachen.Add(strBezeichnung, strDateiname);
 			}
 			
 			// Setting DefaultSprache loads that file; if it cannot be loaded, docDefaultLang stays
