@@ -28,13 +28,13 @@ namespace VeldaNia.ML
 		public const String MLIndexName = "ML.IDX";
 
 		/** Trennzeichen für Variablen (erkennen wo Variable zuende ist) */
-		private static char[] VarDel = { (char)' ', (char)'.', (char)',', (char)':',
-		    (char)';', (char)'#', (char)'~', (char)'+', (char)'*', (char)'\'', 
-		    (char)'-', (char)'/', (char)'^', (char)'°', (char)'!', (char)'"',
-		     (char)'§', (char)'$', (char)'%', (char)'&', (char)'(', (char)')',
-		      (char)'=', (char)'?', (char)'<', (char)'>', (char)'|', (char)'@',
-		      (char)'²', (char)'³', (char)'{', (char)'[', (char)']', (char)'}',
-		      (char)'\\', (char)'´', (char)'`', (char)'€', (char)(0), (char)(1),
+		private static char[] VarDel = { ' ', '.', ',', ':',
+		    ';', '#', '~', '+', '*', '\'', 
+		    '-', '/', '^', '°', '!', '"',
+		     '§', '$', '%', '&', '(', ')',
+		      '=', '?', '<', '>', '|', '@',
+		      '²', '³', '{', '[', ']', '}',
+		      '\\', '´', '`', '€', (char)(0), (char)(1),
 			  (char)(2),(char)(3),(char)(4),(char)(5),(char)(6),(char)(7),(char)(8),
 			  (char)(9),(char)(10),(char)(11),(char)(12),(char)(13),(char)(14),(char)(15),
 			  (char)(16),(char)(17),(char)(18),(char)(19),(char)(20),(char)(21),(char)(22),
@@ -193,7 +193,7 @@ namespace VeldaNia.ML
 		public delegate void LangChangeHandler(Languages Source, String oldLang, String newLang);
 
 		/** interner Listener-Speicher */
-		private LangChangeHandler c = null;
+		private LangChangeHandler langChangeListeners = null;
 
 		#endregion
 
@@ -208,11 +208,11 @@ namespace VeldaNia.ML
 			add {
 				// Combine and Remove under the Synchronized attribute keep concurrent adds and
 				// removes from losing a handler.
-				c = (LangChangeHandler)Delegate.Combine(c, value);
+				langChangeListeners = (LangChangeHandler)Delegate.Combine(langChangeListeners, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove {
-				c = (LangChangeHandler)Delegate.Remove(c, value);
+				langChangeListeners = (LangChangeHandler)Delegate.Remove(langChangeListeners, value);
 			}
 		}
 
@@ -225,9 +225,9 @@ namespace VeldaNia.ML
 		{
 			// Listener exceptions are swallowed so a faulty handler cannot abort the language
 			// change; later handlers in the chain are skipped once one throws.
-			if (c != null) {
+			if (langChangeListeners != null) {
 				try {
-					c(this, oldLang, newLang);
+					langChangeListeners(this, oldLang, newLang);
 				}
 				catch {} // falsche funktion schlägt nicht auf anwender durch
 			}
@@ -283,9 +283,9 @@ namespace VeldaNia.ML
 			     ; nodSprache!=null
 			     ; nodSprache = nodSprache.NextSibling)
 			{
-				String strSpracheT = nodSprache.Attributes.GetNamedItem("Bezeichnung").Value;
-				String strSprache = nodSprache.Attributes.GetNamedItem("Dateiname").Value;
-				slSprachen.Add(strSpracheT, strSprache);
+				String strBezeichnung = nodSprache.Attributes.GetNamedItem("Bezeichnung").Value;
+				String strDateiname = nodSprache.Attributes.GetNamedItem("Dateiname").Value;
+				slSprachen.Add(strBezeichnung, strDateiname);
 			}
 			
 			// Setting DefaultSprache loads that file; if it cannot be loaded, docDefaultLang stays
@@ -488,7 +488,7 @@ namespace VeldaNia.ML
 				{
 					// Adds directly to the delegate field, bypassing the synchronized event
 					// accessors.
-					this.c += Listener;
+					this.langChangeListeners += Listener;
 				}
 				catch
 				{
@@ -507,7 +507,7 @@ namespace VeldaNia.ML
 			{
 				try
 				{
-					this.c -= Listener;
+					this.langChangeListeners -= Listener;
 				}
 				catch {}
 			}
