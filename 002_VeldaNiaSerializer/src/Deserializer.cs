@@ -481,8 +481,7 @@ namespace VeldaNia.Serializer
 		{
 			try
 			{
-				float fReturn = float.Parse(toString(Parent, NodeName, Name), Konstanten.NumberFormatInfo);
-				return fReturn;
+				return float.Parse(toString(Parent, NodeName, Name), Konstanten.NumberFormatInfo);
 			}
 			catch { return float.NaN; }
 		}
@@ -490,8 +489,7 @@ namespace VeldaNia.Serializer
 		{
 			try
 			{
-				double dReturn = double.Parse(toString(Parent, NodeName, Name), Konstanten.NumberFormatInfo);
-				return dReturn;
+				return double.Parse(toString(Parent, NodeName, Name), Konstanten.NumberFormatInfo);
 			}
 			catch { return double.NaN; }
 		}
@@ -503,8 +501,7 @@ namespace VeldaNia.Serializer
 		{
 			try
 			{
-				decimal decReturn = decimal.Parse(toString(Parent, NodeName, Name), Konstanten.NumberFormatInfo);
-				return decReturn;
+				return decimal.Parse(toString(Parent, NodeName, Name), Konstanten.NumberFormatInfo);
 			}
 			catch { return 0; }
 		}
@@ -512,8 +509,7 @@ namespace VeldaNia.Serializer
 		{
 			try
 			{
-				sbyte sbReturn = sbyte.Parse(toString(Parent, NodeName, Name), Konstanten.NumberFormatInfo);
-				return sbReturn;
+				return sbyte.Parse(toString(Parent, NodeName, Name), Konstanten.NumberFormatInfo);
 			}
 			catch { return 0; }
 		}
@@ -521,8 +517,7 @@ namespace VeldaNia.Serializer
 		{
 			try
 			{
-				byte bReturn = byte.Parse(toString(Parent, NodeName, Name), Konstanten.NumberFormatInfo);
-				return bReturn;
+				return byte.Parse(toString(Parent, NodeName, Name), Konstanten.NumberFormatInfo);
 			}
 			catch { return 0; }
 		}
@@ -530,8 +525,7 @@ namespace VeldaNia.Serializer
 		{
 			try
 			{
-				short shReturn = short.Parse(toString(Parent, NodeName, Name), Konstanten.NumberFormatInfo);
-				return shReturn;
+				return short.Parse(toString(Parent, NodeName, Name), Konstanten.NumberFormatInfo);
 			}
 			catch { return 0; }
 		}
@@ -539,17 +533,15 @@ namespace VeldaNia.Serializer
 		{
 			try
 			{
-				ushort ushReturn = ushort.Parse(toString(Parent, NodeName, Name), Konstanten.NumberFormatInfo);
-				return ushReturn;
+				return ushort.Parse(toString(Parent, NodeName, Name), Konstanten.NumberFormatInfo);
 			}
-			catch { return (ushort)0; }
+			catch { return 0; }
 		}
 		protected int toInt(XmlNode Parent, string NodeName, string Name)
 		{
 			try
 			{
-				int iReturn = int.Parse(toString(Parent, NodeName, Name), Konstanten.NumberFormatInfo);
-				return iReturn;
+				return int.Parse(toString(Parent, NodeName, Name), Konstanten.NumberFormatInfo);
 			}
 			catch { return 0; }
 		}
@@ -557,8 +549,7 @@ namespace VeldaNia.Serializer
 		{
 			try
 			{
-				uint uiReturn = uint.Parse(toString(Parent, NodeName, Name), Konstanten.NumberFormatInfo);
-				return uiReturn;
+				return uint.Parse(toString(Parent, NodeName, Name), Konstanten.NumberFormatInfo);
 			}
 			catch { return 0; }
 		}
@@ -566,8 +557,7 @@ namespace VeldaNia.Serializer
 		{
 			try
 			{
-				long lReturn = long.Parse(toString(Parent, NodeName, Name), Konstanten.NumberFormatInfo);
-				return lReturn;
+				return long.Parse(toString(Parent, NodeName, Name), Konstanten.NumberFormatInfo);
 			}
 			catch { return 0; }
 		}
@@ -575,8 +565,7 @@ namespace VeldaNia.Serializer
 		{
 			try
 			{
-				ulong ulReturn = ulong.Parse(toString(Parent, NodeName, Name), Konstanten.NumberFormatInfo);
-				return ulReturn;
+				return ulong.Parse(toString(Parent, NodeName, Name), Konstanten.NumberFormatInfo);
 			}
 			catch { return 0; }
 		}
@@ -832,8 +821,7 @@ namespace VeldaNia.Serializer
 			try
 			{
 				string sDecoded = Base64.decode(toString(Parent, NodeName, Name));
-				Font f = (Font)new FontConverter().ConvertFromInvariantString(sDecoded);
-				return f;
+				return (Font)new FontConverter().ConvertFromInvariantString(sDecoded);
 			}
 			catch
 			{
@@ -1032,8 +1020,7 @@ namespace VeldaNia.Serializer
 		{
 			try
 			{
-				DashCap dc = (DashCap)toInt(Parent, NodeName, Name);
-				return dc;
+				return (DashCap)toInt(Parent, NodeName, Name);
 
 			}
 			catch
@@ -1048,8 +1035,7 @@ namespace VeldaNia.Serializer
 		{
 			try
 			{
-				DashStyle ds = (DashStyle)toInt(Parent, NodeName, Name);
-				return ds;
+				return (DashStyle)toInt(Parent, NodeName, Name);
 			}
 			catch
 			{ }
@@ -1116,8 +1102,7 @@ namespace VeldaNia.Serializer
 		{
 			try
 			{
-				byte[] b = Base64.decode(Base64.StringToByteArray(toString(Parent, NodeName, Name)));
-				return b;
+				return Base64.decode(Base64.StringToByteArray(toString(Parent, NodeName, Name)));
 			}
 			catch
 			{
