@@ -220,8 +220,7 @@ namespace VeldaNia.Serializer
     }
     public virtual ContextMenu getContextMenu(string Name)
     {
-      ContextMenu The_return = null;
-      return The_return;
+      return null;
     }
     public virtual bool getControls(Control.ControlCollection Destination)
     {

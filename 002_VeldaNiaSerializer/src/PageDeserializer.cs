@@ -205,8 +205,7 @@ namespace VeldaNia.Serializer
 				xdoc.Load(r);
 				// Selects the Panel directly below the root; the constructor checks the root
 				// again.
-				PageDeserializer psd=new PageDeserializer(xdoc.DocumentElement.SelectSingleNode("Panel"));
-				return psd;
+				return new PageDeserializer(xdoc.DocumentElement.SelectSingleNode("Panel"));
 			}
 			catch(Exception e)
 			{
@@ -437,8 +436,7 @@ namespace VeldaNia.Serializer
 				string[] Names=this.ScriptNamen;
 			}
 			// An unknown name passes null to ScriptDeserializer.
-			ScriptDeserializer sds=new ScriptDeserializer((XmlNode) this.htScriptNodes[ScriptName]);
-			return sds;
+			return new ScriptDeserializer((XmlNode) this.htScriptNodes[ScriptName]);
 		}
 
 		/// <summary>

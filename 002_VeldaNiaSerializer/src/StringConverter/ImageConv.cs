@@ -138,8 +138,7 @@ namespace VeldaNia.Serializer.StringConverter
 				// from Image.FromStream for as long as the image exists.
 				MemoryStream mo = new MemoryStream(b2) ;
 				mo.Flush();
-				Image res = Image.FromStream(mo);
-				return res ;
+				return Image.FromStream(mo);
 			}
 			catch
 			{
