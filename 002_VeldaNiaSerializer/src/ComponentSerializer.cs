@@ -37,7 +37,7 @@ namespace VeldaNia.Serializer
     /// <param name="Komponente">VeldaNiaSerializableObject.</param>
     /// <param name="NodeName">Name des XmlNodes in der XML-Datei.</param>
     protected internal ComponentSerializer(XmlNode Parent, ISerializableComponent Komponente, string NodeName) 
-      : base(Parent, NodeName, (IACoMSerializable)Komponente)
+      : base(Parent, NodeName, Komponente)
     {
       // The Attribs element is created and appended before serializeEvents runs, so it is always
       // in place before any event data is written under nodElement.

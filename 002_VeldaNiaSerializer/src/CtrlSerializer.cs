@@ -18,14 +18,14 @@ namespace VeldaNia.Serializer
 		private XmlNode nodCtrls=null;
 		private VeldaNia.Serializer.IACoMSerializable Serializable=null;
 
-		public CtrlSerializer(XmlNode Parent,ISerializableCtrl Ctrl,addIL Handler) : base(Parent,(ISerializableComponent) Ctrl,Handler)
+		public CtrlSerializer(XmlNode Parent,ISerializableCtrl Ctrl,addIL Handler) : base(Parent,Ctrl,Handler)
 		{
-			this.Serializable=(IACoMSerializable) Ctrl;
+			this.Serializable=Ctrl;
 		}
 
-		protected internal CtrlSerializer(XmlNode Parent,ISerializableCtrl Ctrl,string NodeName) : base(Parent,(ISerializableComponent) Ctrl,NodeName)
+		protected internal CtrlSerializer(XmlNode Parent,ISerializableCtrl Ctrl,string NodeName) : base(Parent,Ctrl,NodeName)
 		{
-			this.Serializable=(IACoMSerializable) Ctrl;
+			this.Serializable=Ctrl;
 		}
 
 		public XmlNode CtrlNode

@@ -246,7 +246,7 @@ namespace VeldaNia.Serializer
 		private string addILHandler(ImageList Wert)
 		{
 			string id=null;
-			if(((int)VersionsNr) > ((int)Versionen.Seite_V1))
+			if(VersionsNr > Versionen.Seite_V1)
 				if(null != addImageList)
 				{
 					try

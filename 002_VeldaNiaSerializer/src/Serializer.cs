@@ -1707,7 +1707,7 @@ namespace VeldaNia.Serializer
 		{
 			// The dash cap is stored as its numeric enum value, so renumbering the enum would
 			// change how stored values are read.
-			return createAttribut(Parent, NodeName, Name, unchecked((int) Wert));
+			return createAttribut(Parent, NodeName, Name, (int) Wert);
 		}
 		/// <summary>
 		///  fügt Attribut hinzu
@@ -1718,7 +1718,7 @@ namespace VeldaNia.Serializer
 		protected XmlNode createAttribut(XmlNode Parent, String NodeName, String Name, DashStyle Wert)
 		{
 			// The dash style is also stored as its numeric enum value.
-			return createAttribut(Parent, NodeName, Name, unchecked((int) Wert));
+			return createAttribut(Parent, NodeName, Name, (int) Wert);
 		}
 		/// <summary>
 		///  fügt Attribut hinzu

@@ -38,7 +38,7 @@ namespace VeldaNia.Serializer.StringConverter
 			// on this to drop the empty last entry after splitting.
 			foreach ( float r in Wert.CompoundArray )
 			{
-				sb.Append(((float) r).ToString(Konstanten.NumberFormatInfo));
+				sb.Append(r.ToString(Konstanten.NumberFormatInfo));
 				sb.Append(Separator2);
 			}
 			sb.Append(Separator1);
@@ -59,7 +59,7 @@ namespace VeldaNia.Serializer.StringConverter
 
 			foreach ( float r in Wert.DashPattern )
 			{
-				sb.Append(((float) r).ToString(Konstanten.NumberFormatInfo));
+				sb.Append(r.ToString(Konstanten.NumberFormatInfo));
 				sb.Append(Separator2);
 			}
 			sb.Append(Separator1);

@@ -114,14 +114,14 @@ namespace VeldaNia.Serializer.Support
 		/// </summary>
 		static Base64()
 		{
-			for (int i = (int)'A'; i <= (int)'Z'; i++)
+			for (int i = 'A'; i <= 'Z'; i++)
 				decodingTable[i] = (byte)(i - 'A');
-			for (int i = (int)'a'; i <= (int)'z'; i++)
+			for (int i = 'a'; i <= 'z'; i++)
 				decodingTable[i] = (byte)(i - 'a' + 26);
-			for (int i = (int)'0'; i <= (int)'9'; i++)
+			for (int i = '0'; i <= '9'; i++)
 				decodingTable[i] = (byte)(i - '0' + 52);
-			decodingTable[(int)'+'] = 62;
-			decodingTable[(int)'/'] = 63;
+			decodingTable['+'] = 62;
+			decodingTable['/'] = 63;
 		}
 
 		#region decode-Methoden
@@ -140,7 +140,7 @@ namespace VeldaNia.Serializer.Support
 			else if (data[data.Length - 1] == '=') 
 				bytes = new byte[(((data.Length / 4) - 1) * 3) + 2];
 			else
-				bytes = new byte[((int)(data.Length / 4)) * 3];
+				bytes = new byte[(data.Length / 4) * 3];
 
 			byte b1,b2,b3,b4 ;
 			int i = 0, j = 0;

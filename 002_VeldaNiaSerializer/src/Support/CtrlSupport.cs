@@ -56,13 +56,13 @@ namespace VeldaNia.Serializer.Support
 		/// </returns>
 		public Control getControl(string Name)
 		{
-			// The cast goes through object, so a name that yields a component which is not a
-			// Control throws InvalidCastException here.
-			return (Control)(object)getComponent(Name);
+			// A name that yields a component which is not a Control throws InvalidCastException
+			// here.
+			return (Control)getComponent(Name);
 		}
 		public Control getControl(ToolboxItem item)
 		{
-			return (Control)(object)getComponent(item);
+			return (Control)getComponent(item);
 		}
 		#endregion
 		/// <summary>

@@ -192,7 +192,7 @@ namespace VeldaNia.Serializer.Support
 			// A known Java class name is swapped for its object name first; any other name is used
 			// unchanged as a type name.
 			if(sdVQJavaKlassennameKennung[Name] != null)
-				return (if_NachrichtenObjekt)getObject((string)sdVQJavaKlassennameKennung[Name], benoetigteTypen);
+				return (if_NachrichtenObjekt)getObject(sdVQJavaKlassennameKennung[Name], benoetigteTypen);
 			return (if_NachrichtenObjekt)getObject(Name, benoetigteTypen);
 		}
 		public if_NachrichtenObjekt getNOD(ToolboxItem item)
