@@ -399,8 +399,8 @@ namespace VeldaNia.Serializer.Support{
 
 				switch(version)
 				{
-					case 0:
-					case 1:
+					case (int)Versionen.Seite_V1:
+					case (int)Versionen.Seite_V2:
 						Gruppe = "Default";
 						kennung = null;
 						klasse = null;
