@@ -111,18 +111,17 @@ namespace VeldaNia.Serializer
 				{
 					this.addAttribut("ContextMenu",Ctrl.ContextMenu);
 				}
-				// Despite the name, this is true when the control is currently hidden.
-				bool wasVisible=!Ctrl.Visible;
+				bool wasHidden=!Ctrl.Visible;
 				// A hidden control is shown while its children are written and hidden again
 				// afterwards. SuspendLayout keeps the temporary show from triggering a layout
 				// pass, and ResumeLayout(false) resumes without forcing one.
-				if(wasVisible)
+				if(wasHidden)
 				{
 					Ctrl.SuspendLayout();
 					Ctrl.Show();
 				}
 				this.addAttribut(Ctrl.Controls);
-				if(wasVisible)
+				if(wasHidden)
 				{
 					Ctrl.Hide();
 					Ctrl.ResumeLayout(false);
