@@ -264,11 +264,10 @@ namespace VeldaNia.Serializer.StringConverter
 			{
 				// tokens[0] is the "hb" code, so the data fields start at index 1.
 				string[] tokens = Data.Split(Separator) ;		
-				Color forecolor = Color.FromArgb(int.Parse(tokens[1], Support.Konstanten.NumberFormatInfo)) ;
-				Color backcolor = Color.FromArgb(int.Parse(tokens[2], Support.Konstanten.NumberFormatInfo)) ;
+				Color backcolor = Color.FromArgb(int.Parse(tokens[1], Support.Konstanten.NumberFormatInfo)) ;
+				Color forecolor = Color.FromArgb(int.Parse(tokens[2], Support.Konstanten.NumberFormatInfo)) ;
 				HatchStyle hatchstyle = (HatchStyle)int.Parse(tokens[3], Support.Konstanten.NumberFormatInfo) ;
-				HatchBrush res = new HatchBrush(hatchstyle, backcolor, forecolor) ;
-				return res ;
+				return new HatchBrush(hatchstyle, forecolor, backcolor) ;
 			}
 			catch
 			{
