@@ -20,32 +20,32 @@ namespace VeldaNia.Serializer
         {
             try {
                 if((deserializer != null) && (Attribut != null) && !Attribut.Equals("") && deserializer.existsAttribut(Attribut)) {
-                    XmlNode CDATASection = null;
+                    XmlNode nodFirstElement = null;
                     // The first child element, if any, holds the attribute; this mirrors the
                     // lookup in AttributSerializer.Save, so both must pick the same node or the
                     // value is not found.
                     foreach(XmlNode nod in deserializer.nodData.ChildNodes) {
                         if(nod.NodeType.Equals(XmlNodeType.Element)) {
-                            CDATASection = nod;
+                            nodFirstElement = nod;
                             break;
                         }
                     }
 
-                    string base64EncodedSeite = null;
+                    string xmlSeite = null;
                     // With no child element the attribute is read from the deserializer's own
                     // node, as Save writes it there in that case.
-                    if(CDATASection != null) {
-                        base64EncodedSeite = Base64.decode(deserializer.toString(CDATASection, Attribut));
+                    if(nodFirstElement != null) {
+                        xmlSeite = Base64.decode(deserializer.toString(nodFirstElement, Attribut));
                     }
                     else {
-                        base64EncodedSeite = Base64.decode(deserializer.toString(Attribut));
+                        xmlSeite = Base64.decode(deserializer.toString(Attribut));
                     }
                     XmlDocument doc = new XmlDocument();
                     // Clearing the resolver stops the loaded text from pulling in external
                     // entities or DTDs.
                     doc.XmlResolver = null;
                     
-                    MemoryStream mst = new MemoryStream(Base64.StringToByteArray(base64EncodedSeite));
+                    MemoryStream mst = new MemoryStream(Base64.StringToByteArray(xmlSeite));
                     doc.Load(mst);
 
                     // The constructor receives the document element, not the document, so its

@@ -87,8 +87,8 @@ namespace VeldaNia.Serializer
         {
             this.nodRoot = Parent;
 
-            XmlNode nodPanel    = doc.CreateElement("Attribs");
-            nodElement.AppendChild(nodPanel);
+            XmlNode nodPanelAttribs = doc.CreateElement("Attribs");
+            nodElement.AppendChild(nodPanelAttribs);
 
             XmlAttribute attrClass = doc.CreateAttribute("Class");
             // The Class attribute is added without a value.
@@ -125,19 +125,19 @@ namespace VeldaNia.Serializer
                 doc.Save(mst);
                 mst.Flush();
                 
-                XmlNode CDATASection = null;
+                XmlNode nodFirstElement = null;
                 // Writes into the first child element of the parent if one exists, otherwise into
                 // the parent element itself; AttributDeserializer.open reads with the same rule.
                 foreach(XmlNode nod in serializer.nodElement.ChildNodes) {
                     if(nod.NodeType.Equals(XmlNodeType.Element)) {
-                        CDATASection = nod;
+                        nodFirstElement = nod;
                         break;
                     }
                 }
-                if(CDATASection != null) {
+                if(nodFirstElement != null) {
                     // The whole saved document, declaration included, is base64-encoded into a
                     // single attribute value.
-                    serializer.createAttribut(CDATASection, Attribut, Base64.ByteArrayToString(Base64.encode(mst.ToArray())));
+                    serializer.createAttribut(nodFirstElement, Attribut, Base64.ByteArrayToString(Base64.encode(mst.ToArray())));
                 }
                 else {
                     serializer.createAttribut(Attribut, Base64.ByteArrayToString(Base64.encode(mst.ToArray())));
