@@ -220,34 +220,34 @@ namespace VeldaNia.Serializer
 
 				Serializer serElement = null;
 				XmlAttribute xmlAttrib  = doc.CreateAttribute("Typ");
-				Type myFkt = VeldaNiaSerializable.GetType();
+				Type typ = VeldaNiaSerializable.GetType();
 				// The kind checks run in a fixed order and the first match wins. A type that
 				// qualifies for more than one kind is therefore written as the earliest of them
 				// (Control before Component before EventManager before Event before Command). Any
 				// other type falls back to the generic serializer. The Typ value written here has
 				// to agree with whatever selects the deserializer, so the branches and their
 				// ObjektTypen values must change together.
-				if(Support.CtrlSupport.Support.isSerializableCtrl(myFkt))
+				if(Support.CtrlSupport.Support.isSerializableCtrl(typ))
 				{
 					serElement    = new CtrlSerializer(doc, (ISerializableCtrl) VeldaNiaSerializable, this.addImageList);
 					xmlAttrib.Value = ((int)ObjektTypen.Control).ToString(Konstanten.NumberFormatInfo);
 				}
-				else if(Support.ComponentSupport.Support.isSerializableComponent(myFkt))
+				else if(Support.ComponentSupport.Support.isSerializableComponent(typ))
 				{
 					serElement    = new ComponentSerializer(doc, (ISerializableComponent) VeldaNiaSerializable, this.addImageList);
 					xmlAttrib.Value = ((int)ObjektTypen.Component).ToString(Konstanten.NumberFormatInfo);
 				}
-				else if(Support.EventManagerSupport.Support.isSerializableEventManager(myFkt))
+				else if(Support.EventManagerSupport.Support.isSerializableEventManager(typ))
 				{
 					serElement    = new EventManagerSerializer(doc, VeldaNiaSerializable as ISerializableEventManager);
 					xmlAttrib.Value = ((int)ObjektTypen.EventManager).ToString(Konstanten.NumberFormatInfo);
 				}
-				else if(Support.EventSupport.Support.isSerializableEvent(myFkt))
+				else if(Support.EventSupport.Support.isSerializableEvent(typ))
 				{
 					serElement    = new EventSerializer(doc, VeldaNiaSerializable as ISerializableEvent);
 					xmlAttrib.Value = ((int)ObjektTypen.Event).ToString(Konstanten.NumberFormatInfo);
 				}
-				else if(Support.CmdSupport.Support.isSerializableCmd(myFkt))
+				else if(Support.CmdSupport.Support.isSerializableCmd(typ))
 				{
 					serElement    = new CmdSerializer(doc, VeldaNiaSerializable as ISerializableCommand);
 					xmlAttrib.Value = ((int)ObjektTypen.Command).ToString(Konstanten.NumberFormatInfo);
@@ -263,11 +263,11 @@ namespace VeldaNia.Serializer
 				serElement.nodElement.Attributes.Append(xmlAttrib);
 
 				// The xmlns prefix is reserved and may only be created in the namespace held in
-				// space. The declared prefix xsd is bound to the URI held in name.
-				String name      = "http://www.w3.org/2001/XMLSchema-instance";
-				String space     = "http://www.w3.org/2000/xmlns/";
-				xmlAttrib       = doc.CreateAttribute("xmlns", "xsd", space);
-				xmlAttrib.Value = name;
+				// xmlns. The declared prefix xsd is bound to the URI held in xsi.
+				String xsi       = "http://www.w3.org/2001/XMLSchema-instance";
+				String xmlns     = "http://www.w3.org/2000/xmlns/";
+				xmlAttrib       = doc.CreateAttribute("xmlns", "xsd", xmlns);
+				xmlAttrib.Value = xsi;
 				((XmlElement) serElement.nodElement).SetAttributeNode(xmlAttrib);
 
 				// The object writes its own content only after the root element and its attributes
