@@ -123,15 +123,15 @@ namespace VeldaNia.Serializer
 				// Wir versuchen es mit der alten Schemata...
 				// Eventuell existiert ja nur das aktuelle nicht im aktiven Verzeichnis
 				string path=System.IO.Path.GetDirectoryName(FileName);
-				foreach(string zaehler in System.Enum.GetNames(typeof(Versionen)))
+				foreach(string versionsName in System.Enum.GetNames(typeof(Versionen)))
 				{
 					try
 					{
 						// The embedded schema is written next to the page file as "<version>.xsd"
 						// and overwrites any file of that name.
-						string neupath=System.IO.Path.Combine(path,zaehler)+".xsd";
+						string neupath=System.IO.Path.Combine(path,versionsName)+".xsd";
 						XmlDocument xdoc=new XmlDocument();
-						xdoc.Load(typeof(PageSerializer).Assembly.GetManifestResourceStream("VeldaNia.Serializer.Schemata."+zaehler+".xsd"));
+						xdoc.Load(typeof(PageSerializer).Assembly.GetManifestResourceStream("VeldaNia.Serializer.Schemata."+versionsName+".xsd"));
 						xdoc.Save(neupath);
 						r=new XmlTextReader(FileName);
 						r.DtdProcessing=DtdProcessing.Prohibit;
@@ -178,12 +178,12 @@ namespace VeldaNia.Serializer
 				System.Xml.Schema.XmlSchemaCollection sc=new System.Xml.Schema.XmlSchemaCollection();
 				// All embedded schema versions go into one collection, so a document matching any
 				// of them validates.
-				foreach(string zaehler in System.Enum.GetNames(typeof(Versionen)))
+				foreach(string versionsName in System.Enum.GetNames(typeof(Versionen)))
 				{
 					try
 					{
 						// A missing resource throws here and that version is skipped.
-						System.IO.Stream s=typeof(PageSerializer).Assembly.GetManifestResourceStream("VeldaNia.Serializer.Schemata."+zaehler+".xsd");
+						System.IO.Stream s=typeof(PageSerializer).Assembly.GetManifestResourceStream("VeldaNia.Serializer.Schemata."+versionsName+".xsd");
 						System.Xml.Schema.XmlSchema xs=System.Xml.Schema.XmlSchema.Read(s,null);
 						s.Flush();
 						s.Close();
@@ -459,21 +459,21 @@ namespace VeldaNia.Serializer
 				this.ImageLists=new ListDictionary();
 				string id;
 				ImageList il;
-				foreach(XmlNode tilnod in this.nodImageLists.SelectNodes("IL"))
+				foreach(XmlNode ilNode in this.nodImageLists.SelectNodes("IL"))
 				{
-					if(tilnod.NodeType.Equals(XmlNodeType.Element))
+					if(ilNode.NodeType.Equals(XmlNodeType.Element))
 					{
 						try
 						{
 							// ID is the key used by getImagelistHandler. A duplicate ID throws in
 							// Add, and that list is dropped.
-							id=tilnod.Attributes.GetNamedItem("ID").Value;
+							id=ilNode.Attributes.GetNamedItem("ID").Value;
 							il=new ImageList();
 							// Without an "images" attribute an empty ImageList is still
 							// registered.
-							if(this.existsAttrib(tilnod,"Attrib","images"))
+							if(this.existsAttrib(ilNode,"Attrib","images"))
 							{
-								byte[] ba=this.toByteArray(tilnod,"Attrib","images");
+								byte[] ba=this.toByteArray(ilNode,"Attrib","images");
 								MemoryStream ms=new MemoryStream(ba);
 								BinaryFormatter bin=new BinaryFormatter();
 								// The binder restricts what the formatter may create while reading
