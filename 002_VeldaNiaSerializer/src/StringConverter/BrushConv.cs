@@ -528,14 +528,14 @@ namespace VeldaNia.Serializer.StringConverter
 				focusscales.Y = float.Parse(focusscalestokens[1], Support.Konstanten.NumberFormatInfo) ;
 				focusscales.X = float.Parse(focusscalestokens[0], Support.Konstanten.NumberFormatInfo) ;
 				ColorBlend interpolationcolors = BrushConv.DeserializeColorBlend(tokens[5], Separator2, Separator3) ;
-				PointF p1 = new PointF(0,0), p2 = new PointF(0,0) ;
+				PointF corner = new PointF(0,0), extent = new PointF(0,0) ;
 				if(!tokens[6].Equals(""))
 				{
 					string[] rectangletokens = tokens[6].Split(Separator2) ;
-					p1.Y = float.Parse(rectangletokens[3], Support.Konstanten.NumberFormatInfo) ;
-					p1.X = float.Parse(rectangletokens[2], Support.Konstanten.NumberFormatInfo) ;
-					p2.Y = float.Parse(rectangletokens[1], Support.Konstanten.NumberFormatInfo) ;
-					p2.X = float.Parse(rectangletokens[0], Support.Konstanten.NumberFormatInfo) ;
+					corner.Y = float.Parse(rectangletokens[3], Support.Konstanten.NumberFormatInfo) ;
+					corner.X = float.Parse(rectangletokens[2], Support.Konstanten.NumberFormatInfo) ;
+					extent.Y = float.Parse(rectangletokens[1], Support.Konstanten.NumberFormatInfo) ;
+					extent.X = float.Parse(rectangletokens[0], Support.Konstanten.NumberFormatInfo) ;
 				}
 				Color[] surroundcolors=null ;
 				if(!tokens[7].Equals(""))
@@ -550,9 +550,9 @@ namespace VeldaNia.Serializer.StringConverter
 				Matrix matrix = BrushConv.DeserializeMatrix(tokens[8], Separator2) ;
 				WrapMode wrapmode = (WrapMode)(int.Parse(tokens[9], Support.Konstanten.NumberFormatInfo)) ;
 
-				// p1 is the corner and p2 holds width and height of the stored rectangle; the path
-				// is rebuilt as that rectangle.
-				PathGradientBrush res = new PathGradientBrush(new PointF[]{p1, new PointF(p1.X + p2.X, p1.Y), new PointF(p1.X + p2.X, p1.Y + p2.Y), new PointF(p1.X, p1.Y + p2.Y)}) ;
+				// corner is the stored rectangle's location and extent holds its width and height;
+				// the path is rebuilt as that rectangle.
+				PathGradientBrush res = new PathGradientBrush(new PointF[]{corner, new PointF(corner.X + extent.X, corner.Y), new PointF(corner.X + extent.X, corner.Y + extent.Y), new PointF(corner.X, corner.Y + extent.Y)}) ;
 				// A blend of fewer than two entries is the brush's default and cannot be set back.
 				if(blend != null && blend.Factors.Length > 1)
 					res.Blend = blend	;

@@ -116,9 +116,9 @@ namespace VeldaNia.Serializer.StringConverter
 					compoundarray[i] = float.Parse(splitArray2[i],Konstanten.NumberFormatInfo);
 				}
 
-				System.Drawing.Drawing2D.CustomLineCap clcap1 = DeserializeCustomLineCap(splitArray1[4],Separator2);
+				System.Drawing.Drawing2D.CustomLineCap customendcap = DeserializeCustomLineCap(splitArray1[4],Separator2);
 
-				System.Drawing.Drawing2D.CustomLineCap clcap2 = DeserializeCustomLineCap(splitArray1[5],Separator2);
+				System.Drawing.Drawing2D.CustomLineCap customstartcap = DeserializeCustomLineCap(splitArray1[5],Separator2);
 
 				System.Drawing.Drawing2D.DashCap dashcap = (System.Drawing.Drawing2D.DashCap) int.Parse(splitArray1[6],Konstanten.NumberFormatInfo);
 
@@ -156,10 +156,10 @@ namespace VeldaNia.Serializer.StringConverter
 					np.Color = color;
 				if (compoundarray.Length > 0)
 					np.CompoundArray = compoundarray;
-				if (clcap1 != null)
-					np.CustomEndCap = clcap1;
-				if (clcap2 != null)
-					np.CustomStartCap = clcap2;
+				if (customendcap != null)
+					np.CustomEndCap = customendcap;
+				if (customstartcap != null)
+					np.CustomStartCap = customstartcap;
 				np.DashCap = dashcap;
 				np.DashOffset = dashoff;
 				if (dashpattern.Length > 0)
