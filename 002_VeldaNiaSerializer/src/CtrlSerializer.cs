@@ -18,14 +18,14 @@ namespace VeldaNia.Serializer
 		private XmlNode nodCtrls=null;
 		private VeldaNia.Serializer.IACoMSerializable Serializable=null;
 
-		public CtrlSerializer(XmlNode Parent,ISerializableCtrl Ctrl,addIL Handler) : base(Parent,(ISerializableComponent) Ctrl,Handler)
+		public CtrlSerializer(XmlNode Parent,ISerializableCtrl Ctrl,addIL Handler) : base(Parent,Ctrl,Handler)
 		{
-			this.Serializable=(IACoMSerializable) Ctrl;
+			this.Serializable=Ctrl;
 		}
 
-		protected internal CtrlSerializer(XmlNode Parent,ISerializableCtrl Ctrl,string NodeName) : base(Parent,(ISerializableComponent) Ctrl,NodeName)
+		protected internal CtrlSerializer(XmlNode Parent,ISerializableCtrl Ctrl,string NodeName) : base(Parent,Ctrl,NodeName)
 		{
-			this.Serializable=(IACoMSerializable) Ctrl;
+			this.Serializable=Ctrl;
 		}
 
 		public XmlNode CtrlNode
@@ -111,18 +111,17 @@ namespace VeldaNia.Serializer
 				{
 					this.addAttribut("ContextMenu",Ctrl.ContextMenu);
 				}
-				// Despite the name, this is true when the control is currently hidden.
-				bool wasVisible=!Ctrl.Visible;
+				bool wasHidden=!Ctrl.Visible;
 				// A hidden control is shown while its children are written and hidden again
 				// afterwards. SuspendLayout keeps the temporary show from triggering a layout
 				// pass, and ResumeLayout(false) resumes without forcing one.
-				if(wasVisible)
+				if(wasHidden)
 				{
 					Ctrl.SuspendLayout();
 					Ctrl.Show();
 				}
 				this.addAttribut(Ctrl.Controls);
-				if(wasVisible)
+				if(wasHidden)
 				{
 					Ctrl.Hide();
 					Ctrl.ResumeLayout(false);

@@ -38,7 +38,7 @@ namespace VeldaNia.Serializer.StringConverter
 			// on this to drop the empty last entry after splitting.
 			foreach ( float r in Wert.CompoundArray )
 			{
-				sb.Append(((float) r).ToString(Konstanten.NumberFormatInfo));
+				sb.Append(r.ToString(Konstanten.NumberFormatInfo));
 				sb.Append(Separator2);
 			}
 			sb.Append(Separator1);
@@ -59,7 +59,7 @@ namespace VeldaNia.Serializer.StringConverter
 
 			foreach ( float r in Wert.DashPattern )
 			{
-				sb.Append(((float) r).ToString(Konstanten.NumberFormatInfo));
+				sb.Append(r.ToString(Konstanten.NumberFormatInfo));
 				sb.Append(Separator2);
 			}
 			sb.Append(Separator1);
@@ -116,9 +116,9 @@ namespace VeldaNia.Serializer.StringConverter
 					compoundarray[i] = float.Parse(splitArray2[i],Konstanten.NumberFormatInfo);
 				}
 
-				System.Drawing.Drawing2D.CustomLineCap clcap1 = DeserializeCustomLineCap(splitArray1[4],Separator2);
+				System.Drawing.Drawing2D.CustomLineCap customendcap = DeserializeCustomLineCap(splitArray1[4],Separator2);
 
-				System.Drawing.Drawing2D.CustomLineCap clcap2 = DeserializeCustomLineCap(splitArray1[5],Separator2);
+				System.Drawing.Drawing2D.CustomLineCap customstartcap = DeserializeCustomLineCap(splitArray1[5],Separator2);
 
 				System.Drawing.Drawing2D.DashCap dashcap = (System.Drawing.Drawing2D.DashCap) int.Parse(splitArray1[6],Konstanten.NumberFormatInfo);
 
@@ -156,10 +156,10 @@ namespace VeldaNia.Serializer.StringConverter
 					np.Color = color;
 				if (compoundarray.Length > 0)
 					np.CompoundArray = compoundarray;
-				if (clcap1 != null)
-					np.CustomEndCap = clcap1;
-				if (clcap2 != null)
-					np.CustomStartCap = clcap2;
+				if (customendcap != null)
+					np.CustomEndCap = customendcap;
+				if (customstartcap != null)
+					np.CustomStartCap = customstartcap;
 				np.DashCap = dashcap;
 				np.DashOffset = dashoff;
 				if (dashpattern.Length > 0)
@@ -399,8 +399,8 @@ namespace VeldaNia.Serializer.Support{
 
 				switch(version)
 				{
-					case 0:
-					case 1:
+					case (int)Versionen.Seite_V1:
+					case (int)Versionen.Seite_V2:
 						Gruppe = "Default";
 						kennung = null;
 						klasse = null;
