@@ -39,19 +39,19 @@ namespace PelmeLia
 		/// <summary>
 		/// Anzeige in im Rechteck in normalgröße.
 		/// </summary>
-		einfach = (int)0,
+		einfach = 0,
 		/// <summary>
 		/// Gekachelte Anzeige im Rechteck.
 		/// </summary>
-		gekachelt = (int)1,
+		gekachelt = 1,
 		/// <summary>
 		/// Anzeige in der Größe des Rechteckes.
 		/// </summary>
-		gestreckt = (int)2,
+		gestreckt = 2,
 		/// <summary>
 		/// Passend in das Rechteck eingefügte Anzeige.
 		/// </summary>
-		passend = (int)3
+		passend = 3
 	}
 
 	/// <summary>
@@ -62,17 +62,17 @@ namespace PelmeLia
 		/// <summary>
 		/// Status für ein normales Zeichnen des Buttons.
 		/// </summary>
-		normal = (int) 0,
+		normal = 0,
 		
 		/// <summary>
 		/// Grafischer Zustand um Mouseover nachzubilden.
 		/// </summary>
-		hover = (int) 20,
+		hover = 20,
 		
 		/// <summary>
 		/// Grafischer Zustand um Mousedown nachzubilden.
 		/// </summary>
-		down = (int) 40,
+		down = 40,
 	}
 
 	/// <summary>
@@ -83,12 +83,12 @@ namespace PelmeLia
 		/// <summary>
 		/// Anzeige von Text.
 		/// </summary>
-		Text = (int) 0,
+		Text = 0,
 
 		/// <summary>
 		/// Anzeige von Bildern.
 		/// </summary>
-		Image = (int) 1
+		Image = 1
 	}
 
 	/// <summary>
@@ -115,37 +115,37 @@ namespace PelmeLia
 		/// <summary>
 		/// Wert darf alles sein.
 		/// </summary>
-		Text = (int) 0,
+		Text = 0,
 
 		/// <summary>
 		/// Nur eine ganze Zahl ist erlaubt.
 		/// </summary>
-		Integer = (int) 1,
+		Integer = 1,
 
 		/// <summary>
 		/// Nur eine ganze positive Zahl ist erlaubt.
 		/// </summary>
-		Integer_positiv = (int) 3,
+		Integer_positiv = 3,
 
 		/// <summary>
 		/// Nur eine ganze negative Zahl ist erlaubt.
 		/// </summary>
-		Integer_negativ = (int) 7,
+		Integer_negativ = 7,
 		
 		/// <summary>
 		/// Nur eine Zahl ist erlaubt.
 		/// </summary>
-		Zahl = (int) 9,
+		Zahl = 9,
 
 		/// <summary>
 		/// Nur eine positive Zahl ist erlaubt.
 		/// </summary>
-		Zahl_positiv = (int) 11,
+		Zahl_positiv = 11,
 
 		/// <summary>
 		/// Nur eine negative Zahl ist erlaubt.
 		/// </summary>
-		Zahl_negativ = (int) 15,
+		Zahl_negativ = 15,
 	}
 	#endregion
 }
