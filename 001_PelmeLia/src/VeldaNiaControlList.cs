@@ -137,17 +137,17 @@ namespace PelmeLia
 		{
 			get
 			{
-				// This property reads and writes the field named abstandhorizontal, which the
+				// This property reads and writes the field named abstandvertikal, which the
 				// layout uses as the vertical spacing.
-				return abstandhorizontal ; 
+				return abstandvertikal ; 
 			}
 			set
 			{
 				if( value >=0) 
 				{
-					if( value != abstandhorizontal) 
+					if( value != abstandvertikal) 
 					{
-						abstandhorizontal = value ; 
+						abstandvertikal = value ; 
 						list_Event_Change(this.list) ; 
 					}
 				}else
@@ -163,17 +163,17 @@ namespace PelmeLia
 		{
 			get
 			{
-				// This property reads and writes the field named abstandvertikal, which the layout
+				// This property reads and writes the field named abstandhorizontal, which the layout
 				// uses as the horizontal spacing.
-				return abstandvertikal ; 
+				return abstandhorizontal ; 
 			}
 			set
 			{
 				if( value >=0) 
 				{
-					if( value != abstandvertikal) 
+					if( value != abstandhorizontal) 
 					{
-						abstandvertikal = value ; 
+						abstandhorizontal = value ; 
 						list_Event_Change(this.list) ; 
 					}
 				}else
@@ -310,8 +310,8 @@ namespace PelmeLia
 						(anzeigeliste[c] as Control).Parent = panel1 ; 
 					}
 				}
-                maxsizex = elementsizeX + abstandvertikal;
-                maxsizey = elementsizeY + abstandhorizontal;
+                maxsizex = elementsizeX + abstandhorizontal;
+                maxsizey = elementsizeY + abstandvertikal;
 			}else
 			{
 				// Without resize, the cell fits the largest control, e.g. widths 40 and 60 with
@@ -328,16 +328,16 @@ namespace PelmeLia
 						(anzeigeliste[c] as Control).Parent = panel1 ; 
 					}
 				}
-                maxsizex += abstandvertikal;
-                maxsizey += abstandhorizontal;
+                maxsizex += abstandhorizontal;
+                maxsizey += abstandvertikal;
 			}
 
 
 			//setzte Positionen ... 
 			if( ausrichtung == Orientation.Vertical) 
 			{
-				int px = -1 ; 
-                int py = 0;
+				int py = -1 ; 
+                int px = 0;
                 int cstep = 0;
                 for (int c = 0; c < anzeigeliste.Count; c++)
                 {
@@ -346,12 +346,12 @@ namespace PelmeLia
                         // With zeilen_spalten 3, counts 0, 3, 6 start a new row.
                         if (cstep % zeilen_spalten == 0)
                         {
-                            px++;
-                            py = 0;
+                            py++;
+                            px = 0;
                         }
-                        (anzeigeliste[c] as Control).Left = maxsizex * py+abstandvertikal + (maxsizex-(anzeigeliste[c] as Control).Width)/2 ; 
-                        (anzeigeliste[c] as Control).Top = maxsizey * px+abstandhorizontal+ (maxsizey-(anzeigeliste[c] as Control).Height)/2 ; 
-                        py++;
+                        (anzeigeliste[c] as Control).Left = maxsizex * px+abstandhorizontal + (maxsizex-(anzeigeliste[c] as Control).Width)/2 ; 
+                        (anzeigeliste[c] as Control).Top = maxsizey * py+abstandvertikal+ (maxsizey-(anzeigeliste[c] as Control).Height)/2 ; 
+                        px++;
                         cstep++ ;
 				    }
 			    }
@@ -359,8 +359,8 @@ namespace PelmeLia
 			{
                 // Horizontal fills columns of zeilen_spalten cells from top to bottom, then starts
                 // the next column.
-                int px = 0;
-                int py = -1;
+                int py = 0;
+                int px = -1;
                 int cstep = 0;
 				for( int c = 0 ; c < anzeigeliste.Count ; c++) 
 				{
@@ -369,12 +369,12 @@ namespace PelmeLia
 					{
                         if (cstep % zeilen_spalten == 0)
                         {
-                            px = 0;
-                            py++;
+                            py = 0;
+                            px++;
                         }
-                        (anzeigeliste[c] as Control).Left = maxsizex * py+abstandvertikal + (maxsizex-(anzeigeliste[c] as Control).Width)/2 ; 
-                        (anzeigeliste[c] as Control).Top = maxsizey * px+abstandhorizontal+ (maxsizey-(anzeigeliste[c] as Control).Height)/2 ; 
-						px++ ;
+                        (anzeigeliste[c] as Control).Left = maxsizex * px+abstandhorizontal + (maxsizex-(anzeigeliste[c] as Control).Width)/2 ; 
+                        (anzeigeliste[c] as Control).Top = maxsizey * py+abstandvertikal+ (maxsizey-(anzeigeliste[c] as Control).Height)/2 ; 
+						py++ ;
                         cstep++ ;
                     }
 				}
