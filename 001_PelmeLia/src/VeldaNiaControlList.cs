@@ -36,7 +36,7 @@ namespace PelmeLia
         {
             InitializeComponent();
 			list = new VeldaNiaListe() ; 
-			list.Event_Change += new VeldaNiaListe.Change1( this.list_Event_Change ) ; 
+			list.Event_Change += new VeldaNiaListe.Change( this.list_Event_Change ) ; 
         }
 		[
 		Category("Element")
@@ -198,9 +198,9 @@ namespace PelmeLia
 				{
 					// Unhooks the old list before swapping so that its changes no longer trigger a
 					// relayout here.
-					list.Event_Change -= new VeldaNiaListe.Change1( this.list_Event_Change ) ; 
+					list.Event_Change -= new VeldaNiaListe.Change( this.list_Event_Change ) ; 
 					list = value ; 
-					list.Event_Change += new VeldaNiaListe.Change1( this.list_Event_Change ) ; 
+					list.Event_Change += new VeldaNiaListe.Change( this.list_Event_Change ) ; 
 					list_Event_Change(this.list) ; 
 				}
 			}
@@ -232,7 +232,7 @@ namespace PelmeLia
                 {
                     components.Dispose();
                 }
-                list.Event_Change -= new VeldaNiaListe.Change1( this.list_Event_Change ) ; 
+                list.Event_Change -= new VeldaNiaListe.Change( this.list_Event_Change ) ; 
             }
             base.Dispose(disposing);
         }

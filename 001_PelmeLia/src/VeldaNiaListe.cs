@@ -8,10 +8,10 @@ namespace PelmeLia
 	/// </summary>
 	public class VeldaNiaListe
 	{
-		public delegate void Change1(object sender);
+		public delegate void Change(object sender);
 		public delegate void ADD_REMOVE(object sender, object item);
 
-		public event Change1 Event_Change;
+		public event Change Event_Change;
 		public event ADD_REMOVE Event_ADD;
 		public event ADD_REMOVE Event_Remove;
 
