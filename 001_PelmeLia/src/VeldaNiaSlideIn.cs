@@ -639,13 +639,13 @@ namespace PelmeLia
 
         /// <summary>
         /// Derives step widths and timer intervals for both axes. Index 0 is horizontal and index 1
-        /// is vertical. Ein (10 ms) is the smallest interval accepted. The step is widened until
+        /// is vertical. minIntervall (10 ms) is the smallest interval accepted. The step is widened until
         /// the interval reaches it, so short times move more pixels per tick instead of ticking
         /// faster.
         /// </summary>
         private void initializeIntervalle()
         {
-            int Ein = 10;
+            int minIntervall = 10;
             int Strecke = 0;
             int zeit, zeitein;
             Strecke = rectMaxGroesse.Width - rectMinGroesse.Width;
@@ -661,14 +661,14 @@ namespace PelmeLia
                 zeit = auszeit;
                 zeitein = einzeit;
             }
-            if (zeit > Ein)
+            if (zeit > minIntervall)
             {
                 ausschritt[0] = 1;
                 timer_horizontal_aus.Interval = berechneIntervall(zeit, Strecke, ausschritt[0]);
                 // Each pass widens the step by one pixel and recomputes the interval. Example:
                 // time 100 and distance 200 give 1 ms at step 1. The loop ends at step 20, which
                 // gives 10 steps of 10 ms.
-                while (timer_horizontal_aus.Interval < Ein)
+                while (timer_horizontal_aus.Interval < minIntervall)
                 {
                     ausschritt[0]++;
                     timer_horizontal_aus.Interval = berechneIntervall(zeit, Strecke, ausschritt[0]);
@@ -679,13 +679,13 @@ namespace PelmeLia
                 // When the time is 10 ms or less, the whole distance is covered in one tick at the
                 // minimum interval.
                 ausschritt[0] = Strecke;
-                timer_horizontal_aus.Interval = 10;
+                timer_horizontal_aus.Interval = minIntervall;
             }
-            if (zeitein > Ein)
+            if (zeitein > minIntervall)
             {
                 einschritt[0] = 1;
                 timer_horizontal_ein.Interval = berechneIntervall(zeitein, Strecke, einschritt[0]);
-                while (timer_horizontal_ein.Interval < Ein)
+                while (timer_horizontal_ein.Interval < minIntervall)
                 {
                     einschritt[0]++;
                     timer_horizontal_ein.Interval = berechneIntervall(zeitein, Strecke, einschritt[0]);
@@ -694,7 +694,7 @@ namespace PelmeLia
             else
             {
                 einschritt[0] = Strecke;
-                timer_horizontal_ein.Interval = 10;
+                timer_horizontal_ein.Interval = minIntervall;
             }
             Strecke = rectMaxGroesse.Height - rectMinGroesse.Height;
             if (((Int32)this.richtung & 3) == 3)
@@ -707,11 +707,11 @@ namespace PelmeLia
                 zeit = auszeit;
                 zeitein = einzeit;
             }
-            if (zeit > Ein)
+            if (zeit > minIntervall)
             {
                 ausschritt[1] = 1;
                 timer_vertikal_aus.Interval = berechneIntervall(zeit, Strecke, ausschritt[1]);
-                while (timer_vertikal_aus.Interval < Ein)
+                while (timer_vertikal_aus.Interval < minIntervall)
                 {
                     ausschritt[1]++;
                     timer_vertikal_aus.Interval = berechneIntervall(zeit, Strecke, ausschritt[1]);
@@ -720,13 +720,13 @@ namespace PelmeLia
             else
             {
                 ausschritt[1] = Strecke;
-                timer_vertikal_aus.Interval = 10;
+                timer_vertikal_aus.Interval = minIntervall;
             }
-            if (zeitein > Ein)
+            if (zeitein > minIntervall)
             {
                 einschritt[1] = 1;
                 timer_vertikal_ein.Interval = berechneIntervall(zeitein, Strecke, einschritt[1]);
-                while (timer_vertikal_ein.Interval < Ein)
+                while (timer_vertikal_ein.Interval < minIntervall)
                 {
                     einschritt[1]++;
                     timer_vertikal_ein.Interval = berechneIntervall(zeitein, Strecke, einschritt[1]);
@@ -735,7 +735,7 @@ namespace PelmeLia
             else
             {
                 einschritt[1] = Strecke;
-                timer_vertikal_ein.Interval = 10;
+                timer_vertikal_ein.Interval = minIntervall;
             }
         }
 
