@@ -838,12 +838,10 @@ namespace PelmeLia
         /// </summary>
         public Type[] KnownDataTypes { 
             get {
-                Type[] back;
                 // An empty list: this control declares no data types.
                 Type[] KnownDataTypes = {
                        };
-                back = KnownDataTypes;
-                return back;
+                return KnownDataTypes;
             }
         }
         /// <summary>
@@ -862,8 +860,7 @@ namespace PelmeLia
         /// <returns>returns true if successfull</returns>
         public Boolean setData(object Data)
         {
-            Boolean back = false;
-            return back;
+            return false;
         }
         #endregion
 
