@@ -251,9 +251,9 @@ namespace PelmeLia
                 {
                     mouseonform = true;
                 }
-                // Mask 12 is Left|Right, the horizontal axis. Mask 3 is Top|Bottom, the vertical
-                // axis. Both axes may animate at once.
-                if (((Int32)richtung & 12) > 0)
+                // Left|Right is the horizontal axis and Top|Bottom the vertical axis. Both axes may
+                // animate at once.
+                if ((richtung & (AnchorStyles.Left | AnchorStyles.Right)) > 0)
                 {
                     Resultat = timer_horizontal_ein.Enabled;
                     timer_horizontal_ein.Stop();
@@ -268,7 +268,7 @@ namespace PelmeLia
                         Opening_Started(this, null);
                     timer_horizontal_aus.Start();
                 }
-                if (((Int32)richtung & 3) > 0)
+                if ((richtung & (AnchorStyles.Top | AnchorStyles.Bottom)) > 0)
                 {
                     Resultat = timer_vertikal_ein.Enabled;
                     timer_vertikal_ein.Stop();
@@ -309,7 +309,7 @@ namespace PelmeLia
             Boolean Resultat = false;
             if (!elementhatdenFocus && Flag)
             {
-                if (((Int32)richtung & 12) > 0)
+                if ((richtung & (AnchorStyles.Left | AnchorStyles.Right)) > 0)
                 {
                     Resultat = timer_horizontal_aus.Enabled;
                     timer_horizontal_aus.Stop();
@@ -320,7 +320,7 @@ namespace PelmeLia
                         Closing_Started(this, null);
                     timer_horizontal_ein.Start();
                 }
-                if (((Int32)richtung & 3) > 0)
+                if ((richtung & (AnchorStyles.Top | AnchorStyles.Bottom)) > 0)
                 {
                     Resultat = timer_vertikal_aus.Enabled;
                     timer_vertikal_aus.Stop();
@@ -384,13 +384,13 @@ namespace PelmeLia
             Boolean reset1 = true;
             // Left growth moves Left and widens by the same amount, which keeps the right edge
             // fixed.
-            if (((Int32)richtung & 4) == 4 && this.Left > rectMaxGroesse.X)
+            if ((richtung & AnchorStyles.Left) == AnchorStyles.Left && this.Left > rectMaxGroesse.X)
             {
                 reset1 = false;
                 this.Left = this.Left - ((this.Left - rectMaxGroesse.X) < ausschritt[0] ? (this.Left - rectMaxGroesse.X) : ausschritt[0]);
                 this.Width = this.Width + ((rectMaxGroesse.Width - this.Width) < ausschritt[0] ? (rectMaxGroesse.Width - this.Width) : ausschritt[0]);
             }
-            if (((Int32)richtung & 8) == 8 && this.Width < rectMaxGroesse.Width)
+            if ((richtung & AnchorStyles.Right) == AnchorStyles.Right && this.Width < rectMaxGroesse.Width)
             {
                 reset1 = false;
                 this.Width = this.Width + ((rectMaxGroesse.Width - this.Width) < ausschritt[0] ? (rectMaxGroesse.Width - this.Width) : ausschritt[0]);
@@ -416,13 +416,13 @@ namespace PelmeLia
             if (Closing != null)
                 Closing(this, null);
             Boolean reset1 = true;
-            if (((Int32)richtung & 4) == 4 && this.Left < rectMinGroesse.X)
+            if ((richtung & AnchorStyles.Left) == AnchorStyles.Left && this.Left < rectMinGroesse.X)
             {
                 reset1 = false;
                 this.Left = this.Left + ((rectMinGroesse.X - this.Left) < einschritt[0] ? (rectMinGroesse.X - this.Left) : einschritt[0]);
                 this.Width = this.Width - ((this.Width - rectMinGroesse.Width) < einschritt[0] ? (this.Width - rectMinGroesse.Width) : einschritt[0]);
             }
-            if (((Int32)richtung & 8) == 8 && this.Width > rectMinGroesse.Width)
+            if ((richtung & AnchorStyles.Right) == AnchorStyles.Right && this.Width > rectMinGroesse.Width)
             {
                 reset1 = false;
                 this.Width = this.Width - ((this.Width - rectMinGroesse.Width) < einschritt[0] ? (this.Width - rectMinGroesse.Width) : einschritt[0]);
@@ -447,13 +447,13 @@ namespace PelmeLia
             if (Opening != null)
                 Opening(this, null);
             Boolean reset1 = true;
-            if (((Int32)richtung & 1) == 1 && this.Top > rectMaxGroesse.Y)
+            if ((richtung & AnchorStyles.Top) == AnchorStyles.Top && this.Top > rectMaxGroesse.Y)
             {
                 reset1 = false;
                 this.Top = this.Top - ((this.Top - rectMaxGroesse.Y) < ausschritt[1] ? (this.Top - rectMaxGroesse.Y) : ausschritt[1]);
                 this.Height = this.Height + ((rectMaxGroesse.Height - this.Height) < ausschritt[1] ? (rectMaxGroesse.Height - this.Height) : ausschritt[1]);
             }
-            if (((Int32)richtung & 2) == 2 && this.Height < rectMaxGroesse.Height)
+            if ((richtung & AnchorStyles.Bottom) == AnchorStyles.Bottom && this.Height < rectMaxGroesse.Height)
             {
                 reset1 = false;
                 this.Height = this.Height + ((rectMaxGroesse.Height - this.Height) < ausschritt[1] ? (rectMaxGroesse.Height - this.Height) : ausschritt[1]);
@@ -478,13 +478,13 @@ namespace PelmeLia
             if (Closing != null)
                 Closing(this, null);
             Boolean reset1 = true;
-            if (((Int32)richtung & 1) == 1 && this.Top < rectMinGroesse.Y)
+            if ((richtung & AnchorStyles.Top) == AnchorStyles.Top && this.Top < rectMinGroesse.Y)
             {
                 reset1 = false;
                 this.Top = this.Top + ((rectMinGroesse.Y - this.Top) < einschritt[1] ? (rectMinGroesse.Y - this.Top) : einschritt[1]);
                 this.Height = this.Height - ((this.Height - rectMinGroesse.Height) < einschritt[1] ? (this.Height - rectMinGroesse.Height) : einschritt[1]);
             }
-            if (((Int32)richtung & 2) == 2 && this.Height > rectMinGroesse.Height)
+            if ((richtung & AnchorStyles.Bottom) == AnchorStyles.Bottom && this.Height > rectMinGroesse.Height)
             {
                 reset1 = false;
                 this.Height = this.Height - ((this.Height - rectMinGroesse.Height) < einschritt[1] ? (this.Height - rectMinGroesse.Height) : einschritt[1]);
@@ -594,15 +594,15 @@ namespace PelmeLia
             rectMaxGroesse.Y = rectMinGroesse.Y;
             rectMaxGroesse.Width = rectMinGroesse.Width;
             rectMaxGroesse.Height = rectMinGroesse.Height;
-            if ((((Int32)richtung & 8) == 8) && maxgroesse.Width > rectMinGroesse.Width)
+            if (((richtung & AnchorStyles.Right) == AnchorStyles.Right) && maxgroesse.Width > rectMinGroesse.Width)
             {
                 rectMaxGroesse.Width = maxgroesse.Width;
             }
-            if ((((Int32)this.richtung & 2) == 2) && maxgroesse.Height > rectMinGroesse.Height)
+            if (((this.richtung & AnchorStyles.Bottom) == AnchorStyles.Bottom) && maxgroesse.Height > rectMinGroesse.Height)
             {
                 rectMaxGroesse.Height = maxgroesse.Height;
             }
-            if ((((Int32)richtung & 4) == 4) && maxgroesse.Width > rectMinGroesse.Width)
+            if (((richtung & AnchorStyles.Left) == AnchorStyles.Left) && maxgroesse.Width > rectMinGroesse.Width)
             {
                 // A larger width here means Right was also applied. The extra width is then split,
                 // so the control grows half to each side. Example: closed X=100, W=50, open W=150
@@ -620,7 +620,7 @@ namespace PelmeLia
 
                 rectMaxGroesse.Width = maxgroesse.Width;
             }
-            if ((((Int32)this.richtung & 1) == 1) && maxgroesse.Height > rectMinGroesse.Height)
+            if (((this.richtung & AnchorStyles.Top) == AnchorStyles.Top) && maxgroesse.Height > rectMinGroesse.Height)
             {
                 if (rectMaxGroesse.Height > rectMinGroesse.Height)
                 {
@@ -651,7 +651,7 @@ namespace PelmeLia
             Strecke = rectMaxGroesse.Width - rectMinGroesse.Width;
             // With both Left and Right set, the open and close times are doubled for this axis.
             // Example: Ausfahrzeit 200 with Left|Right gives 400 for the interval calculation.
-            if (((Int32)this.richtung & 12) == 12)
+            if ((this.richtung & (AnchorStyles.Left | AnchorStyles.Right)) == (AnchorStyles.Left | AnchorStyles.Right))
             {
                 zeit = auszeit * 2;
                 zeitein = einzeit * 2;
@@ -697,7 +697,7 @@ namespace PelmeLia
                 timer_horizontal_ein.Interval = minIntervall;
             }
             Strecke = rectMaxGroesse.Height - rectMinGroesse.Height;
-            if (((Int32)this.richtung & 3) == 3)
+            if ((this.richtung & (AnchorStyles.Top | AnchorStyles.Bottom)) == (AnchorStyles.Top | AnchorStyles.Bottom))
             {
                 zeit = auszeit * 2;
                 zeitein = einzeit * 2;
