@@ -102,15 +102,15 @@ namespace PelmeLia
 				
 				// Bits 1 and 8 set together: the separator is allowed only if the text holds none
 				// yet, so at most one can be typed.
-				if ((Val & 9)==9)
+				if ((Val & (int) ValidationStates.Zahl)==(int) ValidationStates.Zahl)
 				{
 					if (e.KeyChar == (char) DezimalZeichenState && base.Text.IndexOf((char) DezimalZeichenState) == -1) e.Handled=false;
 				}
 				
 				// Minus is allowed when bit 2 is clear, or when bits 1, 2 and 4 are all set, which
 				// matches the forced-minus case in validateText.
-				if (((Val & 3)==1) | 
-					((Val & 7)==7))
+				if (((Val & (int) ValidationStates.Integer_positiv)==(int) ValidationStates.Integer) | 
+					((Val & (int) ValidationStates.Integer_negativ)==(int) ValidationStates.Integer_negativ))
 				{
 					// A minus is accepted only at the start, and only if there is none yet or the
 					// selection being replaced begins with it.
