@@ -960,28 +960,28 @@ namespace PelmeLia
 			if (Serializer!=null)
 			{
 				retVal=Serializer.serializeDefaultAttribute();
-				VeldaNiaButton myConstructor = new VeldaNiaButton();
+				VeldaNiaButton def = new VeldaNiaButton();
 				if (Equals(ActionImage,null)==false)
 				{
 					Serializer.addAttribut("ActionImage",ActionImage);
 				}
-				if (Equals(BorderStyle,myConstructor.BorderStyle)==false)
+				if (Equals(BorderStyle,def.BorderStyle)==false)
 				{
 					Serializer.addAttribut("BorderStyle",(int)BorderStyle);
 				}
-				if (Equals(Direction,myConstructor.Direction)==false)
+				if (Equals(Direction,def.Direction)==false)
 				{
 					Serializer.addAttribut("Direction",Direction);
 				}
-				if (Equals(EnableClick,myConstructor.EnableClick)==false)
+				if (Equals(EnableClick,def.EnableClick)==false)
 				{
 					Serializer.addAttribut("EnableClick",EnableClick);
 				}
-				if (Equals(EnableEnabled,myConstructor.EnableEnabled)==false)
+				if (Equals(EnableEnabled,def.EnableEnabled)==false)
 				{
 					Serializer.addAttribut("EnableEnabled",EnableEnabled);
 				}
-				if (Equals(EnableHover,myConstructor.EnableHover)==false)
+				if (Equals(EnableHover,def.EnableHover)==false)
 				{
 					Serializer.addAttribut("EnableHover",EnableHover);
 				}
@@ -989,23 +989,23 @@ namespace PelmeLia
 				{
 					Serializer.addAttribut("Image",Image);
 				}
-				if (Equals(ImageAppearance,myConstructor.ImageAppearance)==false)
+				if (Equals(ImageAppearance,def.ImageAppearance)==false)
 				{
 					Serializer.addAttribut("ImageAppearance",(int)ImageAppearance);
 				}
-				if (Equals(ImagePosition,myConstructor.ImagePosition)==false)
+				if (Equals(ImagePosition,def.ImagePosition)==false)
 				{
 					Serializer.addAttribut("ImagePosition",ImagePosition);
 				}
-				if (Equals(NotificationColor,myConstructor.NotificationColor)==false)
+				if (Equals(NotificationColor,def.NotificationColor)==false)
 				{
 					Serializer.addAttribut("NotificationColor",NotificationColor);
 				}
-				if (Equals(ResizeRedraw,myConstructor.ResizeRedraw)==false)
+				if (Equals(ResizeRedraw,def.ResizeRedraw)==false)
 				{
 					Serializer.addAttribut("ResizeRedraw",ResizeRedraw);
 				}
-				if (Equals(PrimärElement,myConstructor.PrimärElement)==false)
+				if (Equals(PrimärElement,def.PrimärElement)==false)
 				{
 					Serializer.addAttribut("PrimärElement",(int)PrimärElement);
 				}
@@ -1013,11 +1013,11 @@ namespace PelmeLia
 				{
 					Serializer.addAttribut("RollOverImage",RollOverImage);
 				}
-				if (Equals(TextPosition,myConstructor.TextPosition)==false)
+				if (Equals(TextPosition,def.TextPosition)==false)
 				{
 					Serializer.addAttribut("TextPosition",TextPosition);
 				}
-				myConstructor.Dispose();
+				def.Dispose();
 			}
 			return retVal;
 		}
