@@ -1141,7 +1141,7 @@ namespace PelmeLia
 			}
 			return retVal;
 		}
-		private BorderStates loadBorderStatest(CtrlDeserializer Deserializer)
+		private BorderStates loadBorderStates(CtrlDeserializer Deserializer)
 		{
 			BorderStates retVal=BorderStates.einfach;
 
