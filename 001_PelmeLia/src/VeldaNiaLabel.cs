@@ -114,7 +114,7 @@ namespace PelmeLia
         #endregion 
 
 
-        #region ISerializableComponent Member
+        #region IData Member
 
 
         public Type[] KnownDataTypes
