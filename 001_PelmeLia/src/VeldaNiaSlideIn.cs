@@ -381,21 +381,21 @@ namespace PelmeLia
         {
             if (Opening != null)
                 Opening(this, null);
-            Boolean reset1 = true;
+            Boolean fertig = true;
             // Left growth moves Left and widens by the same amount, which keeps the right edge
             // fixed.
             if ((richtung & AnchorStyles.Left) == AnchorStyles.Left && this.Left > rectMaxGroesse.X)
             {
-                reset1 = false;
+                fertig = false;
                 this.Left = this.Left - ((this.Left - rectMaxGroesse.X) < ausschritt[0] ? (this.Left - rectMaxGroesse.X) : ausschritt[0]);
                 this.Width = this.Width + ((rectMaxGroesse.Width - this.Width) < ausschritt[0] ? (rectMaxGroesse.Width - this.Width) : ausschritt[0]);
             }
             if ((richtung & AnchorStyles.Right) == AnchorStyles.Right && this.Width < rectMaxGroesse.Width)
             {
-                reset1 = false;
+                fertig = false;
                 this.Width = this.Width + ((rectMaxGroesse.Width - this.Width) < ausschritt[0] ? (rectMaxGroesse.Width - this.Width) : ausschritt[0]);
             }
-            if (reset1)
+            if (fertig)
             {
                 ((Timer)sender).Stop();
                 this.Left = rectMaxGroesse.X;
@@ -415,19 +415,19 @@ namespace PelmeLia
         {
             if (Closing != null)
                 Closing(this, null);
-            Boolean reset1 = true;
+            Boolean fertig = true;
             if ((richtung & AnchorStyles.Left) == AnchorStyles.Left && this.Left < rectMinGroesse.X)
             {
-                reset1 = false;
+                fertig = false;
                 this.Left = this.Left + ((rectMinGroesse.X - this.Left) < einschritt[0] ? (rectMinGroesse.X - this.Left) : einschritt[0]);
                 this.Width = this.Width - ((this.Width - rectMinGroesse.Width) < einschritt[0] ? (this.Width - rectMinGroesse.Width) : einschritt[0]);
             }
             if ((richtung & AnchorStyles.Right) == AnchorStyles.Right && this.Width > rectMinGroesse.Width)
             {
-                reset1 = false;
+                fertig = false;
                 this.Width = this.Width - ((this.Width - rectMinGroesse.Width) < einschritt[0] ? (this.Width - rectMinGroesse.Width) : einschritt[0]);
             }
-            if (reset1)
+            if (fertig)
             {
                 ((Timer)sender).Stop();
                 this.Left = rectMinGroesse.X;
@@ -446,19 +446,19 @@ namespace PelmeLia
         {
             if (Opening != null)
                 Opening(this, null);
-            Boolean reset1 = true;
+            Boolean fertig = true;
             if ((richtung & AnchorStyles.Top) == AnchorStyles.Top && this.Top > rectMaxGroesse.Y)
             {
-                reset1 = false;
+                fertig = false;
                 this.Top = this.Top - ((this.Top - rectMaxGroesse.Y) < ausschritt[1] ? (this.Top - rectMaxGroesse.Y) : ausschritt[1]);
                 this.Height = this.Height + ((rectMaxGroesse.Height - this.Height) < ausschritt[1] ? (rectMaxGroesse.Height - this.Height) : ausschritt[1]);
             }
             if ((richtung & AnchorStyles.Bottom) == AnchorStyles.Bottom && this.Height < rectMaxGroesse.Height)
             {
-                reset1 = false;
+                fertig = false;
                 this.Height = this.Height + ((rectMaxGroesse.Height - this.Height) < ausschritt[1] ? (rectMaxGroesse.Height - this.Height) : ausschritt[1]);
             }
-            if (reset1)
+            if (fertig)
             {
                 ((Timer)sender).Stop();
                 this.Top = rectMaxGroesse.Y;
@@ -477,19 +477,19 @@ namespace PelmeLia
         {
             if (Closing != null)
                 Closing(this, null);
-            Boolean reset1 = true;
+            Boolean fertig = true;
             if ((richtung & AnchorStyles.Top) == AnchorStyles.Top && this.Top < rectMinGroesse.Y)
             {
-                reset1 = false;
+                fertig = false;
                 this.Top = this.Top + ((rectMinGroesse.Y - this.Top) < einschritt[1] ? (rectMinGroesse.Y - this.Top) : einschritt[1]);
                 this.Height = this.Height - ((this.Height - rectMinGroesse.Height) < einschritt[1] ? (this.Height - rectMinGroesse.Height) : einschritt[1]);
             }
             if ((richtung & AnchorStyles.Bottom) == AnchorStyles.Bottom && this.Height > rectMinGroesse.Height)
             {
-                reset1 = false;
+                fertig = false;
                 this.Height = this.Height - ((this.Height - rectMinGroesse.Height) < einschritt[1] ? (this.Height - rectMinGroesse.Height) : einschritt[1]);
             }
-            if (reset1)
+            if (fertig)
             {
                 ((Timer)sender).Stop();
                 this.Top = rectMinGroesse.Y;
