@@ -336,7 +336,7 @@ namespace PelmeLia
 		{
 			// Sweep angle in degrees for the current value, e.g. maxValue 60 and Value 15 give 360
 			// / 60 * 15 = 90. With maxValue 0 there is no fraction, so the slice is empty.
-			double gradproWert = m_intmaxValue == 0 ? 0 : (double)360 / (double) m_intmaxValue * m_intcurValue;
+			double gradproWert = m_intmaxValue == 0 ? 0 : (double)360 / m_intmaxValue * m_intcurValue;
 
 			// This sets BackColor from inside OnPaint. That raises BackColorChanged, which writes
 			// hintergrund back to the same value, so the swap made below is kept.
