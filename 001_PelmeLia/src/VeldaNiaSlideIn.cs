@@ -251,9 +251,9 @@ namespace PelmeLia
                 {
                     mouseonform = true;
                 }
-                // Mask 12 is Left|Right, the horizontal axis. Mask 3 is Top|Bottom, the vertical
-                // axis. Both axes may animate at once.
-                if (((Int32)richtung & 12) > 0)
+                // Left|Right is the horizontal axis and Top|Bottom the vertical axis. Both axes may
+                // animate at once.
+                if ((richtung & (AnchorStyles.Left | AnchorStyles.Right)) > 0)
                 {
                     Resultat = timer_horizontal_ein.Enabled;
                     timer_horizontal_ein.Stop();
@@ -268,7 +268,7 @@ namespace PelmeLia
                         Opening_Started(this, null);
                     timer_horizontal_aus.Start();
                 }
-                if (((Int32)richtung & 3) > 0)
+                if ((richtung & (AnchorStyles.Top | AnchorStyles.Bottom)) > 0)
                 {
                     Resultat = timer_vertikal_ein.Enabled;
                     timer_vertikal_ein.Stop();
@@ -309,7 +309,7 @@ namespace PelmeLia
             Boolean Resultat = false;
             if (!elementhatdenFocus && Flag)
             {
-                if (((Int32)richtung & 12) > 0)
+                if ((richtung & (AnchorStyles.Left | AnchorStyles.Right)) > 0)
                 {
                     Resultat = timer_horizontal_aus.Enabled;
                     timer_horizontal_aus.Stop();
@@ -320,7 +320,7 @@ namespace PelmeLia
                         Closing_Started(this, null);
                     timer_horizontal_ein.Start();
                 }
-                if (((Int32)richtung & 3) > 0)
+                if ((richtung & (AnchorStyles.Top | AnchorStyles.Bottom)) > 0)
                 {
                     Resultat = timer_vertikal_aus.Enabled;
                     timer_vertikal_aus.Stop();
@@ -381,21 +381,21 @@ namespace PelmeLia
         {
             if (Opening != null)
                 Opening(this, null);
-            Boolean reset1 = true;
+            Boolean fertig = true;
             // Left growth moves Left and widens by the same amount, which keeps the right edge
             // fixed.
-            if (((Int32)richtung & 4) == 4 && this.Left > rectMaxGroesse.X)
+            if ((richtung & AnchorStyles.Left) == AnchorStyles.Left && this.Left > rectMaxGroesse.X)
             {
-                reset1 = false;
+                fertig = false;
                 this.Left = this.Left - ((this.Left - rectMaxGroesse.X) < ausschritt[0] ? (this.Left - rectMaxGroesse.X) : ausschritt[0]);
                 this.Width = this.Width + ((rectMaxGroesse.Width - this.Width) < ausschritt[0] ? (rectMaxGroesse.Width - this.Width) : ausschritt[0]);
             }
-            if (((Int32)richtung & 8) == 8 && this.Width < rectMaxGroesse.Width)
+            if ((richtung & AnchorStyles.Right) == AnchorStyles.Right && this.Width < rectMaxGroesse.Width)
             {
-                reset1 = false;
+                fertig = false;
                 this.Width = this.Width + ((rectMaxGroesse.Width - this.Width) < ausschritt[0] ? (rectMaxGroesse.Width - this.Width) : ausschritt[0]);
             }
-            if (reset1)
+            if (fertig)
             {
                 ((Timer)sender).Stop();
                 this.Left = rectMaxGroesse.X;
@@ -415,19 +415,19 @@ namespace PelmeLia
         {
             if (Closing != null)
                 Closing(this, null);
-            Boolean reset1 = true;
-            if (((Int32)richtung & 4) == 4 && this.Left < rectMinGroesse.X)
+            Boolean fertig = true;
+            if ((richtung & AnchorStyles.Left) == AnchorStyles.Left && this.Left < rectMinGroesse.X)
             {
-                reset1 = false;
+                fertig = false;
                 this.Left = this.Left + ((rectMinGroesse.X - this.Left) < einschritt[0] ? (rectMinGroesse.X - this.Left) : einschritt[0]);
                 this.Width = this.Width - ((this.Width - rectMinGroesse.Width) < einschritt[0] ? (this.Width - rectMinGroesse.Width) : einschritt[0]);
             }
-            if (((Int32)richtung & 8) == 8 && this.Width > rectMinGroesse.Width)
+            if ((richtung & AnchorStyles.Right) == AnchorStyles.Right && this.Width > rectMinGroesse.Width)
             {
-                reset1 = false;
+                fertig = false;
                 this.Width = this.Width - ((this.Width - rectMinGroesse.Width) < einschritt[0] ? (this.Width - rectMinGroesse.Width) : einschritt[0]);
             }
-            if (reset1)
+            if (fertig)
             {
                 ((Timer)sender).Stop();
                 this.Left = rectMinGroesse.X;
@@ -446,19 +446,19 @@ namespace PelmeLia
         {
             if (Opening != null)
                 Opening(this, null);
-            Boolean reset1 = true;
-            if (((Int32)richtung & 1) == 1 && this.Top > rectMaxGroesse.Y)
+            Boolean fertig = true;
+            if ((richtung & AnchorStyles.Top) == AnchorStyles.Top && this.Top > rectMaxGroesse.Y)
             {
-                reset1 = false;
+                fertig = false;
                 this.Top = this.Top - ((this.Top - rectMaxGroesse.Y) < ausschritt[1] ? (this.Top - rectMaxGroesse.Y) : ausschritt[1]);
                 this.Height = this.Height + ((rectMaxGroesse.Height - this.Height) < ausschritt[1] ? (rectMaxGroesse.Height - this.Height) : ausschritt[1]);
             }
-            if (((Int32)richtung & 2) == 2 && this.Height < rectMaxGroesse.Height)
+            if ((richtung & AnchorStyles.Bottom) == AnchorStyles.Bottom && this.Height < rectMaxGroesse.Height)
             {
-                reset1 = false;
+                fertig = false;
                 this.Height = this.Height + ((rectMaxGroesse.Height - this.Height) < ausschritt[1] ? (rectMaxGroesse.Height - this.Height) : ausschritt[1]);
             }
-            if (reset1)
+            if (fertig)
             {
                 ((Timer)sender).Stop();
                 this.Top = rectMaxGroesse.Y;
@@ -477,19 +477,19 @@ namespace PelmeLia
         {
             if (Closing != null)
                 Closing(this, null);
-            Boolean reset1 = true;
-            if (((Int32)richtung & 1) == 1 && this.Top < rectMinGroesse.Y)
+            Boolean fertig = true;
+            if ((richtung & AnchorStyles.Top) == AnchorStyles.Top && this.Top < rectMinGroesse.Y)
             {
-                reset1 = false;
+                fertig = false;
                 this.Top = this.Top + ((rectMinGroesse.Y - this.Top) < einschritt[1] ? (rectMinGroesse.Y - this.Top) : einschritt[1]);
                 this.Height = this.Height - ((this.Height - rectMinGroesse.Height) < einschritt[1] ? (this.Height - rectMinGroesse.Height) : einschritt[1]);
             }
-            if (((Int32)richtung & 2) == 2 && this.Height > rectMinGroesse.Height)
+            if ((richtung & AnchorStyles.Bottom) == AnchorStyles.Bottom && this.Height > rectMinGroesse.Height)
             {
-                reset1 = false;
+                fertig = false;
                 this.Height = this.Height - ((this.Height - rectMinGroesse.Height) < einschritt[1] ? (this.Height - rectMinGroesse.Height) : einschritt[1]);
             }
-            if (reset1)
+            if (fertig)
             {
                 ((Timer)sender).Stop();
                 this.Top = rectMinGroesse.Y;
@@ -594,15 +594,15 @@ namespace PelmeLia
             rectMaxGroesse.Y = rectMinGroesse.Y;
             rectMaxGroesse.Width = rectMinGroesse.Width;
             rectMaxGroesse.Height = rectMinGroesse.Height;
-            if ((((Int32)richtung & 8) == 8) && maxgroesse.Width > rectMinGroesse.Width)
+            if (((richtung & AnchorStyles.Right) == AnchorStyles.Right) && maxgroesse.Width > rectMinGroesse.Width)
             {
                 rectMaxGroesse.Width = maxgroesse.Width;
             }
-            if ((((Int32)this.richtung & 2) == 2) && maxgroesse.Height > rectMinGroesse.Height)
+            if (((this.richtung & AnchorStyles.Bottom) == AnchorStyles.Bottom) && maxgroesse.Height > rectMinGroesse.Height)
             {
                 rectMaxGroesse.Height = maxgroesse.Height;
             }
-            if ((((Int32)richtung & 4) == 4) && maxgroesse.Width > rectMinGroesse.Width)
+            if (((richtung & AnchorStyles.Left) == AnchorStyles.Left) && maxgroesse.Width > rectMinGroesse.Width)
             {
                 // A larger width here means Right was also applied. The extra width is then split,
                 // so the control grows half to each side. Example: closed X=100, W=50, open W=150
@@ -620,7 +620,7 @@ namespace PelmeLia
 
                 rectMaxGroesse.Width = maxgroesse.Width;
             }
-            if ((((Int32)this.richtung & 1) == 1) && maxgroesse.Height > rectMinGroesse.Height)
+            if (((this.richtung & AnchorStyles.Top) == AnchorStyles.Top) && maxgroesse.Height > rectMinGroesse.Height)
             {
                 if (rectMaxGroesse.Height > rectMinGroesse.Height)
                 {
@@ -639,19 +639,19 @@ namespace PelmeLia
 
         /// <summary>
         /// Derives step widths and timer intervals for both axes. Index 0 is horizontal and index 1
-        /// is vertical. Ein (10 ms) is the smallest interval accepted. The step is widened until
+        /// is vertical. minIntervall (10 ms) is the smallest interval accepted. The step is widened until
         /// the interval reaches it, so short times move more pixels per tick instead of ticking
         /// faster.
         /// </summary>
         private void initializeIntervalle()
         {
-            int Ein = 10;
+            int minIntervall = 10;
             int Strecke = 0;
             int zeit, zeitein;
             Strecke = rectMaxGroesse.Width - rectMinGroesse.Width;
             // With both Left and Right set, the open and close times are doubled for this axis.
             // Example: Ausfahrzeit 200 with Left|Right gives 400 for the interval calculation.
-            if (((Int32)this.richtung & 12) == 12)
+            if ((this.richtung & (AnchorStyles.Left | AnchorStyles.Right)) == (AnchorStyles.Left | AnchorStyles.Right))
             {
                 zeit = auszeit * 2;
                 zeitein = einzeit * 2;
@@ -661,14 +661,14 @@ namespace PelmeLia
                 zeit = auszeit;
                 zeitein = einzeit;
             }
-            if (zeit > Ein)
+            if (zeit > minIntervall)
             {
                 ausschritt[0] = 1;
                 timer_horizontal_aus.Interval = berechneIntervall(zeit, Strecke, ausschritt[0]);
                 // Each pass widens the step by one pixel and recomputes the interval. Example:
                 // time 100 and distance 200 give 1 ms at step 1. The loop ends at step 20, which
                 // gives 10 steps of 10 ms.
-                while (timer_horizontal_aus.Interval < Ein)
+                while (timer_horizontal_aus.Interval < minIntervall)
                 {
                     ausschritt[0]++;
                     timer_horizontal_aus.Interval = berechneIntervall(zeit, Strecke, ausschritt[0]);
@@ -679,13 +679,13 @@ namespace PelmeLia
                 // When the time is 10 ms or less, the whole distance is covered in one tick at the
                 // minimum interval.
                 ausschritt[0] = Strecke;
-                timer_horizontal_aus.Interval = 10;
+                timer_horizontal_aus.Interval = minIntervall;
             }
-            if (zeitein > Ein)
+            if (zeitein > minIntervall)
             {
                 einschritt[0] = 1;
                 timer_horizontal_ein.Interval = berechneIntervall(zeitein, Strecke, einschritt[0]);
-                while (timer_horizontal_ein.Interval < Ein)
+                while (timer_horizontal_ein.Interval < minIntervall)
                 {
                     einschritt[0]++;
                     timer_horizontal_ein.Interval = berechneIntervall(zeitein, Strecke, einschritt[0]);
@@ -694,10 +694,10 @@ namespace PelmeLia
             else
             {
                 einschritt[0] = Strecke;
-                timer_horizontal_ein.Interval = 10;
+                timer_horizontal_ein.Interval = minIntervall;
             }
             Strecke = rectMaxGroesse.Height - rectMinGroesse.Height;
-            if (((Int32)this.richtung & 3) == 3)
+            if ((this.richtung & (AnchorStyles.Top | AnchorStyles.Bottom)) == (AnchorStyles.Top | AnchorStyles.Bottom))
             {
                 zeit = auszeit * 2;
                 zeitein = einzeit * 2;
@@ -707,11 +707,11 @@ namespace PelmeLia
                 zeit = auszeit;
                 zeitein = einzeit;
             }
-            if (zeit > Ein)
+            if (zeit > minIntervall)
             {
                 ausschritt[1] = 1;
                 timer_vertikal_aus.Interval = berechneIntervall(zeit, Strecke, ausschritt[1]);
-                while (timer_vertikal_aus.Interval < Ein)
+                while (timer_vertikal_aus.Interval < minIntervall)
                 {
                     ausschritt[1]++;
                     timer_vertikal_aus.Interval = berechneIntervall(zeit, Strecke, ausschritt[1]);
@@ -720,13 +720,13 @@ namespace PelmeLia
             else
             {
                 ausschritt[1] = Strecke;
-                timer_vertikal_aus.Interval = 10;
+                timer_vertikal_aus.Interval = minIntervall;
             }
-            if (zeitein > Ein)
+            if (zeitein > minIntervall)
             {
                 einschritt[1] = 1;
                 timer_vertikal_ein.Interval = berechneIntervall(zeitein, Strecke, einschritt[1]);
-                while (timer_vertikal_ein.Interval < Ein)
+                while (timer_vertikal_ein.Interval < minIntervall)
                 {
                     einschritt[1]++;
                     timer_vertikal_ein.Interval = berechneIntervall(zeitein, Strecke, einschritt[1]);
@@ -735,7 +735,7 @@ namespace PelmeLia
             else
             {
                 einschritt[1] = Strecke;
-                timer_vertikal_ein.Interval = 10;
+                timer_vertikal_ein.Interval = minIntervall;
             }
         }
 
@@ -838,12 +838,10 @@ namespace PelmeLia
         /// </summary>
         public Type[] KnownDataTypes { 
             get {
-                Type[] back;
                 // An empty list: this control declares no data types.
                 Type[] KnownDataTypes = {
                        };
-                back = KnownDataTypes;
-                return back;
+                return KnownDataTypes;
             }
         }
         /// <summary>
@@ -862,8 +860,7 @@ namespace PelmeLia
         /// <returns>returns true if successfull</returns>
         public Boolean setData(object Data)
         {
-            Boolean back = false;
-            return back;
+            return false;
         }
         #endregion
 
