@@ -45,7 +45,7 @@ namespace VeldaNia.Peanuts
         /// <summary>
         /// Eventer bei geänderter Person
         /// </summary>
-        private aktuellePersonChangedHandler ac;
+        private aktuellePersonChangedHandler _aktuellePersonChanged;
         /// <summary>
         /// bei geänderter Person, auslösen...
         /// </summary>
@@ -56,12 +56,12 @@ namespace VeldaNia.Peanuts
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                ac += value;
+                _aktuellePersonChanged += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                ac -= value;
+                _aktuellePersonChanged -= value;
             }
         }
         /// <summary>
@@ -73,11 +73,11 @@ namespace VeldaNia.Peanuts
         {
             // Without subscribers nothing is raised. An exception in one handler is swallowed,
             // and the remaining handlers in the invocation list still run.
-            if (ac != null)
+            if (_aktuellePersonChanged != null)
             {
                 try
                 {
-                    foreach (aktuellePersonChangedHandler handler in ac.GetInvocationList())
+                    foreach (aktuellePersonChangedHandler handler in _aktuellePersonChanged.GetInvocationList())
                     {
                         try
                         {
@@ -93,7 +93,7 @@ namespace VeldaNia.Peanuts
         /// <summary>
         /// Eventer bei geändertem Gefallenen
         /// </summary>
-        private SelectedGefallenChangedHandler ad;
+        private SelectedGefallenChangedHandler _SelectedGefallenChanged;
         /// <summary>
         /// Item im Ereignisview hat sich geändert! Das Formular soll sich updaten...
         /// </summary>
@@ -102,12 +102,12 @@ namespace VeldaNia.Peanuts
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                ad += value;
+                _SelectedGefallenChanged += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                ad -= value;
+                _SelectedGefallenChanged -= value;
             }
         }
         /// <summary>
@@ -117,11 +117,11 @@ namespace VeldaNia.Peanuts
         /// <param name="GefallenID">ID des Gefallenen (auch wenn nur der Anlass geändert wird)</param>
         internal void fireSelectedGefallenChanged(Object Src, int GefallenID)
         {
-            if (ad != null)
+            if (_SelectedGefallenChanged != null)
             {
                 try
                 {
-                    ad.Invoke(Src, GefallenID);
+                    _SelectedGefallenChanged.Invoke(Src, GefallenID);
                 }
                 catch (Exception) { }
             }
@@ -132,16 +132,17 @@ namespace VeldaNia.Peanuts
         /// </summary>
         internal event PersonDataChangedHandler PersonDataChangedEvent
         {
-            // Backed by the field ae, which is declared below with af and ag.
+            // Backed by the field _PersonDataChanged, which is declared below with
+            // _GefallenDataChanged and _SchlagworteChanged.
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                ae += value;
+                _PersonDataChanged += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                ae -= value;
+                _PersonDataChanged -= value;
             }
         }
         /// <summary>
@@ -155,11 +156,11 @@ namespace VeldaNia.Peanuts
             // The handler list is read twice without a local copy. If the last handler
             // unsubscribes in between, reading it throws a NullReferenceException, and the catch
             // swallows it.
-            if (ae != null)
+            if (_PersonDataChanged != null)
             {
                 try
                 {
-                    foreach (PersonDataChangedHandler handler in ae.GetInvocationList())
+                    foreach (PersonDataChangedHandler handler in _PersonDataChanged.GetInvocationList())
                     {
                         try
                         {
@@ -180,12 +181,12 @@ namespace VeldaNia.Peanuts
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                af += value;
+                _GefallenDataChanged += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                af -= value;
+                _GefallenDataChanged -= value;
             }
         }
         /// <summary>
@@ -195,11 +196,11 @@ namespace VeldaNia.Peanuts
         /// <param name="GefallenID"></param>
         internal void fireGefallenDataChanged(Object Src, int GefallenID)
         {
-            if (af != null)
+            if (_GefallenDataChanged != null)
             {
                 try
                 {
-                    foreach (GefallenDataChangedHandler handler in af.GetInvocationList())
+                    foreach (GefallenDataChangedHandler handler in _GefallenDataChanged.GetInvocationList())
                     {
                         try
                         {
@@ -220,12 +221,12 @@ namespace VeldaNia.Peanuts
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                ag += value;
+                _SchlagworteChanged += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                ag -= value;
+                _SchlagworteChanged -= value;
             }
         }
         /// <summary>
@@ -240,7 +241,7 @@ namespace VeldaNia.Peanuts
                 // There is no null check here. Without subscribers, Invoke throws a
                 // NullReferenceException, which the catch swallows, so firing with no listeners
                 // does nothing. An ID of -1 means the whole keyword tree changed.
-                ag.Invoke(Src, changedSchlagwortID);
+                _SchlagworteChanged.Invoke(Src, changedSchlagwortID);
             }
             catch (Exception) { }
         }
@@ -248,15 +249,15 @@ namespace VeldaNia.Peanuts
         /// <summary>
         /// Eventer bei geänderten Personendaten
         /// </summary>
-        private PersonDataChangedHandler ae;
+        private PersonDataChangedHandler _PersonDataChanged;
         /// <summary>
         /// geändertenGefallenendaten
         /// </summary>
-        private GefallenDataChangedHandler af;
+        private GefallenDataChangedHandler _GefallenDataChanged;
         /// <summary>
         /// geänderte Schlagworte
         /// </summary>
-        private SchlagworteChangedHandler ag;
+        private SchlagworteChangedHandler _SchlagworteChanged;
 
         /// <summary>
         /// Internal constructor, so only code in this assembly creates the event hub.
