@@ -9,7 +9,7 @@ namespace VeldaNia.Peanuts
 		/// Sort keys: 0 rating, 1 date, 2 accepted, 3 text; any other value uses the item's own
 		/// CompareTo.
 		/// </summary>
-		public int Sortierung = 1;
+		public int Sortierung = (int)GefallenItem.GefallenItemProperty.Datum;
 
 		public int Compare(object x, object y)
         {
@@ -22,19 +22,19 @@ namespace VeldaNia.Peanuts
 			{
 				switch (Sortierung)
 				{
-					case 0:	// Bewertung
+					case (int)GefallenItem.GefallenItemProperty.Bewertung:	// Bewertung
 						// Higher ratings come first; ties fall back to the date by briefly
 						// switching Sortierung, so this comparer must not be shared across
 						// threads.
 						ret = b.Bewertung - a.Bewertung;
 						if (ret == 0)
 						{
-							Sortierung = 1;
+							Sortierung = (int)GefallenItem.GefallenItemProperty.Datum;
 							ret = Compare(a, b);
-							Sortierung = 0;
+							Sortierung = (int)GefallenItem.GefallenItemProperty.Bewertung;
                         }
 						break;
-					case 1:	// Datum
+					case (int)GefallenItem.GefallenItemProperty.Datum:	// Datum
 						long l = b.Datum.Ticks - a.Datum.Ticks;
 						if (l == 0)
 						{
@@ -47,18 +47,18 @@ namespace VeldaNia.Peanuts
 							ret = (int)(l / Math.Abs(l));
 						}
 						break;
-					case 2:	// x soll zusagen?
+					case (int)GefallenItem.GefallenItemProperty.Richtung:	// x soll zusagen?
 						int xa = a.angenommen ? 1 : 0;
 						int xb = b.angenommen ? 1 : 0;
 						ret = xa - xb;
 						if (ret == 0)
                         {
-							Sortierung = 1;
+							Sortierung = (int)GefallenItem.GefallenItemProperty.Datum;
 							ret = Compare(a, b);
-							Sortierung = 2;
+							Sortierung = (int)GefallenItem.GefallenItemProperty.Richtung;
                         }
 						break;
-					case 3:	// Alphabetisch aufsteigend
+					case (int)GefallenItem.GefallenItemProperty.Titel:	// Alphabetisch aufsteigend
 						ret = a.Text.CompareTo(b.Text);
 						break;
 					default:
