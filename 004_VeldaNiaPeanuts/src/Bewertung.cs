@@ -57,13 +57,13 @@ namespace VeldaNia.Peanuts
             // icon.
             switch (Value)
             {
-                case 0:
+                case (int)Bewertungen.bad:
                     iResult = _bad; break;
-                case 2:
+                case (int)Bewertungen.intermediate:
                     iResult = _intermediate; break;
-                case 3:
+                case (int)Bewertungen.good:
                     iResult = _good; break;
-                case 4:
+                case (int)Bewertungen.nouse:
                     iResult = _nouse; break;
                 default:
                     iResult = _unknown; break;
