@@ -23,10 +23,10 @@ namespace VeldaNia.Peanuts.TreeviewExt
                 Bitmap bmp = new Bitmap(16, 16);
                 using (Graphics g = Graphics.FromImage(bmp))
                 {
-                    if (i == 2)
+                    if (i == (int)CheckState.Indeterminate)
                         ControlPaint.DrawMixedCheckBox(g, new Rectangle(1, 1, 13, 13), ButtonState.Checked);
                     else
-                        ControlPaint.DrawCheckBox(g, 1, 1, 13, 13, i == 0 ? ButtonState.Normal : ButtonState.Checked);
+                        ControlPaint.DrawCheckBox(g, 1, 1, 13, 13, i == (int)CheckState.Unchecked ? ButtonState.Normal : ButtonState.Checked);
                 }
                 this.StateImageList.Images.Add(bmp);
             }
