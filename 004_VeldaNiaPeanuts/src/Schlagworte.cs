@@ -20,8 +20,7 @@ namespace VeldaNia.Peanuts
         /// <returns></returns>
         internal static bool DialogNewSchlagwort(if_PeanutsView Parent, TreeView trv, TreeNode ParentNode)
         {
-            // Parent must be a Form; the cast throws an InvalidCastException otherwise.
-            return DialogNewSchlagwort((Form)Parent, Parent.PEvents, trv, ParentNode);
+            return DialogNewSchlagwort(Parent, Parent.PEvents, trv, ParentNode);
         }
         /// <summary>
         /// Dialog um ein neues Schlagwort in die Datenbank einzufügen / Tabelle schlagworte
@@ -97,7 +96,7 @@ namespace VeldaNia.Peanuts
         /// <returns></returns>
         internal static bool DialogEditSchlagwort(if_PeanutsView Parent, TreeView trv, TreeNode nodToEdit)
         {
-            return DialogEditSchlagwort((Form)Parent, Parent.PEvents, trv, nodToEdit);
+            return DialogEditSchlagwort(Parent, Parent.PEvents, trv, nodToEdit);
         }
         /// <summary>
         /// Dialog um ein Schlagwort anzupssen
@@ -246,7 +245,7 @@ namespace VeldaNia.Peanuts
         /// <returns></returns>
         internal static bool DialogRemoveSchlagwort(if_PeanutsView Parent, TreeNode nodToRemove)
         {
-            return DialogRemoveSchlagwort((Form)Parent, Parent.PEvents, nodToRemove);
+            return DialogRemoveSchlagwort(Parent, Parent.PEvents, nodToRemove);
         }
         /// <summary>
         /// Nach Bestätigung einen Eintrag aus der Schlagwort-Datenbank löschen
