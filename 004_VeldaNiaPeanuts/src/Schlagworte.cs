@@ -198,19 +198,19 @@ namespace VeldaNia.Peanuts
             // a failed check or exception leaves the old label in place.
             e.CancelEdit = true;
             // Stays -1 if the Tag cast fails, which would make listeners reload the whole tree.
-            int newSchlagwortID = -1;
+            int SchlagwortID = -1;
             if (e != null && e.Node != null)
             {
                 try
                 {
-                    newSchlagwortID = (int) e.Node.Tag;
+                    SchlagwortID = (int) e.Node.Tag;
                     int iParentID = (e.Node.Parent == null ? 0 : (int)e.Node.Parent.Tag);
                     // e.Label is null when the label was not changed. Trim then throws, and the
                     // catch leaves the edit cancelled.
                     string sSchlagwort = e.Label.Trim();
                     if (sSchlagwort.Length > 0
-                        && Program.Datenbank.isValidSchlagwort(newSchlagwortID, sSchlagwort, iParentID)
-                        && Program.Datenbank.updateSchlagwort(newSchlagwortID, sSchlagwort, e.Node.ToolTipText, iParentID))
+                        && Program.Datenbank.isValidSchlagwort(SchlagwortID, sSchlagwort, iParentID)
+                        && Program.Datenbank.updateSchlagwort(SchlagwortID, sSchlagwort, e.Node.ToolTipText, iParentID))
                     {
                         // Name is kept equal to the label. The node Text is set by the TreeView
                         // itself because CancelEdit is false.
@@ -231,7 +231,7 @@ namespace VeldaNia.Peanuts
                     if_PeanutsView PeanutsMain = trvSchlagworte.FindForm() as if_PeanutsView;
                     if (PeanutsMain != null)
                     {
-                        PeanutsMain.PEvents.fireSchlagworteChanged(PeanutsMain, newSchlagwortID);
+                        PeanutsMain.PEvents.fireSchlagworteChanged(PeanutsMain, SchlagwortID);
                     }
                 }
             }
