@@ -31,9 +31,7 @@ namespace VeldaNia.Peanuts
 
                 // The password is added after the builder output so it stays quoted exactly as
                 // given. The database is opened encrypted and in locking mode 1.
-                string connStr = builder.ConnectionString + ";" + "Jet OLEDB:Database Password=\"<DB_PASSWORD>\"";
-
-                return connStr;
+                return builder.ConnectionString + ";" + "Jet OLEDB:Database Password=\"<DB_PASSWORD>\"";
             }
         }
 
