@@ -3,7 +3,7 @@ using System;
 namespace VeldaNia.Peanuts.Toolbox
 {
     // The argument types of the PreDragDrop, RenameFinished and XmlSerializer delegates in
-    // Peanuts.cs. The ToolBox raises none of these events, so they carry no data.
+    // ToolBoxTypes.cs. The ToolBox raises none of these events, so they carry no data.
 
     public class PreDragDropEventArgs : EventArgs
     {
