@@ -103,7 +103,7 @@ namespace VeldaNia.Peanuts.Toolbox
     public delegate void TabSelectionChangedHandler(ToolBoxTab sender, EventArgs e);
 
     /// <summary>
-    /// This is the only delegate here without a summary. It follows the item pattern, with the
+    /// Delegate for the XML serialization of an item; it follows the item pattern, with the
     /// ToolBoxItem as sender.
     /// </summary>
     public delegate void XmlSerializerHandler(ToolBoxItem sender, XmlSerializationEventArgs e);
