@@ -88,7 +88,7 @@ namespace VeldaNia.Peanuts
 		{
 			try
 			{
-				stream = typeof(BewertungsIcons).Assembly.GetManifestResourceStream("VeldaNia.Peanuts.res." + @Datei);
+				stream = typeof(BewertungsIcons).Assembly.GetManifestResourceStream("VeldaNia.Peanuts.res." + Datei);
 
 				// Icon files are first read as icons so the icon keeps its own sizes; if that
 				// fails the bytes are read again as a plain image.
@@ -112,7 +112,7 @@ namespace VeldaNia.Peanuts
 						else
                         {
 							stream.Close();
-							stream = typeof(BewertungsIcons).Assembly.GetManifestResourceStream("VeldaNia.Peanuts.res." + @Datei);
+							stream = typeof(BewertungsIcons).Assembly.GetManifestResourceStream("VeldaNia.Peanuts.res." + Datei);
 
 						}
 					}
