@@ -58,9 +58,9 @@ namespace VeldaNia.Peanuts.View
             Program.Sprache = newLang;
 
             this.Text = Program.LangRes.getText("Text", this.Name);
-            this.toolbox[0].Caption = Program.LangRes.getText("tabSuche", this.Name);
-            this.toolbox[1].Caption = Program.LangRes.getText("tabSchlagworte", this.Name);
-            this.toolbox[2].Caption = Program.LangRes.getText("tabPersonen", this.Name);
+            this.toolbox[Tabs.Suche].Caption = Program.LangRes.getText("tabSuche", this.Name);
+            this.toolbox[Tabs.Schlagworte].Caption = Program.LangRes.getText("tabSchlagworte", this.Name);
+            this.toolbox[Tabs.Personen].Caption = Program.LangRes.getText("tabPersonen", this.Name);
 
             autoBeschriftung.setBeschriftungen(this.cms, Program.LangRes, this.Name);
 
@@ -88,7 +88,7 @@ namespace VeldaNia.Peanuts.View
             this.toolbox.AddTab(tab);
             this.initPersonen(tab);
 
-            this.toolbox.SelectedTabIndex = 0;
+            this.toolbox.SelectedTabIndex = Tabs.Suche;
         }
 
         private void initPersonen(ToolBoxTab tab)
@@ -188,7 +188,7 @@ namespace VeldaNia.Peanuts.View
 
                 try
                 {
-                    TreeView tView = this.toolbox[1].Control as TreeView;
+                    TreeView tView = this.toolbox[Tabs.Schlagworte].Control as TreeView;
 
                     if (tView != null)
                     {
@@ -206,9 +206,9 @@ namespace VeldaNia.Peanuts.View
 
         internal void reset()
         {
-            this.toolbox.SelectedTabIndex = 0;
+            this.toolbox.SelectedTabIndex = Tabs.Suche;
 
-            ctrlSuche cs = this.toolbox[0].Control as ctrlSuche;
+            ctrlSuche cs = this.toolbox[Tabs.Suche].Control as ctrlSuche;
 
             if (cs != null)
             {
@@ -235,7 +235,7 @@ namespace VeldaNia.Peanuts.View
 
                 try
                 {
-                    ctrlSuche cs = this.toolbox[0].Control as ctrlSuche;
+                    ctrlSuche cs = this.toolbox[Tabs.Suche].Control as ctrlSuche;
                     cs.PEvents = value;
                 }
                 catch (Exception e) { }
@@ -250,9 +250,9 @@ namespace VeldaNia.Peanuts.View
             {
                 // The search is rerun only while the search tab is showing. Otherwise the results
                 // panel belongs to another tab.
-                if (this.toolbox[0].Equals(this.toolbox.SelectedTab))
+                if (this.toolbox[Tabs.Suche].Equals(this.toolbox.SelectedTab))
                 {
-                    ctrlSuche cs = this.toolbox[0].Control as ctrlSuche;
+                    ctrlSuche cs = this.toolbox[Tabs.Suche].Control as ctrlSuche;
 
                     if (cs != null)
                     {
@@ -266,7 +266,7 @@ namespace VeldaNia.Peanuts.View
         {
             if (!this.Equals(Src))
             {
-                TreeView trvSchlagworte = this.toolbox[1].Control as TreeView;
+                TreeView trvSchlagworte = this.toolbox[Tabs.Schlagworte].Control as TreeView;
 
                 if (trvSchlagworte != null)
                 {
@@ -317,7 +317,7 @@ namespace VeldaNia.Peanuts.View
                 // after the loop, the person is not listed yet and is read from the database and
                 // inserted in sorted order.
                 Boolean personFoundInToolbox = true;
-                ToolBoxTab tBTab = this.toolbox[2];
+                ToolBoxTab tBTab = this.toolbox[Tabs.Personen];
                 for (int i = 0; personFoundInToolbox && i < tBTab.ItemCount; i++)
                 {
                     if (tBTab[i].dbID == PersonenID)
@@ -369,7 +369,7 @@ namespace VeldaNia.Peanuts.View
         {
             OleDbDataReader dbR = null;
             try {
-                ToolBoxTab tBTab = this.toolbox[2];
+                ToolBoxTab tBTab = this.toolbox[Tabs.Personen];
                 ToolBoxItem tBItem = tBTab[ItemIndex];
                 dbR = Program.Datenbank.getReaderPerson(tBItem.dbID);
                 if (dbR.HasRows && dbR.Read())
@@ -404,7 +404,7 @@ namespace VeldaNia.Peanuts.View
         {
             // Search results replace the panel contents only while the search tab is selected, so
             // results shown for the other tabs are not overwritten.
-            if (this.toolbox.SelectedTabIndex == 0)
+            if (this.toolbox.SelectedTabIndex == Tabs.Suche)
             {
                 this.Ergebnisse.Items.Clear();
                 this.Ergebnisse.Items.AddRange(Items);
@@ -510,7 +510,7 @@ namespace VeldaNia.Peanuts.View
                 Int32 suchButtonValue = Int32.Parse(Data, System.Globalization.NumberStyles.AllowLeadingWhite | System.Globalization.NumberStyles.AllowTrailingWhite,
                                                           System.Globalization.NumberFormatInfo.CurrentInfo);
 
-                ctrlSuche cs = this.toolbox[0].Control as ctrlSuche;
+                ctrlSuche cs = this.toolbox[Tabs.Suche].Control as ctrlSuche;
 
                 cs.Suchbereich = suchButtonValue;
             }
@@ -523,7 +523,7 @@ namespace VeldaNia.Peanuts.View
         protected override String GetPersistString()
         {
             // dem serialisierten string den Wert des "Suchen"-Buttons anhängen.
-            ctrlSuche cs = this.toolbox[0].Control as ctrlSuche;
+            ctrlSuche cs = this.toolbox[Tabs.Suche].Control as ctrlSuche;
 
             StringBuilder sb = new StringBuilder(base.GetPersistString());
 
@@ -595,7 +595,7 @@ namespace VeldaNia.Peanuts.View
             this.PEvents.SchlagworteChangedEvent -= this._SchlagworteChangedHandler;
             this.PEvents.GefallenDataChangedEvent -= this._GefallenDataChangedHandler;
 
-            TreeView trv = this.toolbox[1].Control as TreeView;
+            TreeView trv = this.toolbox[Tabs.Schlagworte].Control as TreeView;
             if (trv != null)
             {
                 trv.AfterSelect -= this._trvSchlagworte_AfterSelectHandler;
@@ -623,24 +623,24 @@ namespace VeldaNia.Peanuts.View
             Int32 tabIndex = this.toolbox.HitTestTab(pt.X, pt.Y);
             switch (tabIndex)
             {
-                case 2: // Personenliste
+                case Tabs.Personen: // Personenliste
                     this.visibleCMSItems(contextMS, "cmiPersonen");
 
                     // A click on the tab header targets no person, so Details and Loeschen stay
                     // disabled and their handlers find a null Tag.
-                    this.toolbox[2].Tag = null;
+                    this.toolbox[Tabs.Personen].Tag = null;
 
                     break;
-                case 1: // Schlagworteliste
+                case Tabs.Schlagworte: // Schlagworteliste
                     this.visibleCMSItems(contextMS, "cmiSchlagworte");
 
                     // Hit-Test, auf welchen Node geklickt wurde.
-                    TreeView treeView = this.toolbox[1].Control as TreeView;
+                    TreeView treeView = this.toolbox[Tabs.Schlagworte].Control as TreeView;
                     Point TVPt = treeView.PointToClient(MousePosition);
                     treeView.Tag = treeView.HitTest(TVPt);
 
                     break;
-                case 0:     // Suche! Keine ContextMenus
+                case Tabs.Suche:     // Suche! Keine ContextMenus
                     break;
                 default:
                     // Wenn Maus-Cursor in der Item-Area lag, selektiertes Tab öffnen.
@@ -649,10 +649,10 @@ namespace VeldaNia.Peanuts.View
                         Int32 selectedTabIndex = this.toolbox.SelectedTabIndex;
                         switch (selectedTabIndex)
                         {
-                            case 0:     // Nothing
+                            case Tabs.Suche:     // Nothing
                                 break;
 
-                            case 2:     // Personenliste
+                            case Tabs.Personen:     // Personenliste
                                 this.visibleCMSItems(contextMS, "cmiPersonen");
 
                                 Int32 itemIndex = this.toolbox.SelectedTab.HitTestItem(pt.X, pt.Y);
@@ -663,18 +663,18 @@ namespace VeldaNia.Peanuts.View
                                     this.cmiPersonenLoeschen.Enabled = true;
                                     // The hit item index is handed to cmiPersonenDetails_Click and
                                     // cmiPersonenLoeschen_Click through the tab's Tag.
-                                    this.toolbox[2].Tag = itemIndex;
+                                    this.toolbox[Tabs.Personen].Tag = itemIndex;
                                 }
                                 else
                                 {
                                     this.cmiPersonenDetails.Enabled = false;
                                     this.cmiPersonenLoeschen.Enabled = false;
-                                    this.toolbox[2].Tag = null;
+                                    this.toolbox[Tabs.Personen].Tag = null;
                                 }
                                 
 
                                 break;
-                            case 1:     // Schlagworteliste
+                            case Tabs.Schlagworte:     // Schlagworteliste
                                 this.visibleCMSItems(contextMS, "cmiSchlagworte");
 
                                 // Hit-Test, auf welchen Node geklickt wurde.
@@ -735,7 +735,7 @@ namespace VeldaNia.Peanuts.View
         {
             // Double-click opens a person only on the Personen tab. A miss gives -1, which
             // openPersonBearbeiten ignores.
-            if (this.toolbox.SelectedTabIndex == 2)
+            if (this.toolbox.SelectedTabIndex == Tabs.Personen)
             {
                 Int32 itemIndex = this.toolbox.SelectedTab.HitTestItem(e.X, e.Y);
 
@@ -756,7 +756,7 @@ namespace VeldaNia.Peanuts.View
                         {
                             // The tab is switched before the insert so that the new item is added
                             // to the visible Personen list.
-                            this.toolbox.SelectedTabIndex = 2;
+                            this.toolbox.SelectedTabIndex = Tabs.Personen;
 
                             Int32 newID = Program.Datenbank.insertPerson(fP.Anrede, fP.Vorname, fP.Nachname,
                                                                          fP.Strasse, fP.PLZ, fP.Ort, fP.EMail,
@@ -775,7 +775,7 @@ namespace VeldaNia.Peanuts.View
                                     StringBuilder sb = new StringBuilder(dbR.GetString(3));
                                     sb.Append(", ");
                                     sb.Append(dbR.GetString(2));
-                                    this.addItem(this.toolbox[2], dbR.GetInt32(0), sb.ToString(),
+                                    this.addItem(this.toolbox[Tabs.Personen], dbR.GetInt32(0), sb.ToString(),
                                                  this.makePersonenTooltipp(dbR.GetString(8), dbR.GetString(9), dbR.GetString(7)),
                                                  dbR.GetInt32(11), dbR.GetInt32(12));
                                 }
@@ -813,12 +813,12 @@ namespace VeldaNia.Peanuts.View
             Int32 itemIndex = -1;
 
             // Tag is set by cms_Opening. It is null when the menu was opened over no item.
-            if (toolbox[2].Tag != null)
+            if (toolbox[Tabs.Personen].Tag != null)
             {
 
                 try
                 {
-                    itemIndex = (Int32)toolbox[2].Tag;
+                    itemIndex = (Int32)toolbox[Tabs.Personen].Tag;
                 }
                 catch (Exception exc)
                 {
@@ -834,12 +834,12 @@ namespace VeldaNia.Peanuts.View
             if (Program.Lizenz.isWorking)
             {
 
-                if (this.toolbox[2].Tag != null)
+                if (this.toolbox[Tabs.Personen].Tag != null)
                 {
                     try
                     {
-                        Int32 itemIndex = (Int32)this.toolbox[2].Tag;
-                        ToolBoxItem tbItem = this.toolbox[2][itemIndex];
+                        Int32 itemIndex = (Int32)this.toolbox[Tabs.Personen].Tag;
+                        ToolBoxItem tbItem = this.toolbox[Tabs.Personen][itemIndex];
 
                         Dictionary<String, String> Filter = new Dictionary<String, String>();
 
@@ -860,7 +860,7 @@ namespace VeldaNia.Peanuts.View
                             // The row is removed from the database before the item is removed from
                             // the list.
                             Program.Datenbank.removePerson(tbItem.dbID);
-                            this.toolbox[2].DeleteItem(tbItem);
+                            this.toolbox[Tabs.Personen].DeleteItem(tbItem);
                         }
                     }
                     catch (Exception exc)
@@ -879,11 +879,11 @@ namespace VeldaNia.Peanuts.View
 
         internal void removePersonFromToolbox(Int32 PersonenID)
         {
-            for (Int32 i = 0; i < toolbox[2].ItemCount; i++)
+            for (Int32 i = 0; i < toolbox[Tabs.Personen].ItemCount; i++)
             {
-                if (toolbox[2][i].dbID == PersonenID)
+                if (toolbox[Tabs.Personen][i].dbID == PersonenID)
                 {
-                    toolbox[2].DeleteItem(toolbox[2][i]);
+                    toolbox[Tabs.Personen].DeleteItem(toolbox[Tabs.Personen][i]);
                 }
             }
             foreach(ErgebnissItem ei in this.Ergebnisse.Items){
@@ -901,10 +901,10 @@ namespace VeldaNia.Peanuts.View
                 {
                         // Node is null when the menu was opened over empty tree space, and it is
                         // passed on as is.
-                        TreeViewHitTestInfo tvHTInfo = toolbox[1].Control.Tag as TreeViewHitTestInfo;
+                        TreeViewHitTestInfo tvHTInfo = toolbox[Tabs.Schlagworte].Control.Tag as TreeViewHitTestInfo;
                         if (tvHTInfo != null)
                         {
-                            Schlagworte.DialogNewSchlagwort(this, (System.Windows.Forms.TreeView)this.toolbox[1].Control, tvHTInfo.Node);
+                            Schlagworte.DialogNewSchlagwort(this, (System.Windows.Forms.TreeView)this.toolbox[Tabs.Schlagworte].Control, tvHTInfo.Node);
                         }
                     }
                     else
@@ -917,7 +917,7 @@ namespace VeldaNia.Peanuts.View
         {
                     if (Program.Lizenz.isWorking)
                 {
-                            TreeViewHitTestInfo tvHTInfo = toolbox[1].Control.Tag as TreeViewHitTestInfo;
+                            TreeViewHitTestInfo tvHTInfo = toolbox[Tabs.Schlagworte].Control.Tag as TreeViewHitTestInfo;
                             if (tvHTInfo != null)
                             {
                                 Schlagworte.DialogEditSchlagwort(this, tvHTInfo.Node.TreeView, tvHTInfo.Node);
@@ -932,7 +932,7 @@ namespace VeldaNia.Peanuts.View
         {
                     if (Program.Lizenz.isWorking)
                 {
-                            TreeViewHitTestInfo tvHTInfo = toolbox[1].Control.Tag as TreeViewHitTestInfo;
+                            TreeViewHitTestInfo tvHTInfo = toolbox[Tabs.Schlagworte].Control.Tag as TreeViewHitTestInfo;
                             if ((tvHTInfo != null) && (tvHTInfo.Node != null))
                             {
                                 Schlagworte.DialogRename(tvHTInfo.Node);
@@ -947,7 +947,7 @@ namespace VeldaNia.Peanuts.View
         {
                             if (Program.Lizenz.isWorking)
                 {
-                                TreeView schlagworteView = this.toolbox[1].Control as TreeView;
+                                TreeView schlagworteView = this.toolbox[Tabs.Schlagworte].Control as TreeView;
 
                                 if (schlagworteView != null)
                                 {
@@ -1002,9 +1002,9 @@ namespace VeldaNia.Peanuts.View
 
         private void toolbox_TabSelectionChanged(ToolBoxTab sender, EventArgs e)
         {
-            if (this.toolbox.SelectedTabIndex == 2) {
+            if (this.toolbox.SelectedTabIndex == Tabs.Personen) {
                 // Only the Personen tab passes its selected item, because the item argument is
-                // used only by case 2 of toolbox_ItemSelectionChanged.
+                // used only by case Tabs.Personen of toolbox_ItemSelectionChanged.
                 this.toolbox_ItemSelectionChanged(this.toolbox.SelectedTab.SelectedItem, e);
             } else {
                 this.toolbox_ItemSelectionChanged(null, e);
@@ -1019,13 +1019,13 @@ namespace VeldaNia.Peanuts.View
             {
                 switch (this.toolbox.SelectedTabIndex)
                 {
-                    case 0: // Suche!
-                        ctrlSuche cs = this.toolbox[0].Control as ctrlSuche;
+                    case Tabs.Suche: // Suche!
+                        ctrlSuche cs = this.toolbox[Tabs.Suche].Control as ctrlSuche;
 
                         cs.fireResultChanged();
                         break;
 
-                    case 1: // Schlagworteliste!
+                    case Tabs.Schlagworte: // Schlagworteliste!
                         TreeView tView = this.toolbox.SelectedTab.Control as TreeView;
 
                         // Replaying AfterSelect for the current node reloads that keyword's
@@ -1035,7 +1035,7 @@ namespace VeldaNia.Peanuts.View
 
                         break;
 
-                    case 2: // Personenliste
+                    case Tabs.Personen: // Personenliste
 
                         this._Ergebnisse.Items.Clear();
 
