@@ -272,8 +272,7 @@ namespace VeldaNia.Peanuts.View
                                 // Lets pending UI messages run while rows are read, so typing
                                 // stays responsive during a long result.
                                 System.Windows.Forms.Application.DoEvents();
-                                ErgebnissItem ergebnissItem = new ErgebnissItem(_frmToolbar.Ergebnisse, odbr, searchSchlag);
-                                newResult.Add(ergebnissItem);
+                                newResult.Add(new ErgebnissItem(_frmToolbar.Ergebnisse, odbr, searchSchlag));
                             }
                         }
 

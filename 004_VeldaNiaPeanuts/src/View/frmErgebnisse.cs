@@ -702,8 +702,7 @@ namespace VeldaNia.Peanuts.View
         {
             get
             {
-                ErgebnissItem item = lstErgebnisse.SelectedItem as ErgebnissItem;
-                return item;
+                return lstErgebnisse.SelectedItem as ErgebnissItem;
             }
             set
             {
