@@ -216,8 +216,7 @@ namespace VeldaNia.Peanuts.View {
 						Thread.Sleep(10);
 					} catch (Exception) {}
 				}
-				doLayoutDelegate This = new doLayoutDelegate(doLayout);
-				this.DockPanel.Invoke(This, new object[] { true });
+				this.DockPanel.Invoke(doLayoutNow, new object[] { true });
 				Application.DoEvents();
 			}
 
