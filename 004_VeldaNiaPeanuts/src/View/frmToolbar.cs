@@ -316,19 +316,19 @@ namespace VeldaNia.Peanuts.View
                 // The flag stays true until an item with this ID is found. If it is still true
                 // after the loop, the person is not listed yet and is read from the database and
                 // inserted in sorted order.
-                Boolean personFoundInToolbox = true;
+                Boolean personMissingFromToolbox = true;
                 ToolBoxTab tBTab = this.toolbox[Tabs.Personen];
-                for (int i = 0; personFoundInToolbox && i < tBTab.ItemCount; i++)
+                for (int i = 0; personMissingFromToolbox && i < tBTab.ItemCount; i++)
                 {
                     if (tBTab[i].dbID == PersonenID)
                     {
                         PersonDataChanged(i);
-                        personFoundInToolbox = false;
+                        personMissingFromToolbox = false;
                         break;
                     }
                 }
 
-                if (personFoundInToolbox)
+                if (personMissingFromToolbox)
                 {
                     OleDbDataReader dbR = null;
                     try
