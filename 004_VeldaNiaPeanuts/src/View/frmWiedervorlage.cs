@@ -287,8 +287,8 @@ namespace VeldaNia.Peanuts.View {
 			// which has a handle: a handle made here for this window outside the panel's windows
 			// would stay a window of its own on the screen.
 			DS = DockState;
-			Thread Rezepte = new Thread(new ThreadStart(this.loadWiedervorlagen));
-			Rezepte.Start();
+			Thread Laden = new Thread(new ThreadStart(this.loadWiedervorlagen));
+			Laden.Start();
 		}
 
 	#endregion
