@@ -88,7 +88,7 @@ namespace VeldaNia.Peanuts.View
         }
 
         /// <summary>
-        /// Bekommt die Instanz der BasePath Klasse
+        /// Bekommt die Instanz der PeanutsEvents Klasse
         /// </summary>
         internal PeanutsEvents PEvents
         {
