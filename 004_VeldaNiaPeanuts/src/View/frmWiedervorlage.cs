@@ -216,8 +216,7 @@ namespace VeldaNia.Peanuts.View {
 						Thread.Sleep(10);
 					} catch (Exception) {}
 				}
-				doLayoutDelegate This = new doLayoutDelegate(doLayout);
-				this.DockPanel.Invoke(This, new object[] { true });
+				this.DockPanel.Invoke(doLayoutNow, new object[] { true });
 				Application.DoEvents();
 			}
 
@@ -288,8 +287,8 @@ namespace VeldaNia.Peanuts.View {
 			// which has a handle: a handle made here for this window outside the panel's windows
 			// would stay a window of its own on the screen.
 			DS = DockState;
-			Thread Rezepte = new Thread(new ThreadStart(this.loadWiedervorlagen));
-			Rezepte.Start();
+			Thread Laden = new Thread(new ThreadStart(this.loadWiedervorlagen));
+			Laden.Start();
 		}
 
 	#endregion
