@@ -137,8 +137,6 @@ namespace PelmeLia
 		{
 			get
 			{
-				// This property reads and writes the field named abstandvertikal, which the
-				// layout uses as the vertical spacing.
 				return abstandvertikal ; 
 			}
 			set
@@ -163,8 +161,6 @@ namespace PelmeLia
 		{
 			get
 			{
-				// This property reads and writes the field named abstandhorizontal, which the layout
-				// uses as the horizontal spacing.
 				return abstandhorizontal ; 
 			}
 			set
