@@ -36,7 +36,7 @@ namespace VeldaNia.Serializer
 		{
 			nodData = Data;
 
-			#region čbergeordnete zu prüfender Elemente
+			#region Übergeordnete zu prüfender Elemente
 			XmlNode nodESP = nodData.Attributes.GetNamedItem("Class");
 			if (nodESP != null)
 				ElementName = nodESP.Value;
